@@ -1,0 +1,13 @@
+namespace ObdeNix.ALPR.UserControls.Base
+{
+    /// <summary>
+    /// NONE is 0, so an unset item type reads as NONE.
+    /// </summary>
+    public enum CAMERA_TREEVIEW_ITEM_TYPE_ENUM
+    {
+        NONE,
+        GROUP,
+        CAMERA,
+        CAMERA_GROUP
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using ObdeNix.ALPR.WebServer.Playback.Contracts;
+using Ctx=ObdeNix.ALPR.UserControls.Base.Global;
+
+namespace ObdeNix.ALPR.UserControls.PlaybackWeb
+{
+    /// <summary>stateless: forwards to the desktop log.</summary>
+    public sealed class PlaybackLogAdapter : IPlaybackLog
+    {
+        /// <summary>
+        /// Both methods forward unchanged; no filtering or formatting happens here.
+        /// </summary>
+        public void Error(Exception ex)
+        {
+            Ctx.WriteLog(ex);
+        }
+
+        public void Info(string message)
+        {
+            Ctx.WriteLog(message);
+        }
+    }
+}

@@ -1,0 +1,212 @@
+namespace ObdeNix.ALPR.UserControls.Views.Playback
+{
+    partial class PlaybackSettingUserControl
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose( disposing );
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.bufferTableLayoutPanel1 = new ObdeNix.ALPR.UserControls.CustomControls.BufferControls.BufferTableLayoutPanel(this.components);
+            this.playbackDataContainerPanel = new ObdeNix.ALPR.UserControls.CustomControls.BufferControls.BufferPanel(this.components);
+            this.settingSubGroupTitleLabel2 = new ObdeNix.ALPR.UserControls.CustomControls.FormControls.SettingSubGroupTitleLabel();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.playbackServerCombobox = new ObdeNix.ALPR.UserControls.CustomControls.FormControls.CustomCombobox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.addPBServerButton = new ObdeNix.ALPR.UserControls.CustomControls.FormControls.IconButton();
+            this.panel2 = new System.Windows.Forms.Panel();
+            this.iconButton1 = new ObdeNix.ALPR.UserControls.CustomControls.FormControls.IconButton();
+            this.settingSubGroupTitleLabel1 = new ObdeNix.ALPR.UserControls.CustomControls.FormControls.SettingSubGroupTitleLabel();
+            this.bufferTableLayoutPanel1.SuspendLayout();
+            this.panel1.SuspendLayout();
+            this.panel2.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // bufferTableLayoutPanel1
+            // 
+            this.bufferTableLayoutPanel1.ColumnCount = 3;
+            this.bufferTableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.bufferTableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.bufferTableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.bufferTableLayoutPanel1.Controls.Add(this.playbackDataContainerPanel, 1, 6);
+            this.bufferTableLayoutPanel1.Controls.Add(this.settingSubGroupTitleLabel2, 1, 1);
+            this.bufferTableLayoutPanel1.Controls.Add(this.panel1, 1, 3);
+            this.bufferTableLayoutPanel1.Controls.Add(this.panel2, 1, 5);
+            this.bufferTableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.bufferTableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
+            this.bufferTableLayoutPanel1.Name = "bufferTableLayoutPanel1";
+            this.bufferTableLayoutPanel1.RowCount = 8;
+            this.bufferTableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 5F));
+            this.bufferTableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.bufferTableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 5F));
+            this.bufferTableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 25F));
+            this.bufferTableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 10F));
+            this.bufferTableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 25F));
+            this.bufferTableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.bufferTableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 10F));
+            this.bufferTableLayoutPanel1.Size = new System.Drawing.Size(331, 350);
+            this.bufferTableLayoutPanel1.TabIndex = 0;
+            // 
+            // playbackDataContainerPanel
+            // 
+            this.playbackDataContainerPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.playbackDataContainerPanel.Location = new System.Drawing.Point(23, 93);
+            this.playbackDataContainerPanel.Name = "playbackDataContainerPanel";
+            this.playbackDataContainerPanel.Size = new System.Drawing.Size(285, 244);
+            this.playbackDataContainerPanel.TabIndex = 1;
+            // 
+            // settingSubGroupTitleLabel2
+            // 
+            this.settingSubGroupTitleLabel2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.settingSubGroupTitleLabel2.ForeColor = System.Drawing.Color.FromArgb(180, 180, 180);
+            this.settingSubGroupTitleLabel2.Location = new System.Drawing.Point(23, 5);
+            this.settingSubGroupTitleLabel2.Name = "settingSubGroupTitleLabel2";
+            this.settingSubGroupTitleLabel2.Size = new System.Drawing.Size(285, 20);
+            this.settingSubGroupTitleLabel2.TabIndex = 2;
+            this.settingSubGroupTitleLabel2.Text = "PLAYBACK_SERVER";
+            this.settingSubGroupTitleLabel2.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.playbackServerCombobox);
+            this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.addPBServerButton);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Location = new System.Drawing.Point(23, 33);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(285, 19);
+            this.panel1.TabIndex = 3;
+            // 
+            // playbackServerCombobox
+            // 
+            this.playbackServerCombobox.AddNewItemText = null;
+            this.playbackServerCombobox.AllText = null;
+            this.playbackServerCombobox.BackColor = System.Drawing.Color.FromArgb(32, 32, 32);
+            this.playbackServerCombobox.DataSource = null;
+            this.playbackServerCombobox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.playbackServerCombobox.ForeColor = System.Drawing.Color.FromArgb(210, 210, 210);
+            this.playbackServerCombobox.IsCenterText = false;
+            this.playbackServerCombobox.IsError = false;
+            this.playbackServerCombobox.IsMultiple = false;
+            this.playbackServerCombobox.IsTransparent = false;
+            this.playbackServerCombobox.Location = new System.Drawing.Point(0, 0);
+            this.playbackServerCombobox.Name = "playbackServerCombobox";
+            this.playbackServerCombobox.NoneText = "";
+            this.playbackServerCombobox.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
+            this.playbackServerCombobox.SelectedIndex = -1;
+            this.playbackServerCombobox.SelectedItems = null;
+            this.playbackServerCombobox.Size = new System.Drawing.Size(261, 19);
+            this.playbackServerCombobox.TabIndex = 0;
+            // 
+            // label1
+            // 
+            this.label1.Dock = System.Windows.Forms.DockStyle.Right;
+            this.label1.Location = new System.Drawing.Point(261, 0);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(5, 19);
+            this.label1.TabIndex = 2;
+            // 
+            // addPBServerButton
+            // 
+            this.addPBServerButton.Actived = false;
+            this.addPBServerButton.ActivedIcon = global::ObdeNix.ALPR.UserControls.Properties.Resources.add_new_hover_icon;
+            this.addPBServerButton.Dock = System.Windows.Forms.DockStyle.Right;
+            this.addPBServerButton.HoverEvent = false;
+            this.addPBServerButton.Icon = global::ObdeNix.ALPR.UserControls.Properties.Resources.add_new_icon;
+            this.addPBServerButton.IconSize = 0;
+            this.addPBServerButton.IconText = "";
+            this.addPBServerButton.Location = new System.Drawing.Point(266, 0);
+            this.addPBServerButton.Margin = new System.Windows.Forms.Padding(0);
+            this.addPBServerButton.MarginIcon = 0;
+            this.addPBServerButton.Name = "addPBServerButton";
+            this.addPBServerButton.PaddingIcon = new System.Windows.Forms.Padding(0);
+            this.addPBServerButton.Selected = false;
+            this.addPBServerButton.Size = new System.Drawing.Size(19, 19);
+            this.addPBServerButton.TabIndex = 1;
+            this.addPBServerButton.Text = "+";
+            // 
+            // panel2
+            // 
+            this.panel2.Controls.Add(this.iconButton1);
+            this.panel2.Controls.Add(this.settingSubGroupTitleLabel1);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel2.Location = new System.Drawing.Point(23, 68);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new System.Drawing.Size(285, 19);
+            this.panel2.TabIndex = 4;
+            // 
+            // iconButton1
+            // 
+            this.iconButton1.Actived = false;
+            this.iconButton1.ActivedIcon = null;
+            this.iconButton1.Dock = System.Windows.Forms.DockStyle.Left;
+            this.iconButton1.HoverEvent = true;
+            this.iconButton1.Icon = null;
+            this.iconButton1.IconSize = 0;
+            this.iconButton1.IconText = null;
+            this.iconButton1.Image = global::ObdeNix.ALPR.UserControls.Properties.Resources.refresh_icon;
+            this.iconButton1.Location = new System.Drawing.Point(97, 0);
+            this.iconButton1.Margin = new System.Windows.Forms.Padding(0);
+            this.iconButton1.MarginIcon = 0;
+            this.iconButton1.Name = "iconButton1";
+            this.iconButton1.PaddingIcon = new System.Windows.Forms.Padding(0);
+            this.iconButton1.Selected = false;
+            this.iconButton1.Size = new System.Drawing.Size(16, 19);
+            this.iconButton1.TabIndex = 1;
+            this.iconButton1.Click += new System.EventHandler(this.iconButton1_Click);
+            // 
+            // settingSubGroupTitleLabel1
+            // 
+            this.settingSubGroupTitleLabel1.AutoSize = true;
+            this.settingSubGroupTitleLabel1.Dock = System.Windows.Forms.DockStyle.Left;
+            this.settingSubGroupTitleLabel1.ForeColor = System.Drawing.Color.FromArgb(180, 180, 180);
+            this.settingSubGroupTitleLabel1.Location = new System.Drawing.Point(0, 0);
+            this.settingSubGroupTitleLabel1.Name = "settingSubGroupTitleLabel1";
+            this.settingSubGroupTitleLabel1.Padding = new System.Windows.Forms.Padding(0, 2, 0, 0);
+            this.settingSubGroupTitleLabel1.Size = new System.Drawing.Size(97, 15);
+            this.settingSubGroupTitleLabel1.TabIndex = 0;
+            this.settingSubGroupTitleLabel1.Text = "PLAYBACK_DATE";
+            this.settingSubGroupTitleLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // PlaybackSettingUserControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.bufferTableLayoutPanel1);
+            this.Name = "PlaybackSettingUserControl";
+            this.Size = new System.Drawing.Size(331, 350);
+            this.bufferTableLayoutPanel1.ResumeLayout(false);
+            this.panel1.ResumeLayout(false);
+            this.panel2.ResumeLayout(false);
+            this.panel2.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private ObdeNix.ALPR.UserControls.CustomControls.BufferControls.BufferTableLayoutPanel bufferTableLayoutPanel1;
+        private ObdeNix.ALPR.UserControls.CustomControls.FormControls.SettingSubGroupTitleLabel settingSubGroupTitleLabel1;
+        private ObdeNix.ALPR.UserControls.CustomControls.BufferControls.BufferPanel playbackDataContainerPanel;
+        private ObdeNix.ALPR.UserControls.CustomControls.FormControls.SettingSubGroupTitleLabel settingSubGroupTitleLabel2;
+        private System.Windows.Forms.Panel panel1;
+        private ObdeNix.ALPR.UserControls.CustomControls.FormControls.CustomCombobox playbackServerCombobox;
+        private ObdeNix.ALPR.UserControls.CustomControls.FormControls.IconButton addPBServerButton;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.ToolTip toolTip1;
+        private System.Windows.Forms.Panel panel2;
+        private ObdeNix.ALPR.UserControls.CustomControls.FormControls.IconButton iconButton1;
+    }
+}

@@ -1,0 +1,25 @@
+namespace LanbeRio
+{
+    public class CSharpWrapper
+    {
+        /// <summary>
+        /// The size constants are set before the library initializes; the result is kept in
+        /// IsInitLibSuccessful instead of being thrown.
+        /// </summary>
+        public static void InitAll(bool isSupportLPR, bool isSupportImgProcessing, string renderDevice)
+        {
+            COMMON_COST.sizeOfInt = 4;
+            COMMON_COST.sizeOfUInt16 = 2;
+            COMMON_COST.sizeOfUInt64 = 8;
+            GlobalUlti.UltiFunctions.IsInitLibSuccessful = CameraWrapper.InitializeLib(isSupportLPR, isSupportImgProcessing, renderDevice);
+        }
+
+        /// <summary>
+        /// Delegates to the camera wrapper, which shuts down every native module.
+        /// </summary>
+        public static void Exit()
+        {
+            CameraWrapper.Exit();
+        }
+    }
+}
