@@ -20,6 +20,7 @@ namespace ObdeNix.ALPR.UserControls.Base
         DIVISION_36 = 36,
         DIVISION_64 = 64,
         DIVISION_100 = 100,
+        DIVISION_144 = 144,
 
         /// <summary>
         /// The two-number members add 1000 to the first number (DIVISION_5_2 = 1005), which keeps

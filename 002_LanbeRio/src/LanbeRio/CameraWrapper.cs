@@ -7,6 +7,18 @@ namespace LanbeRio
         private static bool isInit = false;
 
         /// <summary>
+        /// Starts the native modules once; the plate reader and image processing only when supported.
+        /// </summary>
+        public static unsafe bool InitializeLib(bool isSupportLPR, bool isSupportImgProcessing, string renderDevice)
+        {
+            if (!isInit)
+            {
+                isInit = NativeModule.Initialize(isSupportLPR, isSupportImgProcessing, renderDevice);
+            }
+            return isInit;
+        }
+
+        /// <summary>
         /// Shuts down the native modules in this fixed order, image processing first and the plate
         /// reader last.
         /// </summary>
