@@ -131,7 +131,7 @@ public class LicensePlateRecognitionResult
 	/// -1 means the result is not yet tied to a camera.
 	/// </summary>
 	public int cameraId = -1;
-	public ValueType time;
+	public DateTime? time;
 	public bool inDirection = true;
 	public ulong timeSeconds = 0;
 	public int detectedSessionId = 0;

@@ -18,6 +18,11 @@ public enum BEHAVIOR_ENUM : uint
     /// Marks the count of behaviors rather than a behavior.
     /// </summary>
     MAX_ENUM = 7u,
+    AI_FACE_DETECT = FACE_DETECTOR,
+    PARKED_VEHICLE = PARKING_LOT,
+    DETECT = 8u,
+    LICENSE_PLATE_DETECT = 9u,
+    LICENSE_PLATE = LICENSE_PLATE_DETECT,
 }
 
 /// <summary>
@@ -27,4 +32,6 @@ public enum CAMERA_VIEW_MODE_ENUM : uint
 {
     LIVE = 1u,
     PLAYBACK = 2u,
+    PLAY_BACK = PLAYBACK,
+    ANALYTIC = 3u,
 }

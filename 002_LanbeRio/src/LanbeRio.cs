@@ -42,6 +42,22 @@ public enum CS_MSG_ENUM : uint
     START_ADVANCED_IMG_PROCESSING_SERVER = 105,
     ADVANCED_IMG_PROCESSING_SERVER_MES = 106,
     DOWNLOAD_PARKING_LOT_MODEL = 107,
+
+    /// <summary>
+    /// The names the program's views use: aliases where they mean a native message, and codes
+    /// from 200 onward for the messages the program posts to itself.
+    /// </summary>
+    CONNECTED = CAMERA_CONNECTED,
+    LOST_CONNECT = CAMERA_LOST_CONNECTION,
+    CAMERA_DISCONNECTED = CAMERA_LOST_CONNECTION,
+    ON_CAMERA_RESOLUTION_CHANGED = UPDATE_CAMERA_RESOLUTION,
+    CAMERA_USE_AUDIO = CAMERA_SUPPORT_AUDIO,
+    FACE_MOTIONING = FACE_DETECTING,
+    CS_MSG_NONE = 200,
+    MSG_ADD_VISIT_CUSTOMER = 201,
+    MSG_ADD_FACE_RECOGNITION_RESULT = 202,
+    CS_PROCESS_DEBUG = 203,
+    CS_PROCESS_DONE = 204,
 }
 
 public enum MOTION_DIRECTION_ENUM : uint
@@ -52,6 +68,8 @@ public enum MOTION_DIRECTION_ENUM : uint
     NONE = 0,
     TOP_DOWN = 1,
     DOWN_TOP = 2,
+    IN = TOP_DOWN,
+    OUT = DOWN_TOP,
 }
 
 public enum PARKING_LOT_STATUS_ENUM : uint
@@ -68,4 +86,14 @@ public enum VA_SHAPE_TYPE_ENUM : uint
     MASK = 2,
     POLYGON = 3,
     CROSS_LINE = 4,
+    SQUARE = 5,
+    COUNTING_SHAPE = 6,
+    FACE_TARGET_RECT_SHAPE = 7,
+    IMAGE_SELECTION = 8,
+    None = NONE,
+    Rectangle = RECTANGLE,
+    Square = SQUARE,
+    Polygon = POLYGON,
+    Vector = CROSS_LINE,
+    Line = CROSS_LINE,
 }

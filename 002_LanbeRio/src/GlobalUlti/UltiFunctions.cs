@@ -29,7 +29,7 @@ namespace GlobalUlti
             QueueLiveViewLog(msg, new string(cFile), line);
         }
 
-        public static void WriteLiveViewLog2(string msg, string mFile, int line)
+        public static void WriteLiveViewLog2(string msg, string mFile, int line = 0)
         {
             QueueLiveViewLog(msg, mFile, line);
         }
