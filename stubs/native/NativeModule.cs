@@ -1,16 +1,28 @@
 // Stand-in for the native engine (the C++ half of the original LanbeRio assembly): camera
 // decoding, rendering and recording, the plate reader, image processing. It keeps the state the
-// managed wrappers hand it and renders nothing. See README "Stand-ins".
+// managed wrappers hand it and renders nothing. A camera whose source is a local path connects
+// when the path exists; a network camera connects when a TCP connection to its host and port
+// succeeds. See README "Stand-ins".
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using System.Threading;
 
-internal static unsafe class NativeModule
+internal static unsafe partial class NativeModule
 {
     internal static void* camera;
     internal static void* alprCore;
     internal static void* imageProcessing;
     internal static void* simpleLPR;
+
+    /// <summary>How often a playing channel looks at its source again.</summary>
+    internal static int pollIntervalMS = 500;
+
+    /// <summary>How long a network camera may take to accept a TCP connection.</summary>
+    private const int connectTimeoutMS = 2000;
 
     internal class Channel
     {
@@ -22,11 +34,40 @@ internal static unsafe class NativeModule
         public int ViewMode;
         public float PlaybackSpeed = 1;
         public bool IsPlayback;
+
+        public string Url;
+        public int Width;
+        public int Height;
+        /// <summary>0 not yet known, 1 connected, -1 lost.</summary>
+        public int State;
+        public readonly ManualResetEvent Stopped = new ManualResetEvent(false);
+        public readonly HashSet<string> ReadImages = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        public PlaybackPosition Playback;
+        public bool IsPlaybackRunning;
+
+        /// <summary>
+        /// The fourth message parameter: 0 (all views) for a live channel, else the
+        /// CAMERA_VIEW_MODE_ENUM value of the channel.
+        /// </summary>
+        public int MessageViewMode
+        {
+            get { return ViewMode == (int)CAMERA_VIEW_MODE_ENUM.LIVE ? 0 : ViewMode; }
+        }
+    }
+
+    internal class PlaybackPosition
+    {
+        public string RecordPath;
+        public int TimeSeconds;
+        public bool IsPlaying;
     }
 
     internal static readonly Dictionary<int, Channel> channels = new Dictionary<int, Channel>();
     internal static bool isPauseImageProcessing;
     internal static bool isPauseAlprCore;
+    internal static bool isAdvancedImageProcessingServerUp;
+    internal static string advancedImageProcessingPipeName;
 
     private static void* NewModule()
     {
@@ -65,6 +106,16 @@ internal static unsafe class NativeModule
         }
     }
 
+    internal static Channel FindChannel(int cameraId)
+    {
+        lock (channels)
+        {
+            Channel channel;
+            channels.TryGetValue(cameraId, out channel);
+            return channel;
+        }
+    }
+
     internal static void ImageProcessingExit(void* h) { FreeModule(ref imageProcessing); }
 
     internal static void CameraExit(void* h)
@@ -83,11 +134,167 @@ internal static unsafe class NativeModule
 
     internal static void SimpleLprExit(void* h) { FreeModule(ref simpleLPR); }
 
+    /// <summary>
+    /// Starts a live channel: a worker looks at the source every poll interval, reports connect
+    /// and lost connection when the state changes, and reads plates while detection is on.
+    /// </summary>
+    internal static void CameraPlay(void* h, int cameraId, string url, int width, int height, bool enableRecordCamera, bool enableDetectPlace, bool isRenderFrame, IntPtr hwnd, sbyte viewMode)
+    {
+        CameraStop(h, cameraId);
+        Channel channel = GetChannel(cameraId);
+        channel.Url = url;
+        channel.Width = width;
+        channel.Height = height;
+        channel.EnableRecord = enableRecordCamera;
+        channel.EnableDetectPlate = enableDetectPlace;
+        channel.IsRender = isRenderFrame;
+        channel.Handle = hwnd;
+        channel.ViewMode = viewMode;
+        GlobalProvider.cameraProvider.SetIsPlaying(cameraId, true);
+
+        Thread worker = new Thread(() => RunChannel(channel));
+        worker.IsBackground = true;
+        worker.Name = "camera " + cameraId;
+        worker.Start();
+    }
+
+    private static void RunChannel(Channel channel)
+    {
+        do
+        {
+            try
+            {
+                bool connected = IsSourceReachable(channel.Url);
+                if (channel.Stopped.WaitOne(0))
+                {
+                    return;
+                }
+                if (connected && channel.State != 1)
+                {
+                    channel.State = 1;
+                    CameraResolution resolution = ReadResolution(channel.Url) ?? new CameraResolution { Width = channel.Width, Height = channel.Height };
+                    GlobalProvider.cameraProvider.SetResolution(channel.CameraId, resolution.Width, resolution.Height);
+                    GlobalProvider.cameraProvider.SetIsConnected(channel.CameraId, true);
+                    SendMessage(CS_MSG_ENUM.CAMERA_CONNECTED, null, null, channel.CameraId, channel.MessageViewMode);
+                    SendMessage(CS_MSG_ENUM.UPDATE_CAMERA_RESOLUTION, GlobalProvider.cameraProvider.GetResolution(channel.CameraId), null, channel.CameraId, channel.MessageViewMode);
+                }
+                else if (!connected && channel.State != -1)
+                {
+                    channel.State = -1;
+                    GlobalProvider.cameraProvider.SetIsConnected(channel.CameraId, false);
+                    SendMessage(CS_MSG_ENUM.CAMERA_LOST_CONNECTION, null, null, channel.CameraId, channel.MessageViewMode);
+                }
+
+                if (connected && channel.EnableDetectPlate && !isPauseAlprCore)
+                {
+                    ReadPlates(channel);
+                }
+            }
+            catch (Exception ex)
+            {
+                GlobalUlti.UltiFunctions.WriteLiveViewLog2("camera " + channel.CameraId + ": " + ex.Message, "NativeModule");
+            }
+        }
+        while (!channel.Stopped.WaitOne(pollIntervalMS));
+    }
+
+    /// <summary>
+    /// A URL naming an existing file or folder, or any source without a scheme, is a local path.
+    /// </summary>
+    internal static bool IsLocalSource(string url, out string path)
+    {
+        path = url;
+        if (string.IsNullOrEmpty(url))
+        {
+            return true;
+        }
+        if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+        {
+            path = new Uri(url).LocalPath;
+            return true;
+        }
+        return File.Exists(url) || Directory.Exists(url) || url.IndexOf("://", StringComparison.Ordinal) < 0;
+    }
+
+    internal static bool IsSourceReachable(string url)
+    {
+        string path;
+        if (IsLocalSource(url, out path))
+        {
+            return !string.IsNullOrEmpty(path) && (File.Exists(path) || Directory.Exists(path));
+        }
+
+        Uri uri;
+        if (!Uri.TryCreate(url, UriKind.Absolute, out uri) || string.IsNullOrEmpty(uri.Host))
+        {
+            return false;
+        }
+        int port = uri.Port;
+        if (port <= 0)
+        {
+            port = uri.Scheme.Equals("rtsp", StringComparison.OrdinalIgnoreCase) ? 554 : 80;
+        }
+        try
+        {
+            using (TcpClient client = new TcpClient())
+            {
+                IAsyncResult connecting = client.BeginConnect(uri.Host, port, null, null);
+                if (!connecting.AsyncWaitHandle.WaitOne(connectTimeoutMS))
+                {
+                    return false;
+                }
+                client.EndConnect(connecting);
+                return client.Connected;
+            }
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// The size of the first image in a local source, or null when it has none.
+    /// </summary>
+    private static CameraResolution ReadResolution(string url)
+    {
+        string path;
+        if (!IsLocalSource(url, out path))
+        {
+            return null;
+        }
+        List<string> images = ListImages(path);
+        if (images.Count == 0)
+        {
+            return null;
+        }
+        try
+        {
+            using (FileStream stream = File.OpenRead(images[0]))
+            using (Image image = Image.FromStream(stream, false, false))
+            {
+                return new CameraResolution { Width = image.Width, Height = image.Height };
+            }
+        }
+        catch (Exception)
+        {
+            return null;
+        }
+    }
+
     internal static void CameraStop(void* h, int cameraId)
     {
+        Channel channel;
         lock (channels)
         {
-            channels.Remove(cameraId);
+            if (channels.TryGetValue(cameraId, out channel))
+            {
+                channels.Remove(cameraId);
+            }
+        }
+        if (channel != null)
+        {
+            channel.Stopped.Set();
         }
         GlobalProvider.cameraProvider.SetIsPlaying(cameraId, false);
         GlobalProvider.cameraProvider.SetIsConnected(cameraId, false);
@@ -136,7 +343,62 @@ internal static unsafe class NativeModule
         return false;
     }
 
+    /// <summary>
+    /// Shows the recorded minute that holds the asked second: the channel connects when that
+    /// minute's file covers the second and reports lost connection otherwise.
+    /// </summary>
+    internal static void CameraUpdatePlayback(void* h, int camId, string recordPath, int playbackTimeSeconds, float speed, bool isPlaying, IntPtr hwnd)
+    {
+        Channel channel = GetChannel(camId);
+        channel.IsPlayback = true;
+        channel.ViewMode = (int)CAMERA_VIEW_MODE_ENUM.PLAYBACK;
+        channel.Handle = hwnd;
+        if (speed > 0)
+        {
+            channel.PlaybackSpeed = speed;
+        }
+        channel.Playback = new PlaybackPosition { RecordPath = recordPath, TimeSeconds = playbackTimeSeconds, IsPlaying = isPlaying };
+
+        string file = GetMinuteFilePath(recordPath, playbackTimeSeconds);
+        NitFile nit = NitFile.Read(file);
+        bool covered = nit != null && nit.Covers(playbackTimeSeconds % 60);
+        channel.IsPlaybackRunning = covered && isPlaying;
+        GlobalProvider.cameraProvider.SetIsPlaying(camId, channel.IsPlaybackRunning);
+        GlobalProvider.cameraProvider.SetIsConnected(camId, covered);
+        if (covered)
+        {
+            GlobalProvider.cameraProvider.SetResolution(camId, nit.Width, nit.Height);
+            channel.State = 1;
+            SendMessage(CS_MSG_ENUM.CAMERA_CONNECTED, null, null, camId, channel.MessageViewMode);
+            SendMessage(CS_MSG_ENUM.UPDATE_CAMERA_RESOLUTION, GlobalProvider.cameraProvider.GetResolution(camId), null, camId, channel.MessageViewMode);
+        }
+        else
+        {
+            channel.State = -1;
+            SendMessage(CS_MSG_ENUM.CAMERA_LOST_CONNECTION, null, null, camId, channel.MessageViewMode);
+        }
+    }
+
+    internal static bool CameraIsPlaybackRunning(void* h, int camId)
+    {
+        Channel channel = FindChannel(camId);
+        return channel != null && channel.IsPlayback && channel.IsPlaybackRunning;
+    }
+
     internal static void CameraStopPlayback(void* h, int camId)
+    {
+        Channel channel = FindChannel(camId);
+        if (channel != null && channel.IsPlayback)
+        {
+            channel.IsPlaybackRunning = false;
+            GlobalProvider.cameraProvider.SetIsPlaying(camId, false);
+        }
+    }
+
+    /// <summary>
+    /// Forgets the playback channel and its position.
+    /// </summary>
+    internal static void CameraResetPlayback(void* h, int camId)
     {
         lock (channels)
         {
@@ -144,6 +406,8 @@ internal static unsafe class NativeModule
             if (channels.TryGetValue(camId, out channel) && channel.IsPlayback)
             {
                 channels.Remove(camId);
+                GlobalProvider.cameraProvider.SetIsPlaying(camId, false);
+                GlobalProvider.cameraProvider.SetIsConnected(camId, false);
             }
         }
     }
@@ -157,13 +421,15 @@ internal static unsafe class NativeModule
     {
     }
 
+    internal static void ImageProcessingAdvancedServerStarted(void* h, bool isInit, string pipeName)
+    {
+        isAdvancedImageProcessingServerUp = isInit;
+        advancedImageProcessingPipeName = pipeName;
+    }
+
     internal static bool ReadNitFile(std.bg* path, int wallStartSec, NitFileData* output, std.bf* error)
     {
         return false;
-    }
-
-    internal static void RunIndexRelease(NitRunIndex* index)
-    {
     }
 
     internal static void Delete(void* p, ulong size)

@@ -30,6 +30,8 @@ namespace ObdeNix.ALPR.UserControls.Base
         DIVISION_5_2 = 1005,
         DIVISION_6_2 = 1006,
         DIVISION_8_2 = 1008,
-        DIVISION_12_2 = 1012
+        DIVISION_12_2 = 1012,
+
+        MOTO_STREAM = 2000
     }
 }

@@ -30,7 +30,6 @@ using ObdeNix.ALPR.UserControls.ViewModels.VisitCustomer;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using Common.Base;
 using System.Globalization;
 using ObdeNix.ALPR.UserControls.ViewModels.Playback;
 using ObdeNix.ALPR.UserControls.CustomControls.FormControls;

@@ -11,5 +11,7 @@ namespace ObdeNix.ALPR.UserControls.Base
         CAMERA,
         IMAGE,
         INFO,
+
+        NAME = HEADER,
     }
 }

@@ -11,6 +11,9 @@ namespace ObdeNix.ALPR.UserControls.Base
         SETTING = 2,
         HISTORY = 3,
         SERVICE = 4,
-        IMAGE_PROCESSING = 5
+        IMAGE_PROCESSING = 5,
+
+        LIVE = ALPR,
+        MAIN = ALPR
     }
 }

@@ -20,13 +20,13 @@ namespace ObdeNix.ALPR.UserControls.Controllers
         }
 
         /// <summary>
-        /// Expects an AccessControlModel. Only EnumAcProducer.AC has a controller, and the
+        /// Expects an AccessControlModel. Only ACCESS_CONTROL_PRODUCER_ENUM.OBDENIX has a controller, and the
         /// controller receives a clone of the device.
         /// </summary>
         public void SetDevice(IDevice device)
         {
             var acDevice = device as AccessControlModel;
-            if (acDevice.Producer == EnumAcProducer.AC)
+            if (acDevice.Producer == ACCESS_CONTROL_PRODUCER_ENUM.OBDENIX)
             {
                 _deviceController = new ObdeNixAccessControlController();
             }

@@ -15,6 +15,14 @@ namespace LanbeRio
         }
 
         /// <summary>
+        /// Reads the plates in an encoded image (JPEG, PNG, BMP) with the plate reader.
+        /// </summary>
+        public static unsafe System.Collections.Generic.List<LicensePlateRecognitionResult2> Recognition(byte[] image)
+        {
+            return NativeModule.SimpleLprRecognize(NativeModule.simpleLPR, image);
+        }
+
+        /// <summary>
         /// Delegates to the camera wrapper, which shuts down every native module.
         /// </summary>
         public static void Exit()

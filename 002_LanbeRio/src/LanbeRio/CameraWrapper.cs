@@ -31,6 +31,25 @@ namespace LanbeRio
         }
 
         /// <summary>
+        /// Starts the live stream of a camera into a channel window. A running stream of the same
+        /// camera is stopped first. viewMode is a CAMERA_VIEW_MODE_ENUM value, narrowed as in
+        /// UpdateHandle.
+        /// </summary>
+        public static unsafe void Play(int cameraId, string url, int width, int height, bool enableRecordCamera, bool enableDetectPlace, bool isRenderFrame, IntPtr handle, short viewMode)
+        {
+            NativeModule.CameraPlay(NativeModule.camera, cameraId, url, width, height, enableRecordCamera, enableDetectPlace, isRenderFrame, handle, (sbyte)viewMode);
+        }
+
+        /// <summary>
+        /// Records the playing camera into filePath until the current minute ends, the camera stops
+        /// or its recording is switched off. Blocks until then.
+        /// </summary>
+        public static unsafe RecordCameraResult RecordCamera(int cameraId, string filePath)
+        {
+            return NativeModule.CameraRecord(NativeModule.camera, cameraId, filePath);
+        }
+
+        /// <summary>
         /// Stops a single camera; the other cameras and modules keep running.
         /// </summary>
         public static unsafe void Stop(int cameraId)
@@ -93,9 +112,56 @@ namespace LanbeRio
             NativeModule.CameraStopPlayback(NativeModule.camera, camId);
         }
 
+        /// <summary>
+        /// Shows the recorded second playbackCameraInfo asks for in the camera's playback channel.
+        /// </summary>
+        public static unsafe void UpdatePlayback(int camId, PlaybackCameraInfoCS playbackCameraInfo, bool isPlaying, IntPtr handle)
+        {
+            NativeModule.CameraUpdatePlayback(NativeModule.camera, camId, playbackCameraInfo.recordPath, playbackCameraInfo.playbackTimeSeconds, playbackCameraInfo.speed, isPlaying, handle);
+        }
+
+        public static unsafe bool IsPlaybackRunning(int camId)
+        {
+            return NativeModule.CameraIsPlaybackRunning(NativeModule.camera, camId);
+        }
+
+        /// <summary>
+        /// Unlike StopPlayback, also forgets the playback position of the camera.
+        /// </summary>
+        public static unsafe void ResetPlayback(int camId)
+        {
+            NativeModule.CameraResetPlayback(NativeModule.camera, camId);
+        }
+
         public static unsafe void UpdatePlaybackSpeed(int camId, float speed)
         {
             NativeModule.CameraUpdatePlaybackSpeed(NativeModule.camera, camId, speed);
+        }
+
+        /// <summary>
+        /// Blocks until the export ends. Progress comes as EXPORT_PROCESS messages; clearing the
+        /// exporting flag of info.ExportId cancels it.
+        /// </summary>
+        public static unsafe ExportVideoResult ExportVideo(int cameraId, ExportVideoInfoCS info)
+        {
+            return NativeModule.CameraExportVideo(NativeModule.camera, cameraId, info);
+        }
+
+        /// <summary>
+        /// (first, last) covered second of a recorded minute file; Item1 is -1 when the file cannot
+        /// be read.
+        /// </summary>
+        public static Tuple<int, int> ReadRecordFile(string path)
+        {
+            return NativeModule.ReadRecordFile(path);
+        }
+
+        /// <summary>
+        /// Tells image processing that the advanced processing pipe server is up (or not).
+        /// </summary>
+        public static unsafe void StartAdvancedImageProcessingEnd(bool isInit, string pipeName)
+        {
+            NativeModule.ImageProcessingAdvancedServerStarted(NativeModule.imageProcessing, isInit, pipeName);
         }
 
         /// <summary>

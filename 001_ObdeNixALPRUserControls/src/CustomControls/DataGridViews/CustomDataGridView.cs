@@ -1,5 +1,4 @@
 using ObdeNix.ALPR.UserControls.Styles;
-using ObdeNix.Common.Tools;
 using System.Windows.Forms;
 
 namespace ObdeNix.ALPR.UserControls.CustomControls.DataGridViews

@@ -2,8 +2,6 @@ using ObdeNix.ALPR.Repository;
 using ObdeNix.ALPR.Repository.Models;
 using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.Common.Internationalization;
-using ObdeNix.Common.Tools;
-using ObdeNix.Repository.Helpers;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

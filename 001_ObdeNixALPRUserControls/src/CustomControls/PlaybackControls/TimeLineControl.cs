@@ -253,7 +253,7 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.PlaybackControls
         {
             foreach (var x in timeRecord.EventRecords)
             {
-                if (x.EventRecordDb.RecordType == Repository.Enums.RecordType.Motion)
+                if (x.EventRecordDb.RecordType == (int)Repository.Entities.RecordType.RecordMotion)
                 {
                     x.TimeStartPos = (int)(x.TimeStartSeconds * _playbackTimeLine.WidthSecond);
                     x.TimeEndPos = (int)(x.TimeEndSeconds * _playbackTimeLine.WidthSecond);
@@ -281,7 +281,7 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.PlaybackControls
         {
             foreach (var x in timeRecord.EventRecords)
             {
-                if (x.EventRecordDb.RecordType != Repository.Enums.RecordType.Motion)
+                if (x.EventRecordDb.RecordType != (int)Repository.Entities.RecordType.RecordMotion)
                 {
                     x.TimeStartPos = (int)(x.TimeStartSeconds * _playbackTimeLine.WidthSecond);
                     x.TimeEndPos = (int)(x.TimeEndSeconds * _playbackTimeLine.WidthSecond);

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using ObdeNix.ALPR.UserControls.Base;
+using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models.Common;
 using ObdeNix.ALPR.UserControls.ViewModels.Common;
 
 namespace ObdeNix.ALPR.UserControls.Models.Favorite
 {
-    public class FavoriteViewModel
+    public class FavoriteViewModel : IFavoriteViewModel
     {
         /// <summary>
         /// Uniqute id of this favorite model
@@ -50,6 +51,16 @@ namespace ObdeNix.ALPR.UserControls.Models.Favorite
         /// Is view item or a custom layout item
         /// </summary>
         public CustomLayoutModel Layout { get; set; } = null;
+
+        /// <summary>
+        /// A parking lane view (see ParkingSettingModel.GeneralView)
+        /// </summary>
+        public bool IsParking { get; set; }
+
+        /// <summary>
+        /// map of row => height, for the merged lane layout of a parking view
+        /// </summary>
+        public Dictionary<int, int> RowHeights { get; set; }
 
         /// <summary>
         /// Update camera for the IN CHANNEL, return true if it is changed, false otherwise

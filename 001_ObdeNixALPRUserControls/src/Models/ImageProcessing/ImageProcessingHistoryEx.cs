@@ -2,7 +2,6 @@ using ObdeNix.ALPR.Core.Models;
 using ObdeNix.ALPR.Repository.Models;
 using ObdeNix.ALPR.WebServer.Helpers;
 using ObdeNix.ALPR.WebServer.Models;
-using ObdeNix.Common.Utils;
 
 namespace ObdeNix.ALPR.UserControls.Models.ImageProcessing
 {

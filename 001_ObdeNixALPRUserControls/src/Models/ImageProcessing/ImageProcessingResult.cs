@@ -1,5 +1,4 @@
 using ObdeNix.ALPR.UserControls.Base;
-using ObdeNix.Common.Utils;
 using System;
 
 namespace ObdeNix.ALPR.UserControls.Models.ImageProcessing

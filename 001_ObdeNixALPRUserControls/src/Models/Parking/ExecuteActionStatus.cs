@@ -1,5 +1,4 @@
 using ObdeNix.Common.Base;
-using ObdeNix.Common.Utils;
 
 namespace ObdeNix.ALPR.UserControls.Models.Parking
 {

@@ -4,7 +4,6 @@ using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Models.Common;
 using ObdeNix.ALPR.UserControls.ViewModels.Parking;
 using ObdeNix.Common.Base;
-using ObdeNix.Common.Utils;
 using System;
 using System.Collections.Generic;
 
@@ -54,7 +53,7 @@ namespace ObdeNix.ALPR.UserControls.Models.Parking
             Dictionary<string, object> values = new Dictionary<string, object>
             {
                 { "NAME", name },
-                { "FLOW", (byte)LANE_FLOW_ENUM.INCOMING }
+                { "FLOW", (byte)PARKING_LANE_FLOW_ENUM.IN }
             };
             // The header channel is created as an incoming lane named by the caller.
             ushort parkingId = ParkingSettingViewModel.Instance.CreateNewParkingChannelInfo(model.Id, PARKING_TYPE_ENUM.HEADER, true, values);

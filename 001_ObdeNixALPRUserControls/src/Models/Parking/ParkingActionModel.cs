@@ -1,7 +1,6 @@
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.Common.Base;
-using ObdeNix.Common.Utils;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models.ImageProcessing;
-using ObdeNix.Common.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

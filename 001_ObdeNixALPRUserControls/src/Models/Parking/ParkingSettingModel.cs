@@ -3,7 +3,6 @@ using ObdeNix.ALPR.UserControls.Models.Common;
 using ObdeNix.ALPR.UserControls.Models.Favorite;
 using ObdeNix.ALPR.UserControls.Models.ImageProcessing;
 using ObdeNix.ALPR.UserControls.ViewModels.Parking;
-using ObdeNix.Common.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

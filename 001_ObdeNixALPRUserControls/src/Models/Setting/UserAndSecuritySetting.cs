@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Interfaces;
 
 namespace ObdeNix.ALPR.UserControls.Models.Setting
@@ -77,17 +78,17 @@ namespace ObdeNix.ALPR.UserControls.Models.Setting
 
         public bool IsForceLoginWhenStartup()
         {
-            return (this.SecurityValue & (int)SECURITY_VALUE.SECURITY_LOGIN_WHENSTARTUP) ==  (int)SECURITY_VALUE.SECURITY_LOGIN_WHENSTARTUP ;
+            return (this.SecurityValue & (int)SECURITY_ENUM.FORCE_LOGIN_WHEN_STARTUP) ==  (int)SECURITY_ENUM.FORCE_LOGIN_WHEN_STARTUP ;
         }
 
         public bool IsForceEnterPassWhenGotoSetting()
         {
-            return (this.SecurityValue & (int)SECURITY_VALUE.SECURITY_ENTERPASS_WHENGOTOSETTING) == (int)SECURITY_VALUE.SECURITY_ENTERPASS_WHENGOTOSETTING;
+            return (this.SecurityValue & (int)SECURITY_ENUM.FORCE_ENTER_PASS_WHEN_GOTO_SETTING) == (int)SECURITY_ENUM.FORCE_ENTER_PASS_WHEN_GOTO_SETTING;
         }
 
         public bool IsForceEnterPassWhenExit()
         {
-            return (this.SecurityValue & (int)SECURITY_VALUE.SECURITY_ENTERPASS_WHENEXIT) ==  (int)SECURITY_VALUE.SECURITY_ENTERPASS_WHENEXIT;
+            return (this.SecurityValue & (int)SECURITY_ENUM.FORCE_ENTER_PASS_WHEN_EXIT) ==  (int)SECURITY_ENUM.FORCE_ENTER_PASS_WHEN_EXIT;
         }
 
         /// <summary>
@@ -96,7 +97,7 @@ namespace ObdeNix.ALPR.UserControls.Models.Setting
         /// </summary>
         public void SetDefault()
         {
-            this.SecurityValue =  (int)SECURITY_VALUE.SECURITY_LOGIN_WHENSTARTUP;
+            this.SecurityValue =  (int)SECURITY_ENUM.FORCE_LOGIN_WHEN_STARTUP;
         }
 
         public bool IsChanged(object obj)

@@ -9,7 +9,6 @@ using ObdeNix.ALPR.UserControls.ViewModels.Playback;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.WebServer.Controllers;
 using ObdeNix.Common.Base;
-using ObdeNix.Common.Configurations;
 using ObdeNix.Common.Helpers;
 using System;
 using System.Collections.Generic;

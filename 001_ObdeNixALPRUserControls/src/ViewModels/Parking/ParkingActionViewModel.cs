@@ -91,7 +91,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Parking
 
         public bool HasUse(ParkingActionModel actionModel, Guid id)
         {
-            if (actionModel.Type == ACTION_TYPE_ENUM.PULSE_IO)
+            if (actionModel.Type == PARKING_ACTION_TYPE_ENUM.ACTIVE_IO_CONTROL)
             {
                 string ctrId = actionModel.GetValue("ioctr", "");
                 string contactId = actionModel.GetValue("iocont", "");
@@ -119,7 +119,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Parking
 
         public ExecuteActionStatus ExecuteAction(ParkingActionModel action)
         {
-            if (action.Type == ACTION_TYPE_ENUM.PULSE_IO)
+            if (action.Type == PARKING_ACTION_TYPE_ENUM.ACTIVE_IO_CONTROL)
             {
                 string ctrId = action.GetValue("ioctr", "");
                 if (Guid.TryParse(ctrId, out Guid ctrGuid))

@@ -173,7 +173,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     url1 = url.Substring(0, index).Trim();
                 }
 
-                if (!Common.Helpers.Utils.IsUrl(url1))
+                if (!ObdeNix.Common.Helpers.Utils.IsUrl(url1))
                 {
                     throw new Exception(StringResources.Find("INVALID_URL", url));
                 }
@@ -196,7 +196,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             var urls = urlList.Trim().Split(new char[] { ',', '\n' });
             foreach (var url in urls)
             {
-                if (Common.Helpers.Utils.IsUrl(url.Trim()))
+                if (ObdeNix.Common.Helpers.Utils.IsUrl(url.Trim()))
                 {
                     result.Add(url.Trim());
                 }
@@ -229,7 +229,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     var cameraId = url.Substring(index + 1);
                     cameraId = "-" + cameraId.Substring(0, cameraId.Length - 1).Replace(" ", "") + "-";
                     var url1 = url.Substring(0, index).Trim();
-                    if (Common.Helpers.Utils.IsUrl(url1))
+                    if (ObdeNix.Common.Helpers.Utils.IsUrl(url1))
                     {
                         if (!result.ContainsKey(cameraId))
                             result.Add(cameraId, new List<string>());
@@ -237,7 +237,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             result[cameraId].Add(url1);
                     }
                 }
-                else if (Common.Helpers.Utils.IsUrl(url.Trim()))
+                else if (ObdeNix.Common.Helpers.Utils.IsUrl(url.Trim()))
                 {
                     if (!result.ContainsKey("all"))
                         result.Add("all", new List<string>());

@@ -113,7 +113,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             var result = new List<string>();
             foreach (var s in fStrings)
             {
-                if (!Common.Helpers.Utils.IsEmail(s.Trim()))
+                if (!ObdeNix.Common.Helpers.Utils.IsEmail(s.Trim()))
                 {
                     throw new Exception(StringResources.Find("INVALID_EMAIL", s));
                 }

@@ -7,7 +7,6 @@ using GlobalUlti;
 using ObdeNix.ALPR.UserControls.Models.Common;
 using ObdeNix.ALPR.UserControls.Models.Setting;
 using System.Collections.Generic;
-using ObdeNix.ALPR.UserControls.Models.Camera;
 using System.Windows.Forms;
 using ObdeNix.Common.Internationalization;
 using System;

@@ -4,7 +4,6 @@ using ObdeNix.ALPR.Onvif;
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
 using ObdeNix.ALPR.UserControls.Forms;
-using ObdeNix.ALPR.UserControls.Forms.Common;
 using ObdeNix.ALPR.UserControls.Helpers;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models;
@@ -86,7 +85,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             {
                 this._cameraSettingUserControl = new CameraSettingUserControl();
             }
-            mainContentUserControl.MainContent = (Control)this._cameraSettingUserControl;
+            mainContentUserControl.MainContent = (UserControl)this._cameraSettingUserControl;
         }
 
         public void Clear()

@@ -2,7 +2,6 @@ using GlobalUlti;
 using ObdeNix.ALPR.Core.Camera;
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Forms;
-using ObdeNix.ALPR.UserControls.Forms.Setting;
 using ObdeNix.ALPR.UserControls.Helpers;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.ViewModels.ALPR;
@@ -17,7 +16,6 @@ using ObdeNix.ALPR.UserControls.Views.MainContent;
 using ObdeNix.ALPR.UserControls.Views.Playback;
 using ObdeNix.ALPR.UserControls.Views.Setting;
 using ObdeNix.Common.Internationalization;
-using ObdeNix.ALPR.UserControls.Models.Camera;
 using static ObdeNix.ALPR.UserControls.Helpers.EnumHelper;
 
 namespace ObdeNix.ALPR.UserControls.ViewModels.Setting

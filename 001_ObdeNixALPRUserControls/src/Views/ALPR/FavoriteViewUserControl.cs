@@ -11,12 +11,13 @@ using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.Common.Internationalization;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace ObdeNix.ALPR.UserControls.Views.ALPR
 {
-    public partial class FavoriteViewUserControl : UserControl, ISideBarUserControl
+    public partial class FavoriteViewUserControl : UserControl, IFavoriteUserControl
     {
         HierarchyControl _hierarchyControl = null;
         ContextMenuStrip _favoriteContextMenu = null;
@@ -27,6 +28,14 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
         {
             Dock = DockStyle.Fill;
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The favorite list keeps its own toolbar, so the sidebar item is not needed.
+        /// </summary>
+        public void InitializeAll(SidebarUserControl.SideBarControlItem sideBar)
+        {
+            InitializeAll();
         }
 
         public void InitializeAll()
@@ -798,6 +807,36 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
             // The node's icon text is derived from the view, so it is refreshed after Division
             // changes.
             _hierarchyControl.UpdateIconTextByTag(selectedFavoriteView.Id.ToString(), selectedFavoriteView.GetIconText());
+        }
+
+        /// <summary>
+        /// Stores the cameras now shown (channel index => camera id) in the selected view; channels
+        /// not in the map are cleared.
+        /// </summary>
+        public void UpdateChannelCameras(Dictionary<int, int> channelCameras)
+        {
+            var selectedFavoriteView = FavoriteViewViewModel.Instance.FindFavoriteViewById(AppSettingViewModel.Instance.Setting.SelectedFavoriteId);
+            if (channelCameras == null || selectedFavoriteView == null || selectedFavoriteView.Type != FAVORITE_VIEW_TREEVIEW_ITEM_TYPE_ENUM.VIEW)
+            {
+                return;
+            }
+
+            bool isChanged = false;
+            foreach (int channelIndex in new List<int>(selectedFavoriteView.Cameras.Keys))
+            {
+                if (!channelCameras.ContainsKey(channelIndex))
+                {
+                    isChanged |= selectedFavoriteView.UpdateCamera(channelIndex, -1);
+                }
+            }
+            foreach (KeyValuePair<int, int> channelCamera in channelCameras)
+            {
+                isChanged |= selectedFavoriteView.UpdateCamera(channelCamera.Key, channelCamera.Value);
+            }
+            if (isChanged)
+            {
+                FavoriteViewViewModel.Instance.SaveFavoriteViewsConfig();
+            }
         }
 
         public void UpdateCamera(ChannelCameraEventArgs args, bool isAddCamera)

@@ -1,11 +1,10 @@
-using ObdeNix.ALPR.Repository.Internal.Setting;
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models.Common;
 using ObdeNix.ALPR.UserControls.Properties;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
-using ObdeNix.ALPR.UserControls.Views.Common.SidebarUserControl;
+using static ObdeNix.ALPR.UserControls.Views.Common.SidebarUserControl;
 using ObdeNix.Common.Internationalization;
 using System;
 using System.Drawing;

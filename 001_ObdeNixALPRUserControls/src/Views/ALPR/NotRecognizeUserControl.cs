@@ -1,7 +1,7 @@
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Properties;
 using ObdeNix.ALPR.UserControls.ViewModels.ALPR;
-using ObdeNix.ALPR.UserControls.Views.Common.SidebarUserControl;
+using static ObdeNix.ALPR.UserControls.Views.Common.SidebarUserControl;
 using ObdeNix.Common.Internationalization;
 using System;
 using System.Drawing;

@@ -1,6 +1,5 @@
 using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.ALPR.UserControls.Interfaces;
-using ObdeNix.ALPR.UserControls.Services.OtherServerVAService;
 using ObdeNix.ALPR.UserControls.Styles;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using System;

@@ -9,7 +9,6 @@ using ObdeNix.Common.Internationalization;
 using ObdeNix.ALPR.UserControls.Models;
 using ObdeNix.Common.Base;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
-using ObdeNix.Common.Utilities;
 
 namespace ObdeNix.ALPR.UserControls.Views.Common
 {

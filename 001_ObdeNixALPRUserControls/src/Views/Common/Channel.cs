@@ -886,7 +886,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                     {
                         if (waitTime > 4000)
                         {
-                            Global.WriteLog("GetHandle camera " + _cameraId.ToString() + "  fail", Log.LOG_TYPE.ERROR, "GetHandle");
+                            Global.WriteLog("GetHandle camera " + _cameraId.ToString() + "  fail");
                             // The count of failed waits is kept for the life of the channel and is
                             // not reset in this class. The fourth failure asks WorkerService to
                             // restart the application.

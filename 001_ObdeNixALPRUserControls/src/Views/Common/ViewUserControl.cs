@@ -711,22 +711,22 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
             }
             // The stored type byte decides the tile class. A type that matches none of these gives
             // ParkingUnknowChannel.
-            if (channel.Type == (byte)ParkingChannelType.HEADER)
+            if (channel.Type == (byte)PARKING_TYPE_ENUM.HEADER)
             {
                 return new ParkingHeaderChannel(this, channel);
             }
 
-            if (channel.Type == (byte)ParkingChannelType.CAMERA)
+            if (channel.Type == (byte)PARKING_TYPE_ENUM.CAMERA)
             {
                 return new ParkingCameraChannel(this, channel);
             }
 
-            if (channel.Type == (byte)ParkingChannelType.IMAGE)
+            if (channel.Type == (byte)PARKING_TYPE_ENUM.IMAGE)
             {
                 return new ParkingImageChannel(this, channel);
             }
 
-            if (channel.Type == (byte)ParkingChannelType.TEXT)
+            if (channel.Type == (byte)PARKING_TYPE_ENUM.INFO)
             {
                 return new ParkingInfoChannel(this, channel);
             }

@@ -144,7 +144,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ImageProcessing
         }
 
         #region dialog interface
-        public string DialogTitle { get { return Common.Internationalization.StringResources.Find("COPY_IMAGE_PROESSING_SETTING"); } }
+        public string DialogTitle { get { return ObdeNix.Common.Internationalization.StringResources.Find("COPY_IMAGE_PROESSING_SETTING"); } }
 
         public int DialogWidth { get { return 350; } }
 

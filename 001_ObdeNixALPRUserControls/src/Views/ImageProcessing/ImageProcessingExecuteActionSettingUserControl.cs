@@ -76,9 +76,9 @@ namespace ObdeNix.ALPR.UserControls.Views.ImageProcessing
 
             switch (AppSettingViewModel.Instance.Setting.Language)
             {
-                case Common.Base.LANGUAGE_ENUM.JP: return "[customer ? {customer}さま、: お客様], ショールームに到着しました";
-                case Common.Base.LANGUAGE_ENUM.VN: return "[customer ? Khách hàng {customer} : Khách hàng], vừa đến showroom";
-                case Common.Base.LANGUAGE_ENUM.EN: return "[customer ? Customer {customer} : Customer], just arrived at the showroom";
+                case ObdeNix.Common.Base.LANGUAGE_ENUM.JP: return "[customer ? {customer}さま、: お客様], ショールームに到着しました";
+                case ObdeNix.Common.Base.LANGUAGE_ENUM.VN: return "[customer ? Khách hàng {customer} : Khách hàng], vừa đến showroom";
+                case ObdeNix.Common.Base.LANGUAGE_ENUM.EN: return "[customer ? Customer {customer} : Customer], just arrived at the showroom";
                 // Any other language falls back to the VN wording.
                 default:
                     return "[customer ? Khách hàng {customer} : Khách hàng], vừa đến showroom";

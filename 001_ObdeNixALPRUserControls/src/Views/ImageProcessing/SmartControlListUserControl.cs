@@ -9,7 +9,6 @@ using ObdeNix.ALPR.UserControls.ViewModels.ImageProcessing;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.Common.Base;
 using ObdeNix.Common.Internationalization;
-using ObdeNix.Common.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

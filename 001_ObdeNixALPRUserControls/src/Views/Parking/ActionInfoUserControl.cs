@@ -794,7 +794,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Parking
             {
                 var model = GetInfo();
                 var result = ParkingActionViewModel.Instance.ExecuteAction(model);
-                if (result.Result == Common.Base.RESULT_ENUM.Success)
+                if (result.Result == ObdeNix.Common.Base.RESULT_ENUM.Success)
                 {
                     // Displayed for 5000 ms.
                     Notification.SuccessInvoke(ObdeNix.Common.Internationalization.StringResources.Find("SUCCESS"), 5000);

@@ -5,7 +5,7 @@ using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models.Parking;
 using ObdeNix.ALPR.UserControls.Properties;
 using ObdeNix.ALPR.UserControls.ViewModels.Parking;
-using ObdeNix.ALPR.UserControls.Views.Common.SidebarUserControl;
+using static ObdeNix.ALPR.UserControls.Views.Common.SidebarUserControl;
 using ObdeNix.Common.Internationalization;
 using System;
 using System.Windows.Forms;

@@ -12,7 +12,7 @@ using ObdeNix.ALPR.UserControls.Models.Parking;
 using ObdeNix.ALPR.UserControls.Styles;
 using ObdeNix.ALPR.UserControls.Properties;
 using ObdeNix.ALPR.UserControls.ViewModels.Parking;
-using ObdeNix.ALPR.UserControls.Views.Common.SidebarUserControl;
+using static ObdeNix.ALPR.UserControls.Views.Common.SidebarUserControl;
 using ObdeNix.ALPR.UserControls.Views.Parking;
 using ObdeNix.Common.Internationalization;
 

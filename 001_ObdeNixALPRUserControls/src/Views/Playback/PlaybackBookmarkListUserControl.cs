@@ -246,7 +246,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
             var displayDateFormat = StringResources.Find("DISPLAY_DATE_FORMAT");
             // The date is read back from the displayed text with the same DISPLAY_DATE_FORMAT. If
             // that format drops part of the date, parsing fails and no menu is shown.
-            var success = Common.Helpers.Utils.ConvertStringToDateTime(date, displayDateFormat, out dateTime);
+            var success = ObdeNix.Common.Helpers.Utils.ConvertStringToDateTime(date, displayDateFormat, out dateTime);
             if (!success) { return; }
             // This holds either a DateTime or a PlaybackBookmarkModel. The Delete handler branches
             // on which type is stored.

@@ -54,7 +54,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
             Global.MainFormInvoker(() => { ShowCameraHierarchy(); });
         }
 
-        private List<Camera> GetCameras()
+        public List<Camera> GetCameras()
         {
             if (PlaybackServerViewModel.Instance.SelectedPBServer == null)
                 return CameraSettingViewModel.Instance.Cameras;

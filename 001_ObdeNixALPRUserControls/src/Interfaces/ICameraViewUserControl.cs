@@ -1,0 +1,9 @@
+using ObdeNix.ALPR.UserControls.Views.Common;
+
+namespace ObdeNix.ALPR.UserControls.Interfaces
+{
+    public interface ICameraViewUserControl
+    {
+        ViewUserControl GetViewUserControl();
+    }
+}
