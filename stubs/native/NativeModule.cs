@@ -127,6 +127,10 @@ internal static unsafe partial class NativeModule
                 CameraStop(h, cameraId);
             }
         }
+        lock (playbackChannels)
+        {
+            playbackChannels.Clear();
+        }
         FreeModule(ref camera);
     }
 
@@ -344,14 +348,32 @@ internal static unsafe partial class NativeModule
     }
 
     /// <summary>
+    /// Playback channels, apart from the live ones, so a camera can play back while it plays
+    /// live. They leave the live state in CameraProvider alone.
+    /// </summary>
+    internal static readonly Dictionary<int, Channel> playbackChannels = new Dictionary<int, Channel>();
+
+    private static Channel GetPlaybackChannel(int camId, bool create)
+    {
+        lock (playbackChannels)
+        {
+            Channel channel;
+            if (!playbackChannels.TryGetValue(camId, out channel) && create)
+            {
+                channel = new Channel { CameraId = camId, IsPlayback = true, ViewMode = (int)CAMERA_VIEW_MODE_ENUM.PLAYBACK };
+                playbackChannels[camId] = channel;
+            }
+            return channel;
+        }
+    }
+
+    /// <summary>
     /// Shows the recorded minute that holds the asked second: the channel connects when that
     /// minute's file covers the second and reports lost connection otherwise.
     /// </summary>
     internal static void CameraUpdatePlayback(void* h, int camId, string recordPath, int playbackTimeSeconds, float speed, bool isPlaying, IntPtr hwnd)
     {
-        Channel channel = GetChannel(camId);
-        channel.IsPlayback = true;
-        channel.ViewMode = (int)CAMERA_VIEW_MODE_ENUM.PLAYBACK;
+        Channel channel = GetPlaybackChannel(camId, true);
         channel.Handle = hwnd;
         if (speed > 0)
         {
@@ -359,18 +381,14 @@ internal static unsafe partial class NativeModule
         }
         channel.Playback = new PlaybackPosition { RecordPath = recordPath, TimeSeconds = playbackTimeSeconds, IsPlaying = isPlaying };
 
-        string file = GetMinuteFilePath(recordPath, playbackTimeSeconds);
-        NitFile nit = NitFile.Read(file);
+        NitFile nit = NitFile.Read(GetMinuteFilePath(recordPath, playbackTimeSeconds));
         bool covered = nit != null && nit.Covers(playbackTimeSeconds % 60);
         channel.IsPlaybackRunning = covered && isPlaying;
-        GlobalProvider.cameraProvider.SetIsPlaying(camId, channel.IsPlaybackRunning);
-        GlobalProvider.cameraProvider.SetIsConnected(camId, covered);
         if (covered)
         {
-            GlobalProvider.cameraProvider.SetResolution(camId, nit.Width, nit.Height);
             channel.State = 1;
             SendMessage(CS_MSG_ENUM.CAMERA_CONNECTED, null, null, camId, channel.MessageViewMode);
-            SendMessage(CS_MSG_ENUM.UPDATE_CAMERA_RESOLUTION, GlobalProvider.cameraProvider.GetResolution(camId), null, camId, channel.MessageViewMode);
+            SendMessage(CS_MSG_ENUM.UPDATE_CAMERA_RESOLUTION, new CameraResolution { Width = nit.Width, Height = nit.Height }, null, camId, channel.MessageViewMode);
         }
         else
         {
@@ -381,17 +399,16 @@ internal static unsafe partial class NativeModule
 
     internal static bool CameraIsPlaybackRunning(void* h, int camId)
     {
-        Channel channel = FindChannel(camId);
-        return channel != null && channel.IsPlayback && channel.IsPlaybackRunning;
+        Channel channel = GetPlaybackChannel(camId, false);
+        return channel != null && channel.IsPlaybackRunning;
     }
 
     internal static void CameraStopPlayback(void* h, int camId)
     {
-        Channel channel = FindChannel(camId);
-        if (channel != null && channel.IsPlayback)
+        Channel channel = GetPlaybackChannel(camId, false);
+        if (channel != null)
         {
             channel.IsPlaybackRunning = false;
-            GlobalProvider.cameraProvider.SetIsPlaying(camId, false);
         }
     }
 
@@ -400,21 +417,15 @@ internal static unsafe partial class NativeModule
     /// </summary>
     internal static void CameraResetPlayback(void* h, int camId)
     {
-        lock (channels)
+        lock (playbackChannels)
         {
-            Channel channel;
-            if (channels.TryGetValue(camId, out channel) && channel.IsPlayback)
-            {
-                channels.Remove(camId);
-                GlobalProvider.cameraProvider.SetIsPlaying(camId, false);
-                GlobalProvider.cameraProvider.SetIsConnected(camId, false);
-            }
+            playbackChannels.Remove(camId);
         }
     }
 
     internal static void CameraUpdatePlaybackSpeed(void* h, int camId, float speed)
     {
-        GetChannel(camId).PlaybackSpeed = speed;
+        GetPlaybackChannel(camId, true).PlaybackSpeed = speed;
     }
 
     internal static void ImageProcessingParkingLotCheckoutArea(void* h, int cameraId, long areaId)

@@ -1091,6 +1091,11 @@ namespace ObdeNix.ALPR.UserControls.Base
             GlobalUlti.UltiFunctions.WriteLiveViewLog2(msg, callerFunction ?? "Global", lineNumber);
         }
 
+        public static int GetCurrentLineNumber([CallerLineNumber] int lineNumber = 0)
+        {
+            return lineNumber;
+        }
+
         /// <summary>
         /// Thông báo debug log
         /// </summary>

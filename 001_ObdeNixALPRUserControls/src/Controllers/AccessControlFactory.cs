@@ -1,3 +1,4 @@
+using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models;
 using ObdeNix.ALPR.UserControls.Models.Parking;

@@ -102,7 +102,15 @@ namespace ObdeNix.ALPR.UserControls.Helpers
             }
         }
 
-        public static T LoadConfigurationData<T>(String configFileName, Boolean isEncrypt)
+        /// <summary>
+        /// Saves the data as plain JSON; LoadConfigurationData without isEncrypt reads it back.
+        /// </summary>
+        public static void SaveConfigurationData<T>(T data, String configFileName)
+        {
+            SaveConfigurationData(data, configFileName, false);
+        }
+
+        public static T LoadConfigurationData<T>(String configFileName, Boolean isEncrypt = false)
         {
             var path = GetConfiguarationFile(configFileName);
 

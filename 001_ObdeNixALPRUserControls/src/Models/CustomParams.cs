@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using ObdeNix.ALPR.UserControls.Base;
-using ObdeNix.ALPR.UserControls.Utils;
 using System.Linq;
 
 namespace ObdeNix.ALPR.UserControls.Models

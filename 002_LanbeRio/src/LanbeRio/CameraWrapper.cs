@@ -86,6 +86,14 @@ namespace LanbeRio
             NativeModule.AlprCoreUpdateIsPauseThread(NativeModule.alprCore, isPause);
         }
 
+        /// <summary>
+        /// Whether UpdateIsPauseThread last paused the plate core.
+        /// </summary>
+        public static bool IsPauseThread()
+        {
+            return NativeModule.isPauseAlprCore;
+        }
+
         public static unsafe bool IsCameraHangs(int camId)
         {
             return NativeModule.CameraIsHangs(NativeModule.camera, camId);

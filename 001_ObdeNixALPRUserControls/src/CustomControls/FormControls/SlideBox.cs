@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ObdeNix.ALPR.Core;
 using ObdeNix.ALPR.UserControls.Styles;
 
 namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls

@@ -1,4 +1,3 @@
-using ObdeNix.ALPR.Core.Model;
 using System.Windows.Forms;
 using System.Drawing;
 

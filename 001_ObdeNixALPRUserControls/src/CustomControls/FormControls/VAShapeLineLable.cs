@@ -1,4 +1,3 @@
-using ObdeNix.ALPR.Core;
 using System.Windows.Forms;
 
 namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls

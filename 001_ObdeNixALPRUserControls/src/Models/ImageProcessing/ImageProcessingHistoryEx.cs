@@ -1,4 +1,3 @@
-using ObdeNix.ALPR.Core.Models;
 using ObdeNix.ALPR.Repository.Models;
 using ObdeNix.ALPR.WebServer.Helpers;
 using ObdeNix.ALPR.WebServer.Models;

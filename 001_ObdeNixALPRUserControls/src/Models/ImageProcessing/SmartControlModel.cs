@@ -2,7 +2,6 @@ using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.ViewModels.ImageProcessing;
 using ObdeNix.Common.Internationalization;
-using ObdeNix.WebServer.Core.Exceptions;
 using System;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.CustomControls.DataGridViews;
 using ObdeNix.ALPR.UserControls.ViewModels.ImageProcessing;
 using ObdeNix.Common.Internationalization;
-using ObdeNix.WebServer.Core.Exceptions;
 using System;
 
 namespace ObdeNix.ALPR.UserControls.Models.ImageProcessing

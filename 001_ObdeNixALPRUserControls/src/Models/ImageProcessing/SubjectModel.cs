@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using ObdeNix.WebServer.Core.Exceptions;
 
 namespace ObdeNix.ALPR.UserControls.Models.ImageProcessing
 {

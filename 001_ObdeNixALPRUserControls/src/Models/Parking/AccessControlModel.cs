@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
-using ObdeNix.ALPR.Core.Models;
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Interfaces;
-using ObdeNix.ALPR.UserControls.Utils;
 using ObdeNix.Common.Internationalization;
 using System;
 

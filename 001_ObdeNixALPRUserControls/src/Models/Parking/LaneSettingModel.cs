@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using ObdeNix.ALPR.Core.Models;
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Models.Common;
 using ObdeNix.ALPR.UserControls.ViewModels.Parking;

@@ -11,6 +11,7 @@ namespace ObdeNix.ALPR.UserControls.Models.Playback
         public string Username { get; set; }
         public string Password { get; set; }
         public string LocalDriveName { get; set; }
+        public bool UseProxy { get; set; }
 
         public PlaybackServerInfoModel Clone()
         {
@@ -21,7 +22,8 @@ namespace ObdeNix.ALPR.UserControls.Models.Playback
                 ServerWebAddress = this.ServerWebAddress,
                 Username = this.Username,
                 Password = this.Password,
-                LocalDriveName = this.LocalDriveName
+                LocalDriveName = this.LocalDriveName,
+                UseProxy = this.UseProxy
             };
         }
 
@@ -36,6 +38,7 @@ namespace ObdeNix.ALPR.UserControls.Models.Playback
             Username = src.Username;
             Password = src.Password;
             LocalDriveName = src.LocalDriveName;
+            UseProxy = src.UseProxy;
         }
 
         /// <summary>
@@ -47,7 +50,8 @@ namespace ObdeNix.ALPR.UserControls.Models.Playback
                 || src.ServerWebAddress != ServerWebAddress
                 || src.Username != Username
                 || src.Password != Password
-                || src.LocalDriveName != LocalDriveName;
+                || src.LocalDriveName != LocalDriveName
+                || src.UseProxy != UseProxy;
         }
 
         /// <summary>

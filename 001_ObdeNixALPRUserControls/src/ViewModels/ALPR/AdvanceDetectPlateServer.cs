@@ -1,4 +1,3 @@
-using ObdeNix.ALPR.Core;
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.ALPR.UserControls.Services;

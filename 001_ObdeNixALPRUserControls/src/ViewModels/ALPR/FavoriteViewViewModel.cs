@@ -9,7 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using static GlobalUlti;
+using GlobalUlti;
 using static ObdeNix.ALPR.UserControls.Base.Global;
 
 namespace ObdeNix.ALPR.UserControls.ViewModels.ALPR

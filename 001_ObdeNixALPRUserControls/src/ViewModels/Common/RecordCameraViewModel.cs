@@ -1,4 +1,3 @@
-using ObdeNix.ALPR.Core;
 using ObdeNix.ALPR.Repository.Entities;
 using ObdeNix.ALPR.Repository.Models;
 using ObdeNix.ALPR.Repository.Repositories;
@@ -7,7 +6,6 @@ using ObdeNix.ALPR.UserControls.Models;
 using ObdeNix.ALPR.UserControls.Services;
 using ObdeNix.ALPR.UserControls.ViewModels.Playback;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
-using ObdeNix.ALPR.WebServer.Controllers;
 using ObdeNix.Common.Base;
 using ObdeNix.Common.Helpers;
 using System;

@@ -1,6 +1,5 @@
 using ObdeNix.ALPR.FtpServer;
 using ObdeNix.ALPR.UserControls.Base;
-using ObdeNix.ALPR.UserControls.Farmework.Repository;
 using ObdeNix.ALPR.UserControls.Helpers;
 using ObdeNix.ALPR.UserControls.Models;
 using ObdeNix.ALPR.UserControls.Services;

@@ -12,7 +12,6 @@ using ObdeNix.Common.Internationalization;
 using ObdeNix.ALPR.UserControls.Properties;
 using System;
 using ObdeNix.ALPR.UserControls.Models.Playback;
-using ObdeNix.ALPR.Core.Camera;
 
 namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
 {

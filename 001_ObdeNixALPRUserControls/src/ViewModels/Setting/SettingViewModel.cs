@@ -1,22 +1,16 @@
 using GlobalUlti;
-using ObdeNix.ALPR.Core.Camera;
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.ALPR.UserControls.Helpers;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.ViewModels.ALPR;
-using ObdeNix.ALPR.UserControls.ViewModels.CameraLiveView;
 using ObdeNix.ALPR.UserControls.ViewModels.Common;
-using ObdeNix.ALPR.UserControls.ViewModels.MainContent;
 using ObdeNix.ALPR.UserControls.ViewModels.Playback;
 using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.ALPR.UserControls.Models;
-using ObdeNix.ALPR.UserControls.Views.CameraLiveView;
-using ObdeNix.ALPR.UserControls.Views.MainContent;
 using ObdeNix.ALPR.UserControls.Views.Playback;
 using ObdeNix.ALPR.UserControls.Views.Setting;
 using ObdeNix.Common.Internationalization;
-using static ObdeNix.ALPR.UserControls.Helpers.EnumHelper;
 
 namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
 {

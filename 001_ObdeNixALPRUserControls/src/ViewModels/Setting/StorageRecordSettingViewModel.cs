@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Forms;
-using ObdeNix.ALPR.Core;
 using ObdeNix.ALPR.UserControls.Helpers;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models;
@@ -437,6 +436,32 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         }
 
         /// <summary>
+        /// The partitions of this computer only (network drives are left out).
+        /// </summary>
+        public List<ComboboxItem<string>> GetLocalPartitionComboboxItems()
+        {
+            var localRootPaths = GetPartitions().Where(x => x.DriveType != DriveType.Network).Select(x => x.PartitionRootPath).ToList();
+            return GetPartitionComboboxItems().Where(x => localRootPaths.Contains(x.Value)).ToList();
+        }
+
+        /// <summary>
+        /// Total and free bytes of a drive; (0, 0) when the drive cannot be queried.
+        /// </summary>
+        public static Tuple<long, long> GetSafeDiskSpace(string driveName)
+        {
+            try
+            {
+                var drive = new DriveInfo(driveName);
+                return new Tuple<long, long>(drive.TotalSize, drive.AvailableFreeSpace);
+            }
+            catch (Exception ex)
+            {
+                Global.WriteLog(ex);
+                return new Tuple<long, long>(0, 0);
+            }
+        }
+
+        /// <summary>
         /// This overload subtracts written bytes. A value of 0 is a no-op, and the int parameter
         /// limits it to under 2 GB per call.
         /// </summary>
@@ -555,6 +580,18 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Subtracts consumed space in GB from the partition of the given root path (for example
+        /// "D:\") and returns the partition's free space in GB.
+        /// </summary>
+        public float UpdatePartitionFreeSize3(string rootPath, float newGB)
+        {
+            var partitionName = rootPath.Replace("\\", "").Replace("/", "");
+            UpdatePartitionFreeSize2(partitionName, newGB);
+            var partition = GetPartitions().Find(x => x.PartitionRootPath == partitionName);
+            return partition != null ? partition.FreeSpaceGB : GetSafeDiskSpace(rootPath).Item2 / 1024f / 1024f / 1024f;
         }
 
         public bool IsNeedDeleteData(string partitionName)
@@ -879,6 +916,18 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             return StorageLocalImage(recognitionResult, transactionId);
         }
 
+        /// <summary>
+        /// Stores the images of a reading as SaveImage does and returns the short path of the
+        /// full image.
+        /// </summary>
+        public string SaveFullImagePath(LicensePlateRecognitionResult recognitionResult, string transactionId)
+        {
+            var imgs = SaveImage(recognitionResult, transactionId);
+            imgs.Item1?.Dispose();
+            imgs.Item2?.Dispose();
+            return imgs.Item3;
+        }
+
         private Tuple<Image, Image, string, string, string, string> StorageLocalImage(LicensePlateRecognitionResult recognitionResult, string transactionId)
         {
             Image fullImg = null;
@@ -1122,6 +1171,23 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         public string GetRecordFilePath(string transactionId, int camId, bool inDirection)
         {
             return Setting.IsRecordLocalStorage ? GetLocalRecordFilePath(transactionId, camId, DateTime.Now, inDirection) : GetNetworkRecordFilePath(transactionId, camId, DateTime.Now, inDirection);
+        }
+
+        /// <summary>
+        /// Exports of a camera go to its record folder of today; null when the record storage
+        /// cannot be reached.
+        /// </summary>
+        public string GetExportVideoPath(int camId)
+        {
+            try
+            {
+                return GetRecordFilePath(null, camId, true);
+            }
+            catch (Exception ex)
+            {
+                Global.WriteLog(ex);
+                return null;
+            }
         }
 
         /// <summary>

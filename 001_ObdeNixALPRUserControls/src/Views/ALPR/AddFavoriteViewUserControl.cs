@@ -4,7 +4,6 @@ using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models.Favorite;
 using ObdeNix.ALPR.UserControls.Services;
-using ObdeNix.ALPR.UserControls.Utilities;
 using ObdeNix.Common.Internationalization;
 using System;
 using System.Windows.Forms;

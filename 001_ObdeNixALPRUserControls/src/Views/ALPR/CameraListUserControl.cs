@@ -1,12 +1,10 @@
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
-using ObdeNix.ALPR.UserControls.Events;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models;
 using ObdeNix.ALPR.UserControls.Properties;
 using ObdeNix.ALPR.UserControls.Services;
 using ObdeNix.ALPR.UserControls.ViewModels.Common;
-using ObdeNix.ALPR.UserControls.ViewModels.Favorite;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.Common.Internationalization;

@@ -3,7 +3,6 @@ using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models;
 using ObdeNix.ALPR.UserControls.Models.Favorite;
-using ObdeNix.ALPR.UserControls.Utils;
 using ObdeNix.ALPR.UserControls.ViewModels.ALPR;
 using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.Common.Internationalization;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
-using ObdeNix.ALPR.UserControls.Enums.FormControlEnums;
 using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models;

@@ -1,7 +1,6 @@
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.CustomControls.BufferControls;
 using ObdeNix.ALPR.UserControls.Forms;
-using ObdeNix.ALPR.UserControls.Functions;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models.Common;
 using ObdeNix.ALPR.UserControls.Styles;

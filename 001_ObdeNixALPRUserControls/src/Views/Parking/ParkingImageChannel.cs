@@ -12,7 +12,6 @@ using ObdeNix.ALPR.UserControls.Properties;
 using ObdeNix.ALPR.UserControls.Styles;
 using ObdeNix.ALPR.UserControls.ViewModels.Parking;
 using ObdeNix.ALPR.UserControls.Views.Common;
-using ObdeNix.ALPR.UserControls.Views.Streaming.Media;
 using ObdeNix.Common.Internationalization;
 
 namespace ObdeNix.ALPR.UserControls.Views.Parking

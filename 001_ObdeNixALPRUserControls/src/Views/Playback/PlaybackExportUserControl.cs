@@ -16,7 +16,6 @@ using ObdeNix.ALPR.WebServer.Controlllers;
 using Newtonsoft.Json;
 using ObdeNix.ALPR.Repository.Models;
 using LanbeRio;
-using ObdeNix.ALPR.Core;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

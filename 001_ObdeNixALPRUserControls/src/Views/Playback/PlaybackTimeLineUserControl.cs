@@ -10,7 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using static ObdeNix.ALPR_Core.COMMON_COST;
+using static COMMON_COST;
 
 namespace ObdeNix.ALPR.UserControls.Views.Playback
 {

@@ -47,7 +47,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
         }
 
         #region Set Data
-        public void SetCameraGroupInfo(CameraGroup cameraGroup, List<ALPR.UserControls.CustomControls.FormControls.HierarchyItem> cameraTreeViews)
+        public void SetCameraGroupInfo(CameraGroup cameraGroup, List<ObdeNix.ALPR.UserControls.CustomControls.FormControls.HierarchyItem> cameraTreeViews)
         {
             // Must be set before LoadCameras and SetGroupInfoToControl, since both branch on
             // whether a group is being edited. Null means add mode.

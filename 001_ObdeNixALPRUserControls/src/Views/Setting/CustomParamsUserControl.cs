@@ -1,6 +1,5 @@
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
-using ObdeNix.ALPR.UserControls.Enums;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models;
 using System;
