@@ -46,7 +46,7 @@ namespace ObdeNix.ALPR.UserControls.Base
     /// <summary>
     /// Global variables and function
     /// </summary>
-    public class Global
+    public static class Global
     {
         // Main form
         public static IMainForm mainForm = null;
@@ -1228,7 +1228,7 @@ namespace ObdeNix.ALPR.UserControls.Base
         /// </summary>
         /// <param name="callback"></param>
         /// <param name="sleepTimeMS">nếu 0 thực hiện hành động trực tiếp</param>
-        public static void AsyncThread(Control control, Action callback, int sleepTimeMS = 500)
+        public static void AsyncThread(this Control control, Action callback, int sleepTimeMS = 500)
         {
             if (sleepTimeMS == 0)
             {
@@ -1330,7 +1330,7 @@ namespace ObdeNix.ALPR.UserControls.Base
         /// Thực hiện hành động bất đồng bộ runtime
         /// </summary>
         /// <param name="callback"></param>
-        public static void BeginInvoker(Control control, Action callback)
+        public static void BeginInvoker(this Control control, Action callback)
         {
             try
             {

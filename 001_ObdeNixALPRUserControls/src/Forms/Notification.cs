@@ -1,6 +1,7 @@
 using ObdeNix.ALPR.UserControls.Styles;
 using ObdeNix.Common.Internationalization;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -190,10 +191,8 @@ namespace ObdeNix.ALPR.UserControls.Forms
             }
             catch (InvalidOperationException)
             {
-                // The form went away between the check and the call; nothing is left to show on.
-            }
-            catch (ObjectDisposedException)
-            {
+                // The form went away between the check and the call (disposed or without a
+                // handle); nothing is left to show on.
             }
         }
 
@@ -206,7 +205,7 @@ namespace ObdeNix.ALPR.UserControls.Forms
                 lock (openForms)
                 {
                     forms = new Form[openForms.Count];
-                    openForms.CopyTo(forms, 0);
+                    ((ICollection)openForms).CopyTo(forms, 0);
                 }
             }
             catch (InvalidOperationException)

@@ -1,3 +1,4 @@
+using ObdeNix.ALPR.UserControls.Base;
 using System.Collections.Generic;
 namespace ObdeNix.ALPR.UserControls.Models
 {
@@ -23,9 +24,9 @@ namespace ObdeNix.ALPR.UserControls.Models
 
         public int ChannelIndex { get; set; } = -1;
 
-        public int CameraType { get; set; } = -1;
+        public CAMERA_TYPE_ENUM CameraType { get; set; } = (CAMERA_TYPE_ENUM)(-1);
 
-        public int CameraResolution { get; set; } = 5;
+        public CAMERA_RESOLUTION_ENUM CameraResolution { get; set; } = CAMERA_RESOLUTION_ENUM.FULL_HD;
 
         /// <summary>
         /// The setter is private. CopyInfoFrom copies into this existing instance, so references
@@ -232,11 +233,11 @@ namespace ObdeNix.ALPR.UserControls.Models
             string result = "C";
             switch (CameraType)
             {
-                case 1:
+                case CAMERA_TYPE_ENUM.RTSP:
                     result = "R" + Id.ToString();
                     break;
 
-                case 2:
+                case CAMERA_TYPE_ENUM.FILE:
                     result = "F" + Id.ToString();
                     break;
 

@@ -34,6 +34,22 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.DataGridViews
             EDIT_REMOVE_SELECT = EDIT | REMOVE | SELECT
         }
         /// <summary>
+        /// The DG_ACTION_TYPE_ENUM flags as int values for ActionColumnValue.ActionButton.
+        /// </summary>
+        public static class ACTION_FLAG
+        {
+            public const int EDIT = (int)DG_ACTION_TYPE_ENUM.EDIT;
+            public const int DELETE = (int)DG_ACTION_TYPE_ENUM.REMOVE;
+            public const int REGISTER = (int)DG_ACTION_TYPE_ENUM.REGISTER;
+        }
+        /// <summary>
+        /// Named ActionButton values; adding a found camera uses the save link.
+        /// </summary>
+        public static class ActionButton
+        {
+            public const int BtnAddAllNewCamera = (int)DG_ACTION_TYPE_ENUM.SAVE;
+        }
+        /// <summary>
         /// The value held by the action cell. The grid passes it as the sender of CustomCellClick.
         /// </summary>
         public class ActionColumnValue
@@ -96,7 +112,13 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.DataGridViews
         {
             ENTER,
             NONE,
-            DID
+            DID,
+            /// <summary>
+            /// Other names of ENTER that some grids use.
+            /// </summary>
+            CELL = ENTER,
+            SELECT = ENTER,
+            IMAGE_ENTER = ENTER
         }
         private DG_ACTION_TYPE_ENUM mouseOverControlType = DG_ACTION_TYPE_ENUM.NONE;
 

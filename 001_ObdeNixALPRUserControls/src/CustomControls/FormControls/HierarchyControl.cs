@@ -22,6 +22,10 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
 		public event EventHandler SelectionChanged;
 		public event EventHandler<MouseEventArgs> ShowContextMenuStrip;
 		public event EventHandler<HierarchyItemDragEventArgs> ItemDrag;
+		/// <summary>
+		/// A left double-click on an item; the sender is the HierarchyItem.
+		/// </summary>
+		public event EventHandler<MouseEventArgs> ItemDblClick;
 
 		/// <summary>
 		/// Taken from the current style once, at construction; a later style switch does not update
@@ -216,9 +220,10 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
 		{
 			if (e.Button != MouseButtons.Left) return;
 
+			HierarchyItem item;
 			lock (lockCS)
 			{
-				HierarchyItem item = FindItemByPoint(e.Location, _items, false);
+				item = FindItemByPoint(e.Location, _items, false);
 				if (item != null)
 				{
 					// Captured before the selection changes, so SelectionChanged fires only when a
@@ -242,6 +247,10 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
 						OnSelectionChanged();
 				}	
 			}
+
+			// Raised outside the lock, since a handler may open a dialog.
+			if (item != null)
+				ItemDblClick?.Invoke(item, e);
 		}
 
 		private void HierarchyControl_MouseClick(Object sender, MouseEventArgs e)

@@ -18,9 +18,9 @@ namespace ObdeNix.ALPR.UserControls.Models.Common
 
         /// <summary>
         /// Rebuilds the grid with one unmerged cell per row and column, row by row; for example 2 x
-        /// 3 gives 6 cells, the first at (0,0) and the last at (1,2).
+        /// 3 gives 6 cells, the first at (0,0) and the last at (1,2). Every cell gets parkingId.
         /// </summary>
-        public void Reset(int row, int column)
+        public void Reset(int row, int column, ushort parkingId = 0)
         {
             TotalRow = row;
             TotalColumn = column;
@@ -29,7 +29,7 @@ namespace ObdeNix.ALPR.UserControls.Models.Common
             {
                 for(var j = 0; j < TotalColumn;j ++)
                 {
-                    LayoutItems.Add(new LayoutInfo(i, j));
+                    LayoutItems.Add(new LayoutInfo(i, j, -1, -1, parkingId));
                 }
             }
         }
@@ -49,7 +49,8 @@ namespace ObdeNix.ALPR.UserControls.Models.Common
                     Column = item.Column,
                     Row = item.Row,
                     MergeColumn = item.MergeColumn,
-                    MergeRow = item.MergeRow
+                    MergeRow = item.MergeRow,
+                    ParkingId = item.ParkingId
                 });
             }
             return clonedModel;
@@ -67,17 +68,23 @@ namespace ObdeNix.ALPR.UserControls.Models.Common
         public int MergeColumn { get; set; } = -1;
 
         public int MergeRow { get;  set; } = -1;
+
+        /// <summary>
+        /// The parking channel shown in the cell of a parking lane layout.
+        /// </summary>
+        public ushort ParkingId { get; set; }
         public LayoutInfo()
         {
 
         }
 
-        public LayoutInfo(int row, int column, int mergeColumn = -1, int mergeRow = -1)
+        public LayoutInfo(int row, int column, int mergeColumn = -1, int mergeRow = -1, ushort parkingId = 0)
         {
             this.Row = row;
             this.Column = column;
             this.MergeColumn = mergeColumn;
             this.MergeRow = mergeRow;
+            this.ParkingId = parkingId;
         }
     }
 }

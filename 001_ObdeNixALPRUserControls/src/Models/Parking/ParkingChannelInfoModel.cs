@@ -22,7 +22,7 @@ namespace ObdeNix.ALPR.UserControls.Models.Parking
         public bool DrawLeftLine { get; set; }
 
         public ParkingChannelInfoModel() { }
-        public T GetValue<T>(string key, T defaultValue)
+        public T GetValue<T>(string key, T defaultValue = default(T))
         {
             if (Value == null)
                 return defaultValue;

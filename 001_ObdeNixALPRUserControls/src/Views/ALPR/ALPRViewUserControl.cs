@@ -323,7 +323,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
             }
 
             //3) Save camera record
-            RecordCameraViewModel.Instance.SaveRecordCameraEventRecord(recognitionResult.cameraId, recognitionResult.time, recognitionResult.notFoundPlate, recognitionResult.confidence);
+            RecordCameraViewModel.Instance.SaveRecordCameraEventRecord(recognitionResult.cameraId, (DateTime)recognitionResult.time, recognitionResult.notFoundPlate, recognitionResult.confidence);
 
             //4) Auto checkout
             if (recognitionResult.notFoundPlate == false &&

@@ -295,7 +295,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                             return;
 
                     var newCamInfo = new Models.Camera();
-                    newCamInfo.CameraType = (int)Onvif.Common.CamSettingBrand.ONVIF;
+                    newCamInfo.CameraType = (CAMERA_TYPE_ENUM)Onvif.Common.CamSettingBrand.ONVIF;
                     newCamInfo.CameraName = camInfo.Name;
                     newCamInfo.IpDomain = camInfo.IpAddress;
                     newCamInfo.OnvifPort = camInfo.OnvifPort;

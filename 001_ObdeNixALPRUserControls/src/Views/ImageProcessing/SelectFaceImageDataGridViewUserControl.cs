@@ -172,7 +172,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ImageProcessing
             // normal pagination state.
             _isNeedGetIndex = false;
 
-            var searchParams = new ALPR.Repository.Base.SearchImageProcessingHistoryParams();
+            var searchParams = new ObdeNix.ALPR.Repository.Base.SearchImageProcessingHistoryParams();
             searchParams.FromTime = null;
             searchParams.ToTime = null;
             searchParams.CustomerCode = "";
@@ -185,7 +185,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ImageProcessing
             // already picked are not offered again.
             searchParams.IgnoreFaceUrl = _ignoreFaceUrl;
 
-            ALPR.Repository.Base.PaginationData<ObdeNix.ALPR.UserControls.Models.ImageProcessing.ImageProcessingHistory> bookmarkDataList = null;
+            ObdeNix.ALPR.Repository.Base.PaginationData<ObdeNix.ALPR.UserControls.Models.ImageProcessing.ImageProcessingHistory> bookmarkDataList = null;
             
             // A positive pageIndex comes only from the one-off jump to the record at
             // _updatedItemDate, so its page is fetched directly; otherwise the pagination's own

@@ -37,7 +37,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Parking
         private IDialog _dialog;
         public IDialog Dialog { get => _dialog; set => _dialog = value; }
 
-        public ActionInfoUserControl(ParkingActionModel actionModel)
+        public ActionInfoUserControl(ParkingActionModel actionModel = null)
         {
             this.ActionModel = actionModel;
 

@@ -627,7 +627,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
 			{
 				return;
 			}
-			if (cam.CameraType != (int)CAMERA_TYPE_ENUM.ONVIF && cam.CameraType != (int)CAMERA_TYPE_ENUM.AXIS_PTZ)
+			if (cam.CameraType != CAMERA_TYPE_ENUM.ONVIF && cam.CameraType != CAMERA_TYPE_ENUM.AXIS_PTZ)
 			{
 				return;
 			}
@@ -635,7 +635,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
 			if (SaveChanged(true))
 			{
 				_camOnvifProfiles = cam.OnvifProfiles;
-				UpdateCameraProfiles(cam.CameraResolution);
+				UpdateCameraProfiles((int)cam.CameraResolution);
 				_ptzBoxControl.SetCamera(cam.Id);
 			}
 		}
@@ -1640,14 +1640,14 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
 			ComboboxItem<MOTION_DIRECTION_ENUM> directionItem = _motionDerectionCombobox.SelectedItem as ComboboxItem<MOTION_DIRECTION_ENUM>;
 
 			Camera cam = new Camera();
-			cam.CameraType = (int)cameraTypeItem.Value;
+			cam.CameraType = cameraTypeItem.Value;
 			cam.CameraName = cameraNameTextBox.Text.Trim();
 			cam.IpDomain = ipDomainTextBox.Text.Trim();
 			cam.OnvifPort = onvifPort;
 			cam.UserName = usernameTextBox.Text.Trim();
 			cam.PassWord = passwordTextBox.Text.Trim();
 			cam.IsEnableSendCameraApi = enableSendApiCheckBox.Checked;
-			cam.CameraResolution = cameraResolutionCombobox.SelectedIndex;
+			cam.CameraResolution = (CAMERA_RESOLUTION_ENUM)cameraResolutionCombobox.SelectedIndex;
 			cam.VASetting.EnablePlateDetect = enableDetectPlateCheckBox.CheckBox.Checked;
 			cam.VASetting.EnableMotionDirectionDetect = enableMotionDirectionCheckBox.Checked;
 			cam.VASetting.EnableMotionRecord = enableMotionRecordCheckBox.Checked;
@@ -1801,15 +1801,15 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
 
 			// Setting the type index fires CameraTypeCombobox_SelectedIndexChanged, which enables
 			// or disables fields for the type. An unknown type gives index -1.
-			cameraTypeCombobox.SelectedIndex = FindCameraTypeIndexByValue(cam.CameraType);
+			cameraTypeCombobox.SelectedIndex = FindCameraTypeIndexByValue((int)cam.CameraType);
 			cameraNameTextBox.Text = cam.CameraName;
 			ipDomainTextBox.Text = cam.IpDomain;
 			onvifPortTextBox.Text = cam.OnvifPort.ToString();
 			usernameTextBox.Text = cam.UserName;
 			passwordTextBox.Text = cam.PassWord;
-			UpdateCameraProfiles(cam.CameraResolution);
+			UpdateCameraProfiles((int)cam.CameraResolution);
 			enableSendApiCheckBox.Checked = cam.IsEnableSendCameraApi;
-			updateOnvifCameraButton.Visible = (cam.CameraType == (int)CAMERA_TYPE_ENUM.ONVIF || cam.CameraType == (int)CAMERA_TYPE_ENUM.AXIS_PTZ);
+			updateOnvifCameraButton.Visible = (cam.CameraType == CAMERA_TYPE_ENUM.ONVIF || cam.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ);
 			_ptzBoxControl.Visible = (cam.IsSupportPTZ && Global.IsSupportPTZ);
 
 			enableDetectPlateCheckBox.CheckBox.Checked = cam.VASetting.EnablePlateDetect;

@@ -31,8 +31,23 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
             }
         }
 
+        /// <summary>
+        /// Set when the page shows a given setting (for example a synced one); it then saves nothing.
+        /// </summary>
+        private StorageRecordSetting _setting = null;
+
         public StorageRecordSettingUserControl()
         {
+            Dock = DockStyle.Fill;
+
+            InitializeComponent();
+
+            this.InitializeAll();
+        }
+
+        public StorageRecordSettingUserControl(StorageRecordSetting setting)
+        {
+            this._setting = setting;
             Dock = DockStyle.Fill;
 
             InitializeComponent();
@@ -100,6 +115,11 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
 
         private bool SaveChanged(bool isShowNotification)
         {
+            if (_setting != null)
+            {
+                return true;
+            }
+
             try
             {
                 // Without update permission, any edits are discarded by reloading the stored
@@ -257,14 +277,14 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
         /// </summary>
         private void SetInfoToControls()
         {
-            StorageRecordSetting storageRecordSetting = StorageRecordSettingViewModel.Instance.Setting;
+            StorageRecordSetting storageRecordSetting = _setting != null ? _setting : StorageRecordSettingViewModel.Instance.Setting;
             this.storageImageOnLocalRadioButton.Checked = storageRecordSetting.StorageImageOnLocal;
             this.storageImageOnFTPRadioButton.Checked = storageRecordSetting.StorageImageOnFTP;
             this.storageOnOtherAPIRadioButton.Checked = storageRecordSetting.StorageImageOnOtherAPI;
 
             // Select saved partitions
             List<ComboboxItem<string>> imageDataPartitions = this.storageImageDataPartitionMultiCombobox.DataSource as List<ComboboxItem<string>>;
-            List<string> savedImagePartitions = StorageRecordSettingViewModel.Instance.Setting.StorageLocalImageDataPartitions;
+            List<string> savedImagePartitions = storageRecordSetting.StorageLocalImageDataPartitions;
             List<ComboboxItem<string>> subSelectedPartitions = new List<ComboboxItem<string>>();
             // A saved name selects the first offered partition whose value starts with it. For
             // example, saved "C:" matches an item "C:\". Saved names with no match are dropped
@@ -299,7 +319,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
 
             // Select saved partitions
             List<ComboboxItem<string>> recordDataPartitions = this.storageRecordDataPartitionsMultiCombobox.DataSource as List<ComboboxItem<string>>;
-            List<string> savedRecordPartitions = StorageRecordSettingViewModel.Instance.Setting.StorageLocalRecordDataPartitions;
+            List<string> savedRecordPartitions = storageRecordSetting.StorageLocalRecordDataPartitions;
             List<ComboboxItem<string>> subSelectedPartitions2 = new List<ComboboxItem<string>>();
             foreach (var partitionName in savedRecordPartitions)
             {
