@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace ObdeNix.ALPR.UserControls
 {
-    static class Program
+    public static class Program
     {
         [STAThread]
         static void Main(string[] args)

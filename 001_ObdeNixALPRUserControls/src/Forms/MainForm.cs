@@ -158,9 +158,7 @@ namespace ObdeNix.ALPR.UserControls.Forms
             }
             catch (InvalidOperationException)
             {
-            }
-            catch (ObjectDisposedException)
-            {
+                // Also an ObjectDisposedException: the window is closing.
             }
         }
 

@@ -96,6 +96,42 @@ namespace ObdeNix.ALPR.UserControls.Services
         }
 
         /// <summary>
+        /// Deletes a face the server keeps; false when it could not.
+        /// </summary>
+        public bool DeleteFace(string faceId)
+        {
+            if (string.IsNullOrEmpty(_serverUrl))
+            {
+                return false;
+            }
+            var result = HttpController.SendPostRequest(_serverUrl + "/faces/" + HttpUtility.UrlEncode(faceId) + "/delete", new { }, null, requestTimeOut);
+            if (result.Result != RESULT_ENUM.SUCCESS)
+            {
+                Global.WriteLog("Delete face fail: " + result.Data);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Registers one more face image for the subject; false when it could not.
+        /// </summary>
+        public bool AddSubjectFace(string subjectId, string subjectName, byte[] imageData)
+        {
+            if (string.IsNullOrEmpty(_serverUrl) || imageData == null)
+            {
+                return false;
+            }
+            var result = HttpController.SendPostRequest(_serverUrl + "/subjects/" + HttpUtility.UrlEncode(subjectId) + "/faces", new { name = subjectName, imgData = Convert.ToBase64String(imageData) }, null, requestTimeOut);
+            if (result.Result != RESULT_ENUM.SUCCESS)
+            {
+                Global.WriteLog("Add subject face fail: " + result.Data);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// The faces found in the picture, as the server's JSON list of base64 images; null when
         /// none was found or the server cannot be reached.
         /// </summary>

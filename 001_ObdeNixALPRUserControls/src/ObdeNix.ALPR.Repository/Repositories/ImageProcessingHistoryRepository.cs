@@ -127,6 +127,19 @@ namespace ObdeNix.ALPR.Repository.Repositories
         }
 
         /// <summary>
+        /// Deletes the history recognised before minDateTime; returns how many.
+        /// </summary>
+        public int DeleteBefore(DateTime minDateTime)
+        {
+            using (var connection = OpenHistoryData())
+            using (var command = CreateCommand(connection, "DELETE FROM ImageProcessingHistory WHERE RecognitionTime < @minDateTime"))
+            {
+                AddParameter(command, "@minDateTime", minDateTime);
+                return command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
         /// Whether the customer was recognised at or after minDateTime.
         /// </summary>
         public bool IsArrivedToDay(string customerCode, DateTime minDateTime)

@@ -49,6 +49,19 @@ namespace ObdeNix.ALPR.Repository.Repositories
         }
 
         /// <summary>
+        /// Deletes the visits whose last time (out, else in) is before minDateTime; returns how many.
+        /// </summary>
+        public int DeleteBefore(DateTime minDateTime)
+        {
+            using (var connection = OpenHistoryData())
+            using (var command = CreateCommand(connection, "DELETE FROM VisitCustomer WHERE COALESCE(OutTime, InTime) < @minDateTime"))
+            {
+                AddParameter(command, "@minDateTime", minDateTime);
+                return command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
         /// Writes every field of the visit to the row of its TransactionId. False when there is no
         /// such row.
         /// </summary>
