@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Starts the program under Mono (README "Start"); builds it first when it is not built.
+set -euo pipefail
+cd "$(dirname "$0")"
+EXE=001_ObdeNixALPRUserControls/bin/Debug/net48/ObdeNixALPRUserControls.exe
+[ -f "$EXE" ] || dotnet build ALPR.slnx
+export MONO_IOMAP=all
+cd "$(dirname "$EXE")"
+if [ -n "${DISPLAY:-}" ]; then
+  exec mono ObdeNixALPRUserControls.exe "$@"
+fi
+exec xvfb-run -a mono ObdeNixALPRUserControls.exe "$@"
