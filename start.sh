@@ -5,6 +5,10 @@ cd "$(dirname "$0")"
 EXE=001_ObdeNixALPRUserControls/bin/Debug/net48/ObdeNixALPRUserControls.exe
 [ -f "$EXE" ] || dotnet build ALPR.slnx
 export MONO_IOMAP=all
+# Stand-ins for the Windows programs that the code starts (README "Stand-ins").
+export PATH="$PWD/stubs/programs:$PATH"
+# Those that the code looks for beside the program go there.
+cp -f stubs/programs/ObdeNix.WakeUpApplication.exe stubs/programs/ObdeNix.Command.exe "$(dirname "$EXE")/"
 cd "$(dirname "$EXE")"
 if [ -n "${DISPLAY:-}" ]; then
   exec mono ObdeNixALPRUserControls.exe "$@"

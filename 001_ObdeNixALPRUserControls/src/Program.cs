@@ -36,7 +36,7 @@ namespace ObdeNix.ALPR.UserControls
         public static void Run(MainForm mainForm)
         {
             Global.InitializeAll();
-            if (!Global.IsAutoLogin && !mainForm.Login(true))
+            if (!mainForm.Login(true))
             {
                 Global.ExitApp(CloseReason.ApplicationExitCall);
                 return;

@@ -45,7 +45,7 @@ namespace Tests.Program
             Global.LicenseKeyInfo = new RegeditLicenseKeyInfo { LicenseKeyInfo = info };
 
             Global.InitializeAll();
-            LoginViewModel.Instance.LoginProc("admin", "admin");
+            LoginViewModel.Instance.CurrentUserLogin = LoginViewModel.Instance.LoginProc("admin", "admin");
             MainForm.Show();
             Pump(() => Global.ViewMode == VIEW_MODE_ENUM.ALPR, 10000);
         }

@@ -164,12 +164,14 @@ namespace ObdeNix.ALPR.UserControls.Forms
 
         /// <summary>
         /// Shows the login dialog when the security setting forces it (always when forced is false);
-        /// returns whether a user is logged in.
+        /// returns whether a user is logged in. When no login is asked for (the setting does not
+        /// force it, or the start arguments carry the auto-login key), the program runs as the admin.
         /// </summary>
         public bool Login(bool onlyWhenForced)
         {
-            if (onlyWhenForced && !UserAndSecuritySettingViewModel.Instance.Setting.SecuritySetting.IsForceLoginWhenStartup())
+            if (onlyWhenForced && (Global.IsAutoLogin || !UserAndSecuritySettingViewModel.Instance.Setting.SecuritySetting.IsForceLoginWhenStartup()))
             {
+                LoginViewModel.Instance.CurrentUserLogin = UserAndSecuritySettingViewModel.Instance.GetAdmin();
                 return true;
             }
             LoginUserControl loginUserControl = new LoginUserControl();

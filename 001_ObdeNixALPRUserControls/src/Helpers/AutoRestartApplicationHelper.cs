@@ -82,7 +82,9 @@ namespace ObdeNix.ALPR.UserControls.Helpers
 
         private void CloseMainWindowCurrentProcess()
         {
-            Process.GetCurrentProcess().CloseMainWindow();
+            // Posts the close request to the main window, as CloseMainWindow does on Windows (on Mono
+            // CloseMainWindow ends this process at once, before the new one is started).
+            Global.mainForm?.BeginMainFormInvoke(() => Global.mainForm.FormControl.Close());
         }
 
         private void StartProcess(string processName, string argStr = null, bool runAsAdmin = false, bool useShellExecute = false)

@@ -7,9 +7,13 @@ namespace GlobalUlti
     public partial class UltiFunctions
     {
         /// <summary>
-        /// The live view log, beside the executable.
+        /// The live view log of the day, logs\dd_MM_yyyy\LiveViewLog.txt beside the executable: the
+        /// dated folders that the old-log cleanup (StorageRecordSettingViewModel.DeleteOldLogs) removes.
         /// </summary>
-        public static string LiveViewLogFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LiveViewLog.txt");
+        public static string LiveViewLogFile
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", DateTime.Now.ToString("dd_MM_yyyy"), "LiveViewLog.txt"); }
+        }
 
         /// <summary>
         /// Adds one line to the pending list and wakes the writer thread, which is started on first use
@@ -42,7 +46,9 @@ namespace GlobalUlti
                 }
                 try
                 {
-                    File.AppendAllLines(LiveViewLogFile, lines);
+                    string logFile = LiveViewLogFile;
+                    Directory.CreateDirectory(Path.GetDirectoryName(logFile));
+                    File.AppendAllLines(logFile, lines);
                 }
                 catch (Exception)
                 {

@@ -130,11 +130,15 @@ namespace ObdeNix.Common.Controllers
 
         private static string ReadBody(HttpWebResponse response)
         {
+            // Only a charset the server names counts: CharacterSet reports ISO-8859-1 when the
+            // Content-Type has none, which would garble the UTF-8 of a plain JSON answer.
             Encoding encoding = Encoding.UTF8;
             try
             {
-                if (!string.IsNullOrEmpty(response.CharacterSet))
-                    encoding = Encoding.GetEncoding(response.CharacterSet);
+                string contentType = response.ContentType ?? "";
+                int charsetIndex = contentType.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
+                if (charsetIndex >= 0)
+                    encoding = Encoding.GetEncoding(contentType.Substring(charsetIndex + 8).Split(';')[0].Trim().Trim('"'));
             }
             catch (ArgumentException) { }
 
