@@ -6,6 +6,7 @@ using ObdeNix.ALPR.Repository.Base;
 using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.ALPR.UserControls.ViewModels.Common;
+using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.LicenseKey.Core;
 using ObdeNix.LicenseKey.Core.Model;
 using Xunit;
@@ -44,6 +45,12 @@ namespace Tests.Program
             info.ALPRFeatureSupports.Add(ALPR_FEATURE_SUPPORT_ENUM.YoloV4LicensePlateRecognitionChina);
             Global.LicenseKeyInfo = new RegeditLicenseKeyInfo { LicenseKeyInfo = info };
 
+            // The web server on a free port, so that a run does not depend on 8080 being free
+            // (a taken port ends the application's message loops).
+            var portProbe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            portProbe.Start();
+            APIAndServerSettingViewModel.Instance.Setting.WebServerPort = ((System.Net.IPEndPoint)portProbe.LocalEndpoint).Port;
+            portProbe.Stop();
             Global.InitializeAll();
             LoginViewModel.Instance.CurrentUserLogin = LoginViewModel.Instance.LoginProc("admin", "admin");
             MainForm.Show();

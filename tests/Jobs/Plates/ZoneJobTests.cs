@@ -182,6 +182,8 @@ namespace Tests.Jobs.Plates
             finally
             {
                 dialog.Close();
+                // The "added" notice the save shows.
+                Application.OpenForms.OfType<Notification>().ToList().ForEach(n => n.Close());
                 if (id != Guid.Empty)
                 {
                     ObdeNix.ALPR.UserControls.ViewModels.ImageProcessing.SmartControlViewModel.Instance.Remove(id);

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ObdeNix.ALPR.UserControls.Base;
+using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.ALPR.UserControls.Helpers;
 using ObdeNix.ALPR.UserControls.Models;
 using ObdeNix.ALPR.UserControls.Models.Setting;
@@ -46,21 +47,23 @@ namespace Tests.Jobs.Settings
                 Assert.True(saved.HasPermission(USER_PERMISSION_ENUM.ALLOW_ACCESS_HISTORY_PAGE));
                 Assert.False(saved.HasPermission(USER_PERMISSION_ENUM.ALLOW_DELETE_USER_IN_SETTING_PAGE));
 
-                // Re-login as that user: a wrong password keeps the login dialog open, the right
-                // one signs in and the name is kept in app.cfg.
-                bool openAfterWrongPassword = false;
-                SettingsKit.WhenShown(f => SettingsKit.Find<LoginUserControl>(f) != null, f =>
+                // The login dialog (re-login) with that user: a wrong password keeps it open, the
+                // right one signs in and the name is kept in app.cfg.
+                var login = new LoginUserControl();
+                using (var dialog = new DialogForm(login, "LOGIN", true, false))
                 {
-                    var login = SettingsKit.Find<LoginUserControl>(f);
+                    dialog.Show();
+                    Assert.True(ProgramFixture.Pump(() => dialog.Visible));
                     SettingsKit.Find<TextBox>(login, "usernameTextBox").Text = "op";
                     SettingsKit.Find<TextBox>(login, "passwordTextBox").Text = "wrong";
-                    ((ObdeNix.ALPR.UserControls.Forms.DialogForm)f).SaveClick();
-                    openAfterWrongPassword = f.Visible;
+                    dialog.SaveClick();
+                    Assert.True(dialog.Visible);
+                    Assert.False(login.IsLogged);
                     SettingsKit.Find<TextBox>(login, "passwordTextBox").Text = "op1";
-                    ((ObdeNix.ALPR.UserControls.Forms.DialogForm)f).SaveClick();
-                });
-                Assert.True(_program.MainForm.Login(false));
-                Assert.True(openAfterWrongPassword);
+                    dialog.SaveClick();
+                    Assert.True(ProgramFixture.Pump(() => !dialog.Visible));
+                    Assert.True(login.IsLogged);
+                }
                 Assert.Equal(saved.Id, LoginViewModel.Instance.CurrentUserLogin.Id);
                 Assert.Equal("op", LocalConfigurationHelper.LoadConfigurationData<AppSetting>(LocalConfigurationHelper.AppConfigFileName, true).LastLoginUserName);
                 Assert.False(LoginViewModel.Instance.CurrentUserLogin.HasPermission(USER_PERMISSION_ENUM.ALLOW_DELETE_USER_IN_SETTING_PAGE));
