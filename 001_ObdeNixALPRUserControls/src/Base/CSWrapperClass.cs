@@ -76,9 +76,11 @@ namespace ObdeNix.ALPR.UserControls.Base
                         break;
                     case CS_MSG_ENUM.LOG_D:
                         Global.WriteLog(p1 == null ? "" : p1.ToString());
+                        PushStreamLog(p1);
                         break;
                     case CS_MSG_ENUM.CS_PROCESS_DEBUG:
                         Global.WriteDebugLog(p1 == null ? "" : p1.ToString());
+                        PushStreamLog(p1);
                         break;
                     default:
                         // CONNECTED, LOST_CONNECT, ON_CAMERA_RESOLUTION_CHANGED, CAMERA_MOTIONING,
@@ -90,6 +92,17 @@ namespace ObdeNix.ALPR.UserControls.Base
             catch (Exception ex)
             {
                 Global.WriteLog(ex);
+            }
+        }
+
+        /// <summary>
+        /// The camera debug lines also go to the stream log clients, when any is connected.
+        /// </summary>
+        private static void PushStreamLog(object log)
+        {
+            if (log != null && StreamLogService.Instance.HasContext)
+            {
+                StreamLogService.Instance.Push(log.ToString());
             }
         }
 

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
+using System.Configuration;
 using System.Drawing;
 using System.Management;
 using System.Net;
@@ -38,7 +39,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting {
 
         public IDialog Dialog { get => _dialog; set => _dialog = value; }
 
-        private const string ApiUrl = "https://config-sync.example/api";
+        public static string ApiUrl = ConfigurationManager.AppSettings["ConfigSyncApiUrl"];
         private static string _apiToken = null;
 
         private List<Config> _displayConfigList;
@@ -518,13 +519,13 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting {
 
         private Task<FQResult> LoadConfigAsync(string token) {
             return Task.Factory.StartNew(() => {
-                return HttpController.SendGetRequest($"https://config-sync.example/api/app/sync/sconfig?type=2", null, token, 10000, null, null, true);
+                return HttpController.SendGetRequest($"{ApiUrl}/app/sync/sconfig?type=2", null, token, 10000, null, null, true);
             });
         }
 
         private Task<FQResult> GetConfigByIdAsync(string id, string token) {
             return Task.Factory.StartNew(() => {
-                return HttpController.SendGetRequest($"https://config-sync.example/api/app/sync/getConfigById?id={id}", null, token, 10000, null, null, true);
+                return HttpController.SendGetRequest($"{ApiUrl}/app/sync/getConfigById?id={id}", null, token, 10000, null, null, true);
             });
         }
 

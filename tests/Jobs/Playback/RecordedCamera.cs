@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using ObdeNix.ALPR.Repository.Models;
+using ObdeNix.ALPR.Repository.Repositories;
+using ObdeNix.ALPR.UserControls.Base;
+using ObdeNix.ALPR.UserControls.Models;
+using ObdeNix.ALPR.UserControls.ViewModels.ALPR;
+using ObdeNix.ALPR.UserControls.ViewModels.Setting;
+using Tests.Program;
+
+namespace Tests.Jobs.Playback
+{
+    /// <summary>
+    /// A FILE camera with recording on, recorded for a few seconds while the live view shows it:
+    /// the program's record thread writes the engine stand-in's minute file under the record
+    /// partition (a temporary folder) and saves the time record. Made once per run and shared by
+    /// the playback job tests; the camera stays configured until the run ends.
+    /// </summary>
+    public static class RecordedCamera
+    {
+        private static readonly object _lock = new object();
+        private static Camera _camera;
+
+        public static string Root { get; private set; }
+        public static string RecordPath { get; private set; }
+        public static TimeRecordModel Record { get; private set; }
+        public static string MinuteFile { get; private set; }
+
+        public static Camera Get()
+        {
+            lock (_lock)
+            {
+                if (_camera != null)
+                {
+                    return _camera;
+                }
+
+                Root = Path.Combine(Path.GetTempPath(), "jobs-playback-" + Guid.NewGuid().ToString("N"));
+                string source = Path.Combine(Root, "source");
+                Directory.CreateDirectory(source);
+                StorageRecordSettingViewModel.Instance.Setting.IsRecordLocalStorage = true;
+                StorageRecordSettingViewModel.Instance.Setting.StorageLocalRecordDataPartitions = new List<string> { Root };
+
+                var camera = new Camera { CameraName = "Playback gate", CameraType = CAMERA_TYPE_ENUM.FILE, IpDomain = source };
+                camera.VASetting.EnablePlateDetect = false;
+                camera.RecordSetting.EnableRecord = true;
+                // Record at any hour the test runs (the default hours end at 23:00).
+                camera.RecordSetting.RecordToHour = 24;
+                CameraSettingViewModel.Instance.InsertCamera(camera);
+
+                // Stay clear of a minute's end, so the seconds recorded fall in one minute file.
+                while (DateTime.Now.Second > 50)
+                {
+                    Thread.Sleep(500);
+                }
+                ALPRViewModel.Instance.Open();
+                ProgramFixture.Pump(() => Global.ViewMode == VIEW_MODE_ENUM.ALPR);
+                var live = ALPRViewModel.Instance.GetViewUserControl();
+                int channel = live.Channels.FindIndex(x => x.CameraId == -1);
+                live.AddCamera(channel == -1 ? 0 : channel, camera.Id);
+                ProgramFixture.Pump(() => false, 3500);
+                live.RemoveCameraFromChannel(camera.Id);
+
+                var repository = new TimeRecordRepository();
+                ProgramFixture.Pump(() => repository.GetTimeRecords(camera.Id, DateTime.Today, DateTime.Today.AddDays(1)).Count > 0, 5000);
+                var records = repository.GetTimeRecords(camera.Id, DateTime.Today, DateTime.Today.AddDays(1));
+                if (records.Count == 0)
+                {
+                    CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
+                    throw new InvalidOperationException("the live camera recorded no time record (slave: " + Global.IsSlaveServer + ", record time: " + ObdeNix.ALPR.UserControls.ViewModels.Common.RecordCameraViewModel.Instance.InRecordTime(camera) + ")");
+                }
+                Record = records[0];
+                RecordPath = Record.RecordPath;
+                MinuteFile = Path.Combine(RecordPath, Record.TimeStart.Hour.ToString(), "vid_" + Record.TimeStart.Minute + ".nit");
+                _camera = camera;
+                return camera;
+            }
+        }
+
+        public static int StartSecond
+        {
+            get { return Record.TimeStart.Hour * 3600 + Record.TimeStart.Minute * 60 + Record.TimeStart.Second; }
+        }
+    }
+}
