@@ -378,6 +378,25 @@ namespace ObdeNix.ALPR.UserControls.Forms
             _leftFooterPanel.Controls.Add(control);
         }
 
+        /// <summary>
+        /// Shows the content's own header (such as tabs) in place of the title; the header's
+        /// strip still drags the dialog.
+        /// </summary>
+        public void SetCustomHeader(Control header)
+        {
+            _titleLabel.Visible = false;
+            header.Dock = DockStyle.Fill;
+            if (header is CustomHistoryTabHeader tabHeader)
+            {
+                tabHeader.MouseDownEvent += (s, e) => Header_MouseDown(s, e);
+                tabHeader.MouseMoveEvent += (s, e) => Header_MouseMove(s, e);
+                tabHeader.MouseUpEvent += (s, e) => Header_MouseUp(s, e);
+            }
+            _headerPanel.Controls.Add(header);
+            // Docked last, so it fills what the header buttons leave.
+            header.BringToFront();
+        }
+
         public void HideDialog()
         {
             Hide();

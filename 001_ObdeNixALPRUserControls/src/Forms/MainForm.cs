@@ -6,6 +6,7 @@ using ObdeNix.ALPR.UserControls.ViewModels.ALPR;
 using ObdeNix.ALPR.UserControls.ViewModels.Common;
 using ObdeNix.ALPR.UserControls.ViewModels.Playback;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
+using ObdeNix.ALPR.UserControls.ViewModels.VisitCustomer;
 using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.ALPR.UserControls.Views.VisitCustomer;
 using ObdeNix.Common.Internationalization;
@@ -200,11 +201,7 @@ namespace ObdeNix.ALPR.UserControls.Forms
 
         private void ShowHistory()
         {
-            VisitCustHistoryUserControl historyUserControl = new VisitCustHistoryUserControl();
-            using (DialogForm dialog = new DialogForm(historyUserControl, "HISTORY", false))
-            {
-                dialog.ShowDialog();
-            }
+            VisitCustomerViewModel.Instance.ShowHistoryDialog();
         }
 
         private void UpdateDivision(DIVISION_ENUM division)

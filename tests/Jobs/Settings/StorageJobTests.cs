@@ -62,8 +62,7 @@ namespace Tests.Jobs.Settings
                 Assert.Equal(2, saved.AutoDeleteHistoryDay);
 
                 // Switching it on purges at once, on the worker.
-                Assert.True(ProgramFixture.Pump(() => !Directory.Exists(Day(10)), 10000));
-                Assert.False(Directory.Exists(Day(3)));
+                Assert.True(ProgramFixture.Pump(() => !Directory.Exists(Day(10)) && !Directory.Exists(Day(3)), 10000));
                 Assert.True(Directory.Exists(Day(2)));
                 Assert.True(Directory.Exists(folders[3]));
             }

@@ -36,9 +36,12 @@ namespace ObdeNix.Common.Helpers
             return Uri.TryCreate(text, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }
 
+        /// <summary>
+        /// True for an e-mail address, and for an empty entry (an empty recipient list).
+        /// </summary>
         public static bool IsEmail(string text)
         {
-            return !string.IsNullOrEmpty(text) && EmailRegex.IsMatch(text);
+            return string.IsNullOrEmpty(text) || EmailRegex.IsMatch(text);
         }
 
         /// <summary>

@@ -833,12 +833,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         }
 
         /// <summary>
-        /// Compares the first two characters of the base directory, for example "D:", with the
-        /// partition root. This only matches when roots have that same form.
+        /// Compares the root of the base directory without its separator, for example "D:" (or ""
+        /// for "/"), with the partition root.
         /// </summary>
         private bool IsCurrentAppDir(string rootPath)
         {
-            var partitionName = WebServerHelper.BaseDirectory.Substring(0, 2);
+            var partitionName = Path.GetPathRoot(WebServerHelper.BaseDirectory).TrimEnd('\\', '/');
             return rootPath == partitionName;
         }
 

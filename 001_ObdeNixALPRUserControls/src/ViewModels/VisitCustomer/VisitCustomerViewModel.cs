@@ -512,6 +512,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.VisitCustomer
         {
             try
             {
+                // With no customer types to choose from, the type list can only come back empty;
+                // it filters nothing then.
+                if (searchParams.CustomerTypes != null && GetCustomerTypes().Count == 0)
+                {
+                    searchParams.CustomerTypes = null;
+                }
                 var result = new VisitCustomerRepository().Search(searchParams, offset, limit);
                 var items = result.Items.Select(x => new VistCustomerHistory(x)).ToList();
                 return new PaginationData<VistCustomerHistory>(items, result.TotalItems);
@@ -524,31 +530,40 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.VisitCustomer
             }
         }
 
+        private DialogForm _historyDialog;
+
         /// <summary>
-        /// The open dialog that shows the visit history.
+        /// Opens the visit history in a dialog (the main window's History button), with the
+        /// history's tab header in place of the title when it has one.
+        /// </summary>
+        public void ShowHistoryDialog()
+        {
+            VisitCustHistoryUserControl historyUserControl = new VisitCustHistoryUserControl();
+            using (DialogForm dialog = new DialogForm(historyUserControl, "HISTORY", false))
+            {
+                Control header = historyUserControl.GetCustomHeader();
+                if (header != null)
+                {
+                    dialog.SetCustomHeader(header);
+                }
+                _historyDialog = dialog;
+                try
+                {
+                    dialog.ShowDialog();
+                }
+                finally
+                {
+                    _historyDialog = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The dialog that shows the visit history, from its loading until it closes.
         /// </summary>
         public DialogForm GetDialogForm()
         {
-            foreach (Form form in Application.OpenForms)
-            {
-                if (form is DialogForm dialogForm && HasHistoryControl(dialogForm))
-                {
-                    return dialogForm;
-                }
-            }
-            return null;
-        }
-
-        private static bool HasHistoryControl(Control parent)
-        {
-            foreach (Control control in parent.Controls)
-            {
-                if (control is VisitCustHistoryUserControl || HasHistoryControl(control))
-                {
-                    return true;
-                }
-            }
-            return false;
+            return _historyDialog;
         }
 
         #endregion

@@ -76,7 +76,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
             {
                 //Remove the first item
                 ((VisitCustomerItem)Controls[0]).Clear();
-                Controls.RemoveAt(0);
+                Controls[0].Dispose();
             }
             var customerInfo = new VisitCustomerItem(recognitionResult, visitCustInfo);
             customerInfo.Dock = DockStyle.Top;

@@ -1,0 +1,218 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
+using ObdeNix.ALPR.UserControls.Forms;
+using ObdeNix.ALPR.UserControls.Helpers;
+using ObdeNix.ALPR.UserControls.Models;
+using ObdeNix.ALPR.UserControls.ViewModels.Setting;
+using ObdeNix.ALPR.UserControls.Views.ALPR;
+using ObdeNix.ALPR.UserControls.Views.Setting;
+using ObdeNix.ALPR.WebServer.Helpers;
+using Tests.Jobs.Plates;
+using Tests.Jobs.Settings;
+using Tests.Program;
+using Xunit;
+
+namespace Tests.Jobs.Settings2
+{
+    /// <summary>
+    /// Jobs B-22, B-23 (storage page and the free-space clean-up) and B-25 – B-27, A-33 (action
+    /// and notify page, the speech test and sending to another app, against listeners on
+    /// 127.0.0.1).
+    /// </summary>
+    [Collection("Program")]
+    public class StorageActionJobTests
+    {
+        public StorageActionJobTests(ProgramFixture program)
+        {
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return SettingsKit.Find<T>(parent, name);
+        }
+
+        /// <summary>
+        /// Ticks every item in the selection list the page gave the drop-down, as its ticks do.
+        /// </summary>
+        private static void TickAll(CustomCombobox combobox)
+        {
+            var selected = (IList)combobox.SelectedItems;
+            foreach (var item in (IList)combobox.DataSource)
+            {
+                if (!selected.Contains(item))
+                {
+                    selected.Add(item);
+                }
+            }
+        }
+
+        private static StorageRecordSetting SavedStorage()
+        {
+            return LocalConfigurationHelper.LoadConfigurationData<StorageRecordSetting>(LocalConfigurationHelper.StorageRecordConfigFileName, true);
+        }
+
+        [Fact]
+        public void StoragePageSavesItsSettingAndShowsItBack()
+        {
+            var viewModel = StorageRecordSettingViewModel.Instance;
+            var old = new StorageRecordSetting();
+            old.CopyFrom(viewModel.Setting);
+            var page = new StorageRecordSettingUserControl();
+            try
+            {
+                page.EnterPage();
+                Find<RadioButton>(page, "storageImageOnLocalRadioButton").Checked = true;
+                TickAll(Find<CustomCombobox>(page, "storageImageDataPartitionMultiCombobox"));
+                Find<Control>(page, "storageLocalImageMinCapacityTextBox").Text = "12.5";
+                Find<Control>(page, "ftpAddressTextBox").Text = "127.0.0.1";
+                Find<Control>(page, "ftpPortTextBox").Text = "2121";
+                Find<RadioButton>(page, "localStorageRadioButton").Checked = true;
+                TickAll(Find<CustomCombobox>(page, "storageRecordDataPartitionsMultiCombobox"));
+                Find<Control>(page, "storageLocalRecordMinCapacityTextBox").Text = "20";
+                Assert.True(page.SaveClicked(), SettingsKit.TakeNotifications());
+
+                var saved = SavedStorage();
+                Assert.True(saved.StorageImageOnLocal);
+                Assert.Equal(12.5f, saved.StorageLocalImageDataMinCapacity);
+                Assert.Equal(20f, saved.StorageLocalRecordDataMinCapacity);
+                Assert.Equal(2121, saved.FTPPort);
+                Assert.Equal(viewModel.GetPartitionComboboxItems().Select(x => x.Value), saved.StorageLocalImageDataPartitions);
+
+                // A new page shows the saved values.
+                using (var again = new StorageRecordSettingUserControl())
+                {
+                    Assert.Equal("12.5", Find<Control>(again, "storageLocalImageMinCapacityTextBox").Text);
+                    Assert.Equal("2121", Find<Control>(again, "ftpPortTextBox").Text);
+                }
+
+                // A port that is not a number keeps the page open and saves nothing.
+                Find<Control>(page, "ftpPortTextBox").Text = "ftp";
+                Find<Control>(page, "storageLocalRecordMinCapacityTextBox").Text = "30";
+                Assert.False(page.SaveClicked());
+                Assert.Equal(20f, SavedStorage().StorageLocalRecordDataMinCapacity);
+            }
+            finally
+            {
+                viewModel.SaveSetting(old);
+                page.Dispose();
+                SettingsKit.TakeNotifications();
+            }
+        }
+
+        [Fact]
+        public void LowFreeSpaceDeletesTheOldestDayFoldersOfRecordsBeforeImages()
+        {
+            var viewModel = StorageRecordSettingViewModel.Instance;
+            var old = new StorageRecordSetting();
+            old.CopyFrom(viewModel.Setting);
+            string Day(string kind, int daysAgo) => Path.Combine(WebServerHelper.BaseDirectory, kind, DateTime.Today.AddDays(-daysAgo).ToString(StorageRecordSettingViewModel.dateDirFormat));
+            string foreign = Path.Combine(WebServerHelper.BaseDirectory, "records", "keep-" + Guid.NewGuid().ToString("N").Substring(0, 5));
+            var folders = new[] { Day("records", 3), Day("records", 5), Day("records", 0), foreign, Day("images", 4) };
+            foreach (var path in folders)
+            {
+                Directory.CreateDirectory(Path.Combine(path, "1"));
+                File.WriteAllText(Path.Combine(path, "1", "a.bin"), "data");
+            }
+            try
+            {
+                // No disk has this much free space, so every partition is below both thresholds.
+                viewModel.Setting.StorageImageOnLocal = true;
+                viewModel.Setting.StorageLocalImageDataMinCapacity = 1e9f;
+                viewModel.Setting.StorageLocalRecordDataMinCapacity = 1e9f;
+                viewModel.AutoDeleteOldData();
+
+                Assert.True(ProgramFixture.Pump(() => !Directory.Exists(folders[0]) && !Directory.Exists(folders[1]), 10000));
+                // Today's folder and folders that are not days stay; records freed space in this
+                // run, so images wait for the next one.
+                Assert.True(Directory.Exists(folders[2]));
+                Assert.True(Directory.Exists(foreign));
+                Assert.True(Directory.Exists(folders[4]));
+            }
+            finally
+            {
+                viewModel.Setting.CopyFrom(old);
+                foreach (var path in folders)
+                {
+                    if (Directory.Exists(path))
+                    {
+                        Directory.Delete(path, true);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void ActionPageSavesRecipientsSpeaksTheTestAndSendsToAnotherApp()
+        {
+            var viewModel = ActionAndNotifySettingViewModel.Instance;
+            var old = new ActionAndNotifySetting();
+            old.CopyFrom(viewModel.Setting);
+            var page = new ActionAndNotifySettingUserControl();
+            using (var server = new PlateApiListener())
+            {
+                server.ReplyBytes = request => request.Url.AbsolutePath == "/tts" ? new byte[] { 0 } : new byte[0];
+                try
+                {
+                    // B-25: recipients one a line, stored comma separated; no check-out list.
+                    page.EnterPage();
+                    Find<Control>(page, "mailServerAddressTextBox").Text = "smtp.gate.test";
+                    Find<Control>(page, "checkInEmailListTextBox").Text = "a@gate.test\nb@gate.test";
+                    Find<Control>(page, "checkOutEmailListTextBox").Text = "";
+                    Find<CheckBox>(page, "enableTTSServerCheckBox").Checked = true;
+                    Find<CheckBox>(page, "speakFromAnotherServerCheckBox").Checked = true;
+                    Find<Control>(page, "speakFromAnotherServerTextBox").Text = server.Url + "tts";
+                    Assert.True(page.SaveClicked(), SettingsKit.TakeNotifications());
+                    var saved = LocalConfigurationHelper.LoadConfigurationData<ActionAndNotifySetting>(LocalConfigurationHelper.ActionAndNotifyConfigFileName, true);
+                    Assert.Equal("smtp.gate.test", saved.MailServer);
+                    Assert.Equal("a@gate.test,b@gate.test", saved.CheckInEmails);
+                    Assert.True(saved.EnableSpeakFromAnotherServer);
+
+                    // A recipient that is not an address is refused.
+                    Find<Control>(page, "checkInEmailListTextBox").Text = "a@gate.test\nnot-an-address";
+                    Assert.False(page.SaveClicked());
+                    Assert.Contains("not-an-address", SettingsKit.TakeNotifications());
+
+                    // B-26: the test sentence goes to the speech server of the page.
+                    Find<Control>(page, "checkInEmailListTextBox").Text = "a@gate.test";
+                    Find<Control>(page, "testSpeakContentTextBox").Text = "Customer Lan just arrived";
+                    SettingsKit.Click(Find<Control>(page, "settingButton1"));
+                    var spoken = server.WaitFor("/tts");
+                    Assert.NotNull(spoken);
+                    Assert.Equal("Customer Lan just arrived", (string)JObject.Parse(spoken)["text"]);
+
+                    // B-27, A-33: another app added in its dialog, tested, and saved with the page.
+                    SettingsKit.WhenShown(f => SettingsKit.Find<SendTTSToOtherServerUserControl>(f) != null, f =>
+                    {
+                        var item = f.Controls.Find("address", true).Single().Parent;
+                        item.Controls.Find("address", false).Single().Controls.OfType<CustomTextBox>().Single().Text = server.Url + "app/";
+                        item.Controls.Find("method", false).Single().Controls.OfType<CustomCombobox>().Single().SelectedIndex = 1;
+                        ((CheckBox)item.Controls.Find("sendText", false).Single().Controls[0]).Checked = true;
+                        SettingsKit.Click(item.Controls.Find("testButton", true).Single());
+                        ((DialogForm)f).SaveClick();
+                    });
+                    SettingsKit.Click(Find<Control>(page, "sendToAnotherAppButton"));
+                    var sent = server.WaitFor("/app");
+                    Assert.NotNull(sent);
+                    Assert.Equal("test", (string)JObject.Parse(sent)["id"]);
+                    Assert.False(string.IsNullOrEmpty((string)JObject.Parse(sent)["text"]));
+                    saved = LocalConfigurationHelper.LoadConfigurationData<ActionAndNotifySetting>(LocalConfigurationHelper.ActionAndNotifyConfigFileName, true);
+                    Assert.Equal(server.Url + "app", saved.OtherApps.Single().Address);
+                    Assert.True(saved.OtherApps.Single().SendText);
+                }
+                finally
+                {
+                    viewModel.SaveSettingForce(old);
+                    viewModel.Setting.CopyFrom(old);
+                    page.Dispose();
+                    ProgramFixture.Pump(() => false, 200);
+                    SettingsKit.TakeNotifications();
+                }
+            }
+        }
+    }
+}
