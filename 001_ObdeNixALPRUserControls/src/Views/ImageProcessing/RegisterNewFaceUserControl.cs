@@ -422,6 +422,8 @@ namespace ObdeNix.ALPR.UserControls.Views.ImageProcessing
                 dialog.ShowDialog();
                 progressUserControl.Dispose();
                 dialog.Dispose();
+                SavedSubjectId = _selectedSubjectId;
+                SavedSubjectName = _selectedSubjectName;
                 return true;
             }
             catch (Exception ex)
