@@ -270,7 +270,18 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             if (!this.GetCamStreamUrl(cam))
                 throw new Exception(StringResources.Find("ERR_GET_ONVIF_PROFILE"));
             lock (this._lockCS)
+            {
                 camera.CopyInfoFrom(cam);
+                // CopyInfoFrom keeps the old stream fields when no connection field changed; the
+                // profiles and streams just re-read from the device replace them.
+                if (cam.OnvifProfiles != null && cam.OnvifProfiles.Count > 0)
+                {
+                    camera.OnvifProfiles = cam.OnvifProfiles;
+                    camera.MainStreamUrl = cam.MainStreamUrl;
+                    camera.MainProfileInfo = cam.MainProfileInfo;
+                    camera.SubStreamUrl = cam.SubStreamUrl;
+                }
+            }
             return this.SaveCamerasConfig();
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Media;
+using System.Threading;
 using System.Windows.Forms;
 using LanbeRio;
 using ObdeNix.ALPR.Repository.Base;
@@ -234,18 +235,80 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.VisitCustomer
         }
 
         /// <summary>
-        /// Marks the detection on the camera's playback time line.
+        /// With motion record on for the camera (and MOTION_RECORD licensed), the engine exports the
+        /// camera's recording from the detection (timeSeconds, milliseconds since 1970) for the
+        /// camera's motion record time as the clip of the visit's check-in or check-out, and the
+        /// clip's short path is stored in the visit. A background thread waits until those seconds
+        /// are recorded.
         /// </summary>
         public void MotionRecord(int camId, string licensePlate, ulong timeSeconds, string transactionId, bool notFoundPlate, float confidence)
         {
-            try
+            var camera = CameraSettingViewModel.Instance.FindCameraById(camId);
+            var visitCust = FindVisitCustomerByTransactionId(transactionId);
+            if (camera == null || visitCust == null || !camera.VASetting.EnableMotionRecord ||
+                !Global.LicenseKeyInfo.LicenseKeyInfo.HasALPRFeatureSupport(LicenseKey.Core.ALPR_FEATURE_SUPPORT_ENUM.MOTION_RECORD))
             {
-                RecordCameraViewModel.Instance.SaveRecordCameraEventRecord(camId, DateTime.Now, notFoundPlate, confidence);
+                return;
             }
-            catch (Exception ex)
+
+            var inDirection = !visitCust.HasOut;
+            var timeStart = DateTimeOffset.FromUnixTimeMilliseconds((long)timeSeconds).LocalDateTime;
+            var timeEnd = timeStart.AddSeconds(camera.VASetting.MotionRecordTime);
+            new BackgroundThread(() =>
             {
-                Global.WriteLog(ex);
-            }
+                try
+                {
+                    var wait = timeEnd.AddSeconds(1) - DateTime.Now;
+                    if (wait > TimeSpan.Zero)
+                    {
+                        Thread.Sleep(wait);
+                    }
+
+                    var exportPaths = new List<string>();
+                    for (var minute = timeStart.AddSeconds(-timeStart.Second); minute <= timeEnd; minute = minute.AddMinutes(1))
+                    {
+                        var minuteFile = StorageRecordSettingViewModel.Instance.GetRecordCameraFilePath(camId, minute, out _);
+                        if (File.Exists(minuteFile))
+                        {
+                            exportPaths.Add(minuteFile);
+                        }
+                    }
+
+                    var exportInfo = new ExportVideoInfoCS
+                    {
+                        ExportId = transactionId,
+                        ExportPathList = exportPaths,
+                        OutputVideoPath = StorageRecordSettingViewModel.Instance.GetRecordFilePath(transactionId, camId, inDirection),
+                        TimeStartSeconds = (int)timeStart.TimeOfDay.TotalSeconds,
+                        TimeEndSeconds = (int)timeEnd.TimeOfDay.TotalSeconds,
+                        TimeEndDay = timeEnd.Day
+                    };
+                    GlobalProvider.cameraProvider.SetIsExporting(transactionId, true);
+                    var result = CameraWrapper.ExportVideo(camId, exportInfo);
+                    GlobalProvider.cameraProvider.SetIsExporting(transactionId, false);
+                    if (!result.IsSuccess)
+                    {
+                        Global.WriteLog("Motion record " + transactionId + " fail: " + result.ErrMessage);
+                        return;
+                    }
+
+                    visitCust = FindVisitCustomerByTransactionId(transactionId);
+                    var recordFileName = WebServerHelper.GetShortLocalVideoPath(exportInfo.OutputVideoPath);
+                    if (inDirection)
+                    {
+                        visitCust.InRecordFileName = recordFileName;
+                    }
+                    else
+                    {
+                        visitCust.OutRecordFileName = recordFileName;
+                    }
+                    new VisitCustomerRepository().UpdateByTransactionId(visitCust);
+                }
+                catch (Exception ex)
+                {
+                    Global.WriteLog(ex);
+                }
+            }).Start();
         }
 
         #endregion

@@ -612,8 +612,8 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
 		}	
 
 		/// <summary>
-		/// The update is forced, and then the profiles and Id are read back from the same Camera
-		/// object. UpdateCameraProcWaitingProc assigned cam.Id before the update ran.
+		/// The update is forced, and then the profiles and Id are read back from the stored camera,
+		/// since SaveChanged builds and saves a Camera object of its own.
 		/// </summary>
 		private void UpdateOnvifCameraButton_Click(object sender, EventArgs e)
 		{
@@ -634,6 +634,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
 
 			if (SaveChanged(true))
 			{
+				cam = CameraSettingViewModel.Instance.FindCameraById(_selectedCameraId);
 				_camOnvifProfiles = cam.OnvifProfiles;
 				UpdateCameraProfiles((int)cam.CameraResolution);
 				_ptzBoxControl.SetCamera(cam.Id);

@@ -674,10 +674,10 @@ namespace ObdeNix.ALPR.UserControls.Views.VisitCustomer
                 videoName = $"{StringResources.Find("CHECKIN_VIDEO")} - {visitCustInfo.VisitCust.InTime.ToString(StringResources.Find("DISPLAY_DATETIME_FORMAT"))}";
             }
 
-            // Stored clip names are turned into absolute paths first. Process.Start then opens the
-            // file with its associated program.
+            // Stored clip names are turned into absolute paths first. Explorer then opens the file
+            // with its associated program.
             var path = WebServerHelper.GetAbsoluteFilePath(recordVideoFile);
-            Process.Start(path);
+            Process.Start("explorer.exe", "\"" + path + "\"");
         }
 
         private void ShowPlayerVideoForm(ImageProcessingHistory imageProcessingHistory, bool inDirection)

@@ -1,0 +1,334 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ObdeNix.ALPR.UserControls.Base;
+using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
+using ObdeNix.ALPR.UserControls.Forms;
+using ObdeNix.ALPR.UserControls.Helpers;
+using ObdeNix.ALPR.UserControls.Models;
+using ObdeNix.ALPR.UserControls.ViewModels.Setting;
+using ObdeNix.ALPR.UserControls.Views.ALPR;
+using ObdeNix.ALPR.UserControls.Views.Common;
+using ObdeNix.ALPR.UserControls.Views.Setting;
+using Tests.Jobs.Settings;
+using Tests.Program;
+using Xunit;
+
+namespace Tests.Jobs.Cameras
+{
+    /// <summary>
+    /// Jobs B-17, B-18, B-19: the camera page of the settings dialog — re-read
+    /// ONVIF profiles, draw zones on the preview, and the per-camera API, direction and LPR dialogs.
+    /// </summary>
+    [Collection("Program")]
+    public class CameraPageJobTests
+    {
+        public CameraPageJobTests(ProgramFixture program)
+        {
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Raises a protected mouse handler (OnMouseDown, OnMouseMove …) the way the mouse does.
+        /// </summary>
+        private static void Mouse(Control control, string handler, int x, int y, int clicks = 1, int delta = 0)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, clicks, x, y, delta) });
+        }
+
+        private static Camera Saved(int id)
+        {
+            var cameras = LocalConfigurationHelper.LoadConfigurationData<List<Camera>>(LocalConfigurationHelper.CameraConfigFileName, false) ?? new List<Camera>();
+            return cameras.Find(x => x.Id == id);
+        }
+
+        /// <summary>
+        /// Opens the settings dialog as the main window does, goes to the camera page, selects
+        /// the camera and runs body inside the dialog; the dialog is closed afterwards if the body
+        /// left it open.
+        /// </summary>
+        private static void OnCameraPage(int cameraId, Action<DialogForm, CameraSettingUserControl> body)
+        {
+            Exception error = null;
+            SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<SettingUserControl>(f) != null, f =>
+            {
+                var dialog = (DialogForm)f;
+                try
+                {
+                    var settings = SettingsKit.Find<SettingUserControl>(f);
+                    Field<HierarchyControl>(settings, "_settingPageHierarchyControl").SetSelectedItem((object)(int)SETTING_PAGE_ENUM.CAMERA);
+                    CameraSettingUserControl page = null;
+                    Assert.True(ProgramFixture.Pump(() => (page = SettingsKit.Find<CameraSettingUserControl>(settings)) != null, 5000));
+                    Field<CustomTreeViewUserControl>(page, "_cameraTreeView").TreeView.SetSelectedItem((object)cameraId);
+                    body(dialog, page);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                finally
+                {
+                    if (dialog.IsShowing)
+                    {
+                        ((ObdeNix.ALPR.UserControls.Interfaces.IDialog)dialog).Close();
+                    }
+                }
+            });
+            SettingViewModel.Instance.Open();
+            ProgramFixture.Pump(() => Global.ViewMode != VIEW_MODE_ENUM.SETTING, 5000);
+            SettingsKit.TakeNotifications();
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
+        }
+
+        /// <summary>
+        /// The preview has connected the camera (the drawing layer lies over it) and the dialog's
+        /// Save button, held off while a camera connects, is enabled again.
+        /// </summary>
+        private static void WaitForPreview(DialogForm dialog, CameraSettingUserControl page)
+        {
+            var draw = Field<VAShapeDrawControl>(page, "_vashapeDrawControl");
+            Assert.True(ProgramFixture.Pump(() => draw.Visible && draw.Width > 0 && Field<Button>(dialog, "_saveButton").Enabled, 10000));
+        }
+
+        private static Camera AddFileCamera(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            var camera = new Camera { CameraName = "Page FILE", CameraType = CAMERA_TYPE_ENUM.FILE, IpDomain = folder };
+            CameraSettingViewModel.Instance.InsertCamera(camera);
+            return camera;
+        }
+
+        [Fact]
+        public void PerCameraApiDirectionAndLprDialogsAreKeptUntilTheCameraIsSaved()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "cam-page-" + Guid.NewGuid().ToString("N"));
+            var camera = AddFileCamera(folder);
+            try
+            {
+                OnCameraPage(camera.Id, (dialog, page) =>
+                {
+                    WaitForPreview(dialog, page);
+
+                    // the check-in API list, images and confidence.
+                    SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<ApiListSettingUserControl>(f) != null, f =>
+                    {
+                        var api = SettingsKit.Find<ApiListSettingUserControl>(f);
+                        SettingsKit.Find<Control>(api, "checkInApiListTextBox").Text = "http://127.0.0.1:9/in";
+                        SettingsKit.Find<Control>(api, "checkInNumOfImgSendToApiTextBox").Text = "2";
+                        SettingsKit.Find<Control>(api, "checkInMinConfCheckbox").Text = "70";
+                        ((DialogForm)f).SaveClick();
+                    });
+                    SettingsKit.Click(SettingsKit.Find<Control>(page, "cameraApiSettingButton"));
+
+                    // drag the camera icon from x 157 to 184, tilt it two notches, and
+                    // drop "priority enter".
+                    SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<SettingDirectionUserControl>(f) != null, f =>
+                    {
+                        var direction = SettingsKit.Find<SettingDirectionUserControl>(f);
+                        var preview = SettingsKit.Find<Control>(direction, "panel2").Controls.Cast<Control>().Single(c => c.GetType().Name == "PreviewLabel");
+                        Mouse(preview, "OnMouseMove", 170, 310);
+                        Mouse(preview, "OnMouseWheel", 170, 310, 0, 120);
+                        Mouse(preview, "OnMouseWheel", 170, 310, 0, 120);
+                        Mouse(preview, "OnMouseDown", 170, 310);
+                        Mouse(preview, "OnMouseMove", 200, 310);
+                        Mouse(preview, "OnMouseUp", 200, 310);
+                        SettingsKit.Find<CheckBox>(direction, "priorityEnterCheckbox").Checked = false;
+                        ((DialogForm)f).SaveClick();
+                    });
+                    SettingsKit.Click(Field<Control>(page, "_settingDirectionIconButton"));
+
+                    // the tuning icon is shown only with a Japanese licence; its dialog is
+                    // reached through the icon's click. Min/max results and the plate size.
+                    var detectPlate = SettingsKit.Find<CheckBoxIcon>(page, "enableDetectPlateCheckBox");
+                    var icon = SettingsKit.Find<IconButton>(detectPlate);
+                    Assert.False(icon.Visible);
+                    SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<SettingLPRUserControl>(f) != null, f =>
+                    {
+                        var lpr = SettingsKit.Find<SettingLPRUserControl>(f);
+                        SettingsKit.Find<CheckBox>(lpr, "enableDetectSizeCheckbox").Checked = true;
+                        SettingsKit.Find<Control>(lpr, "detectWidthSizeTextBox").Text = "800";
+                        SettingsKit.Find<Control>(lpr, "minNumResultTextBox").Text = "3";
+                        SettingsKit.Find<Control>(lpr, "maxNumResultTextBox").Text = "12";
+                        SettingsKit.Find<CheckBox>(lpr, "verifyBadPlateCheckbox").Checked = true;
+                        ((DialogForm)f).SaveClick();
+                    });
+                    SettingsKit.Click(icon);
+
+                    // Held in the page until Save: camera.cfg is still as before.
+                    var before = Saved(camera.Id);
+                    Assert.Equal(157, before.VASetting.CameraPosition);
+                    Assert.True(string.IsNullOrEmpty(before.ApiSetting.CheckInAPIs));
+
+                    dialog.SaveClick();
+                    Assert.False(dialog.IsShowing);
+                });
+
+                var saved = Saved(camera.Id);
+                Assert.Equal("http://127.0.0.1:9/in", saved.ApiSetting.CheckInAPIs);
+                Assert.Equal(2, saved.ApiSetting.NumOfImgSendToCheckInAPI);
+                Assert.Equal(70, saved.ApiSetting.MinConfidenceCheckInAPI);
+                Assert.Equal(184, saved.VASetting.CameraPosition);
+                Assert.Equal(10, saved.VASetting.Steep);
+                Assert.False(saved.VASetting.PriorityEnter);
+                Assert.True(saved.VASetting.EnableDtPSize);
+                Assert.Equal(800, saved.VASetting.DtPWidth);
+                Assert.Equal(3, saved.VASetting.minNRes);
+                Assert.Equal(12, saved.VASetting.maxNRes);
+                Assert.True(saved.VASetting.VerifyBadPlate);
+
+                // The engine's copy of the camera's VA setting got the same values.
+                var engine = GlobalProvider.cameraProvider.GetVASetting(camera.Id);
+                Assert.Equal(184, engine.CameraPosition);
+                Assert.Equal(10, engine.Steep);
+                Assert.Equal(12, engine.maxNRes);
+            }
+            finally
+            {
+                CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ZonesDrawnOnThePreviewAreSavedInTheCamerasVASetting()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "cam-zone-" + Guid.NewGuid().ToString("N"));
+            var camera = AddFileCamera(folder);
+            try
+            {
+                OnCameraPage(camera.Id, (dialog, page) =>
+                {
+                    WaitForPreview(dialog, page);
+                    var draw = Field<VAShapeDrawControl>(page, "_vashapeDrawControl");
+
+                    // A rectangle: its button, then a drag on the preview; saved at once.
+                    var rectangleButton = Field<VAShapeButton>(page, "_vaRectangleButton");
+                    SettingsKit.Click(rectangleButton);
+                    Assert.True(rectangleButton.IsActived);
+                    Mouse(draw, "OnMouseDown", 0, 0);
+                    Mouse(draw, "OnMouseMove", draw.Width / 2, draw.Height / 4);
+                    Mouse(draw, "OnMouseUp", draw.Width / 2, draw.Height / 4);
+                    Assert.False(rectangleButton.IsActived);
+                    Assert.Single(Saved(camera.Id).VASetting.VaShapes);
+
+                    // A polygon: three clicks and a double click.
+                    SettingsKit.Click(Field<VAShapeButton>(page, "_vaPolygonButton"));
+                    Mouse(draw, "OnMouseDown", draw.Width / 2, draw.Height / 2);
+                    Mouse(draw, "OnMouseDown", draw.Width - 1, draw.Height / 2);
+                    Mouse(draw, "OnMouseDown", draw.Width - 1, draw.Height - 1);
+                    Mouse(draw, "OnMouseDoubleClick", draw.Width - 1, draw.Height - 1, 2);
+                });
+
+                var shapes = Saved(camera.Id).VASetting.VaShapes;
+                Assert.Equal(new[] { VA_SHAPE_TYPE_ENUM.RECTANGLE, VA_SHAPE_TYPE_ENUM.POLYGON }, shapes.Select(s => s.ShapeType).ToArray());
+                Assert.Equal(50, shapes[0].WidthPercent, 0);
+                Assert.Equal(25, shapes[0].HeightPercent, 0);
+                Assert.Equal(3, shapes[1].Points.Count);
+                Assert.Equal(50, shapes[1].Points[0].XPercent, 0);
+                Assert.Equal(2, GlobalProvider.cameraProvider.GetVASetting(camera.Id).VaShapes.Count);
+            }
+            finally
+            {
+                CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// An ONVIF device whose profile list the test can change between requests.
+        /// </summary>
+        private static Task RunOnvifDevice(HttpListener listener, int port, Func<string[]> profiles)
+        {
+            const string env = "<s:Envelope xmlns:s=\"http://www.w3.org/2003/05/soap-envelope\" xmlns:tds=\"http://www.onvif.org/ver10/device/wsdl\" xmlns:trt=\"http://www.onvif.org/ver10/media/wsdl\" xmlns:tt=\"http://www.onvif.org/ver10/schema\"><s:Body>{0}</s:Body></s:Envelope>";
+            return Task.Run(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try
+                    {
+                        context = listener.GetContext();
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+                    string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    string answer;
+                    if (body.Contains("GetCapabilities"))
+                        answer = "<tds:GetCapabilitiesResponse><tds:Capabilities><tt:Media><tt:XAddr>http://127.0.0.1:" + port + "/onvif/media</tt:XAddr></tt:Media></tds:Capabilities></tds:GetCapabilitiesResponse>";
+                    else if (body.Contains("GetProfiles"))
+                        answer = "<trt:GetProfilesResponse>" + string.Concat(profiles().Select(p =>
+                            "<trt:Profiles token=\"" + p + "\"><tt:Name>" + p + "</tt:Name><tt:VideoEncoderConfiguration><tt:Encoding>H264</tt:Encoding><tt:Resolution><tt:Width>1920</tt:Width><tt:Height>1080</tt:Height></tt:Resolution></tt:VideoEncoderConfiguration></trt:Profiles>"))
+                            + "</trt:GetProfilesResponse>";
+                    else if (body.Contains("GetStreamUri"))
+                        answer = "<trt:GetStreamUriResponse><trt:MediaUri><tt:Uri>rtsp://127.0.0.1:" + port + "/" + profiles()[0] + "</tt:Uri></trt:MediaUri></trt:GetStreamUriResponse>";
+                    else
+                        answer = "<s:Fault><s:Reason><s:Text>not supported</s:Text></s:Reason></s:Fault>";
+                    byte[] bytes = Encoding.UTF8.GetBytes(string.Format(env, answer));
+                    context.Response.ContentType = "application/soap+xml";
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void UpdateOnvifReReadsTheDevicesProfilesIntoTheResolutionListAndCameraCfg()
+        {
+            int port = SettingsKit.FreePort();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var profiles = new[] { "first", "second" };
+            RunOnvifDevice(listener, port, () => profiles);
+            var camera = new Camera { CameraName = "Page ONVIF", CameraType = CAMERA_TYPE_ENUM.ONVIF, IpDomain = "127.0.0.1", OnvifPort = port };
+            // As the page's add mode builds it, so that the page finds nothing changed.
+            camera.VASetting.MotionDirection = MOTION_DIRECTION_ENUM.IN;
+            camera.VASetting.VaShapes = new List<VAShape>();
+            camera.RecordSetting.RecordToMinute = 0;
+            try
+            {
+                CameraSettingViewModel.Instance.InsertCamera(camera);
+                Assert.Equal(2, Saved(camera.Id).OnvifProfiles.Count);
+
+                // The device now offers another stream first.
+                profiles = new[] { "third", "first", "second" };
+                OnCameraPage(camera.Id, (dialog, page) =>
+                {
+                    var update = SettingsKit.Find<Control>(page, "updateOnvifCameraButton");
+                    Assert.True(ProgramFixture.Pump(() => update.Visible, 5000));
+                    SettingsKit.Click(update);
+
+                    // The resolution list: the fixed entries, then one per device profile.
+                    var resolutions = (List<ComboboxItem<CAMERA_RESOLUTION_ENUM>>)SettingsKit.Find<CustomCombobox>(page, "cameraResolutionCombobox").DataSource;
+                    Assert.Equal(new[] { "third", "first", "second" }, resolutions.Skip(9).Select(x => x.Text));
+                });
+
+                var saved = Saved(camera.Id);
+                Assert.Equal(new[] { "third", "first", "second" }, saved.OnvifProfiles.Select(p => p.Name));
+                Assert.Equal("rtsp://127.0.0.1:" + port + "/third", saved.MainStreamUrl);
+            }
+            finally
+            {
+                CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
+                listener.Close();
+            }
+        }
+    }
+}
