@@ -51,11 +51,31 @@ namespace Tests.LanbeRio
         {
             string marker = "log line " + System.Guid.NewGuid();
             UltiFunctions.WriteLiveViewLog2(marker, "Caller.cs", 42);
-            for (int i = 0; i < 100 && !(File.Exists(UltiFunctions.LiveViewLogFile) && File.ReadAllText(UltiFunctions.LiveViewLogFile).Contains(marker)); i++)
+            for (int i = 0; i < 100 && !ReadLog().Contains(marker); i++)
             {
                 Thread.Sleep(50);
             }
-            Assert.Contains("[Caller.cs:42] " + marker, File.ReadAllText(UltiFunctions.LiveViewLogFile));
+            Assert.Contains("[Caller.cs:42] " + marker, ReadLog());
+        }
+
+        /// <summary>
+        /// The log as far as written, read with the file shared for writing so that the log
+        /// writer thread appending meanwhile is not refused (it would drop its lines).
+        /// </summary>
+        private static string ReadLog()
+        {
+            try
+            {
+                using (var stream = new FileStream(UltiFunctions.LiveViewLogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                using (var reader = new StreamReader(stream))
+                {
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (IOException)
+            {
+                return string.Empty;
+            }
         }
     }
 }

@@ -24,7 +24,8 @@ namespace Tests.UiCore
                 {
                     Application.DoEvents();
                     Thread.Sleep(10);
-                    shown = Application.OpenForms.OfType<Notification>().FirstOrDefault();
+                    // Notifications left by earlier tests may still be open: take this one.
+                    shown = Application.OpenForms.OfType<Notification>().FirstOrDefault(n => n.Controls.OfType<Label>().Any(l => l.Text == "WORKER_FAILED_TEST"));
                 }
                 worker.Join();
 

@@ -53,9 +53,24 @@ namespace Tests.Jobs.Misc
             }
         }
 
-        private static string TodayLog()
+        /// <summary>
+        /// The day's log as far as written. Read with the file shared for writing, so that the
+        /// program's log writer, which appends meanwhile, is neither refused nor refuses this read.
+        /// </summary>
+        internal static string TodayLog()
         {
-            return File.Exists(GlobalUlti.UltiFunctions.LiveViewLogFile) ? File.ReadAllText(GlobalUlti.UltiFunctions.LiveViewLogFile) : string.Empty;
+            try
+            {
+                using (var stream = new FileStream(GlobalUlti.UltiFunctions.LiveViewLogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                using (var reader = new StreamReader(stream))
+                {
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (IOException)
+            {
+                return string.Empty;
+            }
         }
 
         [Fact]

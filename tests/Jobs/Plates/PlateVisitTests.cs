@@ -66,6 +66,20 @@ namespace Tests.Jobs.Plates
             }
         }
 
+        /// <summary>
+        /// Puts a complete detection into a watched camera folder: the plate text first, then the
+        /// image moved in whole, so the engine stand-in never reads half an image or an image
+        /// without its text. Returns the image path.
+        /// </summary>
+        internal static string DropImage(string source, string name, Color color, string plateText)
+        {
+            string image = Path.Combine(source, name + ".jpg");
+            File.WriteAllText(Path.Combine(source, name + ".txt"), plateText);
+            SaveImage(image + ".part", color);
+            File.Move(image + ".part", image);
+            return image;
+        }
+
         [Fact]
         public void APlateCheckedInAndOutIsSavedStoredPostedAndShown()
         {
@@ -94,9 +108,7 @@ namespace Tests.Jobs.Plates
             try
             {
                 view.AddCamera(camera.Id);
-                string inImage = Path.Combine(source, "1.jpg");
-                SaveImage(inImage, Color.Red);
-                File.WriteAllText(Path.Combine(source, "1.txt"), "51A12345\n0.9\nin\n");
+                string inImage = DropImage(source, "1", Color.Red, "51A12345\n0.9\nin\n");
 
                 // Check-in: posted with the image as base64, as the camera's API setting asks.
                 var checkIn = _api.WaitFor("/checkin");
@@ -132,9 +144,7 @@ namespace Tests.Jobs.Plates
                 Assert.True(ProgramFixture.Pump(() => (item = FindSidebarItem(transactionId)) != null, 5000));
 
                 // Check-out of the same plate closes the same transaction.
-                string outImage = Path.Combine(source, "2.jpg");
-                SaveImage(outImage, Color.Blue);
-                File.WriteAllText(Path.Combine(source, "2.txt"), "51A12345\n0.8\nout\n");
+                DropImage(source, "2", Color.Blue, "51A12345\n0.8\nout\n");
                 var checkOut = _api.WaitFor("/checkout");
                 Assert.NotNull(checkOut);
                 Assert.Equal(transactionId, (string)JObject.Parse(checkOut)["transactionId"]);
