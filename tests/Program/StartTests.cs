@@ -1,7 +1,12 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using ObdeNix.ALPR.UserControls.Base;
+using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
+using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.ALPR.UserControls.Interfaces;
-using ObdeNix.ALPR.UserControls.ViewModels.ALPR;
-using ObdeNix.ALPR.UserControls.ViewModels.Playback;
+using ObdeNix.ALPR.UserControls.Views.Setting;
+using Tests.Jobs.Settings;
 using Xunit;
 
 namespace Tests.Program
@@ -16,18 +21,42 @@ namespace Tests.Program
             _program = program;
         }
 
+        /// <summary>
+        /// A left click on a header tab, as its inner button forwards it.
+        /// </summary>
+        private NavItemButton ClickNavItem(string text)
+        {
+            NavItemButton navItem = NavItemButton.NavItemButtons.Single(n => n.Content == text);
+            typeof(NavItemButton).GetMethod("_button_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(navItem, new object[] { navItem, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            return navItem;
+        }
+
         [Fact]
-        public void MainWindowOpensTheLiveViewAndSwitchesScreens()
+        public void MainWindowOpensTheLiveViewAndItsTabsOpenEachScreen()
         {
             Assert.True(ProgramFixture.Pump(() => _program.MainForm.MainContent is IALPRViewUserControl));
 
-            PlaybackViewModel.Instance.Open();
+            NavItemButton playback = ClickNavItem("Playback");
             Assert.True(ProgramFixture.Pump(() => _program.MainForm.MainContent is IPlaybackViewUserControl));
             Assert.Equal(VIEW_MODE_ENUM.PLAYBACK, Global.ViewMode);
+            Assert.True(playback.Actived);
 
-            ALPRViewModel.Instance.Open();
+            // Settings is a modal dialog over the current screen; once it is closed the mode comes back.
+            bool settingShown = false;
+            SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<SettingUserControl>(f) != null, f =>
+            {
+                settingShown = Global.ViewMode == VIEW_MODE_ENUM.SETTING;
+                ((IDialog)f).Close();
+            });
+            ClickNavItem("Settings");
+            Assert.True(settingShown);
+            Assert.True(ProgramFixture.Pump(() => Global.ViewMode == VIEW_MODE_ENUM.PLAYBACK));
+
+            ClickNavItem("Live view");
             Assert.True(ProgramFixture.Pump(() => _program.MainForm.MainContent is IALPRViewUserControl));
             Assert.Equal(VIEW_MODE_ENUM.ALPR, Global.ViewMode);
+            Assert.False(playback.Actived);
         }
     }
 }
