@@ -10,17 +10,23 @@ RUNNER="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tool
 # Bounded in time: a runner that does not end (a hang) fails the run. SIGQUIT first makes Mono
 # print every thread's stack to the output; the runner is killed 30 s later.
 run_tests() {
-  xvfb-run -a timeout -s QUIT -k 30 1200 mono "$RUNNER" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow
+  xvfb-run -a timeout -s QUIT -k 30 1200 mono "$RUNNER" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow "$@"
 }
 # Mono's drawing stack (libgdiplus on pango) is not thread-safe, and the first commit's controls
 # are also touched from worker threads; now and then that aborts the runtime itself (SIGABRT or
 # SIGSEGV, "a fatal error in the mono runtime"). Only such a crash is run once more; a failed
 # test or a hang fails at once.
-status=0
-run_tests || status=$?
-if [ "$status" -eq 134 ] || [ "$status" -eq 139 ]; then
-  echo "The Mono runtime crashed (exit $status); running the tests once more."
-  status=0
-  run_tests || status=$?
-fi
-exit "$status"
+run_once_more_after_crash() {
+  local status=0
+  run_tests "$@" || status=$?
+  if [ "$status" -eq 134 ] || [ "$status" -eq 139 ]; then
+    echo "The Mono runtime crashed (exit $status); running these tests once more."
+    status=0
+    run_tests "$@" || status=$?
+  fi
+  return "$status"
+}
+# The program is started once per run with the licence the tests make; the jobs of a VMS licence
+# run in a second run of their own (tests marked [Trait("Licence", "VMS")]).
+run_once_more_after_crash -notrait Licence=VMS
+ALPR_TEST_LICENCE=VMS run_once_more_after_crash -trait Licence=VMS

@@ -57,6 +57,11 @@ namespace Tests.Program
             info.ALPRFeatureSupports.Add(ALPR_FEATURE_SUPPORT_ENUM.PLAYBACK);
             info.ALPRFeatureSupports.Add(ALPR_FEATURE_SUPPORT_ENUM.MOTION_RECORD);
             info.ALPRFeatureSupports.Add(ALPR_FEATURE_SUPPORT_ENUM.YoloV4LicensePlateRecognitionChina);
+            // The run of the VMS jobs (build-and-test.sh) starts the program with a VMS licence.
+            if (Environment.GetEnvironmentVariable("ALPR_TEST_LICENCE") == "VMS")
+            {
+                info.ALPRFeatureSupports.Add(ALPR_FEATURE_SUPPORT_ENUM.VMS);
+            }
             Global.LicenseKeyInfo = new RegeditLicenseKeyInfo { LicenseKeyInfo = info };
 
             // The web server on a free port, so that a run does not depend on 8080 being free
