@@ -9,8 +9,9 @@ dotnet build ALPR.slnx
 RUNNER="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 # Bounded in time: a runner that does not end (a hang) fails the run. SIGQUIT first makes Mono
 # print every thread's stack to the output; the runner is killed 30 s later.
+LOGS="$(mktemp -d)"
 run_tests() {
-  xvfb-run -a timeout -s QUIT -k 30 1200 mono "$RUNNER" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow "$@"
+  xvfb-run -a timeout -s QUIT -k 30 1200 mono "$RUNNER" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow "$@" | tee "$LOGS/$RUN.log"
 }
 # Mono's drawing stack (libgdiplus on pango) is not thread-safe, and the first commit's controls
 # are also touched from worker threads; now and then that aborts the runtime itself (SIGABRT or
@@ -28,5 +29,8 @@ run_once_more_after_crash() {
 }
 # The program is started once per run with the licence the tests make; the jobs of a VMS licence
 # run in a second run of their own (tests marked [Trait("Licence", "VMS")]).
-run_once_more_after_crash -notrait Licence=VMS
-ALPR_TEST_LICENCE=VMS run_once_more_after_crash -trait Licence=VMS
+RUN=main run_once_more_after_crash -notrait Licence=VMS
+RUN=vms ALPR_TEST_LICENCE=VMS run_once_more_after_crash -trait Licence=VMS
+# Both runs together, in one closing line.
+cat "$LOGS"/*.log | sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\).*/\1 \2 \3/p' |
+  awk '{ total += $1; failed += $2 + $3 } END { print total - failed " passed, " failed " failed" }'
