@@ -15,7 +15,6 @@ namespace ObdeNix.ALPR.UserControls.Base
         CHANNEL_UNACTIVED,
         SWAP_CHANNEL,
         UPDATE_CHANNEL_CAMERAS,
-        RESTART_RECORD_CODE,
 
         CAMERA_DISCONNECTED = CAMERA_LOST_CONNECT,
     }

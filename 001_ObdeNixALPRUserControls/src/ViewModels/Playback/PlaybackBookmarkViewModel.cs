@@ -373,11 +373,14 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Playback
 
         /// <summary>
         /// Returns the text up to and including the first colon, e.g. "D:\x\y.mp4" gives "D:".
+        /// Without a drive letter, the partition is the folder that holds ObdeNix_ALPR_Data.
         /// </summary>
         private string GetPartitionName(string fullPath)
         {
             int firstLink = fullPath.IndexOf(':');
             if (firstLink == -1)
+                firstLink = fullPath.IndexOf(Path.DirectorySeparatorChar + "ObdeNix_ALPR_Data" + Path.DirectorySeparatorChar) - 1;
+            if (firstLink == -2)
                 return null;
             return fullPath.Substring(0, firstLink + 1);
         }

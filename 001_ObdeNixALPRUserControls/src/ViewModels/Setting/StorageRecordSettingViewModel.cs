@@ -1457,6 +1457,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             var fromDir = fromTime.ToString(dateDirFormat);
 
             var partitions = GetPartitions();
+            // Record folders that are no drive root (no drive letters) hold their own bookmarks.
+            partitions.AddRange((Setting.StorageLocalRecordDataPartitions ?? new List<string>()).Where(x => partitions.All(p => p.PartitionRootPath != x)).Select(x => new PartitionInfo { PartitionRootPath = x }));
             foreach (var partition in partitions)
             {
                 var dirPath = Path.Combine(partition.PartitionRootPath + Path.DirectorySeparatorChar, "ObdeNix_ALPR_Data", "bookmarks", fromDir, id.ToString());

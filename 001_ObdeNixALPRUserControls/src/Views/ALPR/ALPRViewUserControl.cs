@@ -223,7 +223,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
             {
                 UpdateFavoriteCameras(ViewUserControl);
             }
-            else if (e == VIEW_EVENT_TYPE_ENUM.RESTART_RECORD_CODE)
+            else if (e == VIEW_EVENT_TYPE_ENUM.ADD_CAMERA)
             {
                 if (_favoriteViewUserControl != null)
                 {
