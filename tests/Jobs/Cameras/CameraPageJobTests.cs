@@ -249,45 +249,6 @@ namespace Tests.Jobs.Cameras
             }
         }
 
-        /// <summary>
-        /// An ONVIF device whose profile list the test can change between requests.
-        /// </summary>
-        private static Task RunOnvifDevice(HttpListener listener, int port, Func<string[]> profiles)
-        {
-            const string env = "<s:Envelope xmlns:s=\"http://www.w3.org/2003/05/soap-envelope\" xmlns:tds=\"http://www.onvif.org/ver10/device/wsdl\" xmlns:trt=\"http://www.onvif.org/ver10/media/wsdl\" xmlns:tt=\"http://www.onvif.org/ver10/schema\"><s:Body>{0}</s:Body></s:Envelope>";
-            return Task.Run(() =>
-            {
-                while (listener.IsListening)
-                {
-                    HttpListenerContext context;
-                    try
-                    {
-                        context = listener.GetContext();
-                    }
-                    catch (Exception)
-                    {
-                        return;
-                    }
-                    string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-                    string answer;
-                    if (body.Contains("GetCapabilities"))
-                        answer = "<tds:GetCapabilitiesResponse><tds:Capabilities><tt:Media><tt:XAddr>http://127.0.0.1:" + port + "/onvif/media</tt:XAddr></tt:Media></tds:Capabilities></tds:GetCapabilitiesResponse>";
-                    else if (body.Contains("GetProfiles"))
-                        answer = "<trt:GetProfilesResponse>" + string.Concat(profiles().Select(p =>
-                            "<trt:Profiles token=\"" + p + "\"><tt:Name>" + p + "</tt:Name><tt:VideoEncoderConfiguration><tt:Encoding>H264</tt:Encoding><tt:Resolution><tt:Width>1920</tt:Width><tt:Height>1080</tt:Height></tt:Resolution></tt:VideoEncoderConfiguration></trt:Profiles>"))
-                            + "</trt:GetProfilesResponse>";
-                    else if (body.Contains("GetStreamUri"))
-                        answer = "<trt:GetStreamUriResponse><trt:MediaUri><tt:Uri>rtsp://127.0.0.1:" + port + "/" + profiles()[0] + "</tt:Uri></trt:MediaUri></trt:GetStreamUriResponse>";
-                    else
-                        answer = "<s:Fault><s:Reason><s:Text>not supported</s:Text></s:Reason></s:Fault>";
-                    byte[] bytes = Encoding.UTF8.GetBytes(string.Format(env, answer));
-                    context.Response.ContentType = "application/soap+xml";
-                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    context.Response.Close();
-                }
-            });
-        }
-
         [Fact]
         public void UpdateOnvifReReadsTheDevicesProfilesIntoTheResolutionListAndCameraCfg()
         {
@@ -296,7 +257,8 @@ namespace Tests.Jobs.Cameras
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             var profiles = new[] { "first", "second" };
-            RunOnvifDevice(listener, port, () => profiles);
+            // The device's profile list, which the test changes between requests.
+            SettingsKit.RunOnvifDevice(listener, port, () => profiles.Select(p => (p, 1920, 1080)).ToArray());
             var camera = new Camera { CameraName = "Page ONVIF", CameraType = CAMERA_TYPE_ENUM.ONVIF, IpDomain = "127.0.0.1", OnvifPort = port };
             // As the page's add mode builds it, so that the page finds nothing changed.
             camera.VASetting.MotionDirection = MOTION_DIRECTION_ENUM.IN;

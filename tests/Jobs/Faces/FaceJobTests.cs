@@ -22,6 +22,7 @@ using ObdeNix.ALPR.UserControls.ViewModels.ImageProcessing;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.ImageProcessing;
 using ObdeNix.ALPR.UserControls.Views.VisitCustomer;
+using Tests.Jobs.Plates;
 using Tests.Program;
 using Xunit;
 
@@ -39,7 +40,10 @@ namespace Tests.Jobs.Faces
     {
         private const string StoredFaceId = "0b6f1c4e-3f7a-4d3e-9a51-6c1d2e3f4a5b_1";
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "faces-" + Guid.NewGuid().ToString("N"));
-        private readonly FaceServerListener _server = new FaceServerListener();
+        /// <summary>
+        /// The face-recognition and customer servers of tests/App.config, on its fixed port.
+        /// </summary>
+        private readonly PlateApiListener _server = new PlateApiListener("http://127.0.0.1:18491/");
 
         public FaceJobTests(ProgramFixture program)
         {
@@ -132,7 +136,7 @@ namespace Tests.Jobs.Faces
             string photo = SaveFace("photo", 64, 48);
             string cropped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "face.jpg");
             File.Delete(cropped);
-            _server.Reply = request =>
+            _server.ReplyBytes = request =>
             {
                 string path = request.Url.AbsolutePath;
                 if (path == "/customer/customers")
@@ -282,7 +286,7 @@ namespace Tests.Jobs.Faces
         public void AStoredFaceRemovedWhileEditingIsDeletedOnTheServer()
         {
             const string otherFaceId = "7c9e6679-7425-40de-944b-e07fc1f90ae7_2";
-            _server.Reply = request =>
+            _server.ReplyBytes = request =>
             {
                 if (request.Url.AbsolutePath == "/face/subjects/C-FACE-02/faces" && request.HttpMethod == "GET")
                     return Encoding.UTF8.GetBytes("[\"" + StoredFaceId + "\",\"" + otherFaceId + "\"]");
@@ -502,57 +506,5 @@ namespace Tests.Jobs.Faces
         }
 
         #endregion
-    }
-
-    /// <summary>
-    /// The face-recognition and customer servers of tests/App.config: a listener on its fixed
-    /// port on 127.0.0.1 that keeps each request ("METHOD path?query", body).
-    /// </summary>
-    internal sealed class FaceServerListener : IDisposable
-    {
-        public const string Url = "http://127.0.0.1:18491/";
-        private readonly HttpListener _listener = new HttpListener();
-        private readonly ConcurrentQueue<Tuple<string, string>> _requests = new ConcurrentQueue<Tuple<string, string>>();
-
-        public Func<HttpListenerRequest, byte[]> Reply { get; set; } = request => Encoding.UTF8.GetBytes("{}");
-
-        public IEnumerable<Tuple<string, string>> Requests => _requests;
-
-        public FaceServerListener()
-        {
-            _listener.Prefixes.Add(Url);
-            _listener.Start();
-            Task.Run(() => Serve());
-        }
-
-        private void Serve()
-        {
-            while (_listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = _listener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                string body;
-                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                {
-                    body = reader.ReadToEnd();
-                }
-                _requests.Enqueue(Tuple.Create(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery, body));
-                byte[] reply = Reply(context.Request);
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
-            }
-        }
-
-        public void Dispose()
-        {
-            _listener.Close();
-        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -191,13 +192,15 @@ namespace Tests.Jobs.Plates
     }
 
     /// <summary>
-    /// An HTTP listener on 127.0.0.1 with a free port that keeps each request's path and body.
+    /// An HTTP listener on 127.0.0.1, on a free port unless the test names its address, that keeps
+    /// each request's path and body.
     /// </summary>
     internal sealed class PlateApiListener : IDisposable
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly BlockingCollection<Tuple<string, string>> _requests = new BlockingCollection<Tuple<string, string>>();
         private readonly ConcurrentQueue<Tuple<string, string>> _seen = new ConcurrentQueue<Tuple<string, string>>();
+        private readonly ConcurrentQueue<Tuple<string, string>> _all = new ConcurrentQueue<Tuple<string, string>>();
 
         public string Url { get; }
 
@@ -205,13 +208,14 @@ namespace Tests.Jobs.Plates
 
         public Func<HttpListenerRequest, byte[]> ReplyBytes { get; set; }
 
-        public PlateApiListener()
+        /// <summary>
+        /// Every request so far as ("METHOD path?query", body), in arrival order.
+        /// </summary>
+        public IEnumerable<Tuple<string, string>> Requests => _all;
+
+        public PlateApiListener(string url = null)
         {
-            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port + "/";
+            Url = url ?? "http://127.0.0.1:" + Settings.SettingsKit.FreePort() + "/";
             _listener.Prefixes.Add(Url);
             _listener.Start();
             Task.Run(() => Serve());
@@ -235,6 +239,7 @@ namespace Tests.Jobs.Plates
                 {
                     body = reader.ReadToEnd();
                 }
+                _all.Enqueue(Tuple.Create(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery, body));
                 byte[] reply = ReplyBytes != null ? ReplyBytes(context.Request) : Encoding.UTF8.GetBytes(Reply(context.Request) ?? "");
                 context.Response.ContentType = "application/json";
                 context.Response.OutputStream.Write(reply, 0, reply.Length);

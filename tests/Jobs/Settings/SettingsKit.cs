@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using ObdeNix.ALPR.UserControls.Forms;
 
@@ -10,7 +13,7 @@ namespace Tests.Jobs.Settings
 {
     /// <summary>
     /// What the settings job tests share: answering the modal dialogs the program opens, reading
-    /// its notifications, finding designer controls by name, and a free port.
+    /// its notifications, finding designer controls by name, a free port and an ONVIF device.
     /// </summary>
     internal static class SettingsKit
     {
@@ -125,6 +128,53 @@ namespace Tests.Jobs.Settings
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
+        }
+
+        /// <summary>
+        /// An ONVIF device on the listener answering GetCapabilities (its media service named at
+        /// another host, as cameras behind NAT do), GetProfiles with the profiles the test gives
+        /// at the time of the request, and GetStreamUri at the media path with the profile's own
+        /// stream; keeps the user names it was sent when users is given.
+        /// </summary>
+        public static Task RunOnvifDevice(HttpListener listener, int port, Func<(string Token, int Width, int Height)[]> profiles, List<string> users = null)
+        {
+            const string env = "<s:Envelope xmlns:s=\"http://www.w3.org/2003/05/soap-envelope\" xmlns:tds=\"http://www.onvif.org/ver10/device/wsdl\" xmlns:trt=\"http://www.onvif.org/ver10/media/wsdl\" xmlns:tt=\"http://www.onvif.org/ver10/schema\"><s:Body>{0}</s:Body></s:Envelope>";
+            return Task.Run(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try
+                    {
+                        context = listener.GetContext();
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+                    string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    int userStart = body.IndexOf("Username>");
+                    if (users != null && userStart >= 0)
+                    {
+                        users.Add(body.Substring(userStart + 9, body.IndexOf('<', userStart) - userStart - 9));
+                    }
+                    string answer;
+                    if (body.Contains("GetCapabilities"))
+                        answer = "<tds:GetCapabilitiesResponse><tds:Capabilities><tt:Media><tt:XAddr>http://10.0.0.9/onvif/media</tt:XAddr></tt:Media></tds:Capabilities></tds:GetCapabilitiesResponse>";
+                    else if (body.Contains("GetProfiles"))
+                        answer = "<trt:GetProfilesResponse>" + string.Concat(profiles().Select(p =>
+                            "<trt:Profiles token=\"" + p.Token + "\"><tt:Name>" + p.Token + "</tt:Name><tt:VideoEncoderConfiguration><tt:Encoding>H264</tt:Encoding><tt:Resolution><tt:Width>" + p.Width + "</tt:Width><tt:Height>" + p.Height + "</tt:Height></tt:Resolution></tt:VideoEncoderConfiguration></trt:Profiles>"))
+                            + "</trt:GetProfilesResponse>";
+                    else if (body.Contains("GetStreamUri") && context.Request.Url.AbsolutePath == "/onvif/media")
+                        answer = "<trt:GetStreamUriResponse><trt:MediaUri><tt:Uri>rtsp://127.0.0.1:" + port + "/" + profiles().Select(p => p.Token).First(token => body.Contains(">" + token + "<")) + "</tt:Uri></trt:MediaUri></trt:GetStreamUriResponse>";
+                    else
+                        answer = "<s:Fault><s:Reason><s:Text>not supported</s:Text></s:Reason></s:Fault>";
+                    byte[] bytes = Encoding.UTF8.GetBytes(string.Format(env, answer));
+                    context.Response.ContentType = "application/soap+xml";
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                }
+            });
         }
     }
 }
