@@ -54,7 +54,7 @@ namespace Tests.Common
         [Fact]
         public void HttpControllerPostsGetsAndTimesOut()
         {
-            int port = FreePort();
+            int port = Tests.Jobs.Settings.SettingsKit.FreePort();
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
@@ -81,15 +81,6 @@ namespace Tests.Common
             {
                 listener.Close();
             }
-        }
-
-        private static int FreePort()
-        {
-            var tcp = new TcpListener(IPAddress.Loopback, 0);
-            tcp.Start();
-            int port = ((IPEndPoint)tcp.LocalEndpoint).Port;
-            tcp.Stop();
-            return port;
         }
 
         private static void Serve(HttpListener listener)

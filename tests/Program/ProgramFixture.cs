@@ -66,10 +66,7 @@ namespace Tests.Program
 
             // The web server on a free port, so that a run does not depend on 8080 being free
             // (a taken port ends the application's message loops).
-            var portProbe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            portProbe.Start();
-            APIAndServerSettingViewModel.Instance.Setting.WebServerPort = ((System.Net.IPEndPoint)portProbe.LocalEndpoint).Port;
-            portProbe.Stop();
+            APIAndServerSettingViewModel.Instance.Setting.WebServerPort = Jobs.Settings.SettingsKit.FreePort();
             Global.InitializeAll();
             LoginViewModel.Instance.CurrentUserLogin = LoginViewModel.Instance.LoginProc("admin", "admin");
             MainForm.Show();

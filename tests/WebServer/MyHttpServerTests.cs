@@ -43,18 +43,9 @@ namespace Tests.WebServer
             return new APIResponse(true, message.ToString());
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         private string StartServer()
         {
-            int port = FreePort();
+            int port = Tests.Jobs.Settings.SettingsKit.FreePort();
             MyHttpServer.Instance.Start(port, 0, Callback);
             return "http://127.0.0.1:" + port;
         }

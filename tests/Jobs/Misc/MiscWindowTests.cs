@@ -202,10 +202,7 @@ namespace Tests.Jobs.Misc
             w.Write(Encoding.ASCII.GetBytes("fmt ")); w.Write(16); w.Write((short)1); w.Write((short)2); w.Write(8000); w.Write(32000); w.Write((short)4); w.Write((short)16);
             w.Write(Encoding.ASCII.GetBytes("data")); w.Write(pcm.Length); w.Write(pcm);
 
-            var port = new TcpListener(IPAddress.Loopback, 0);
-            port.Start();
-            int portNumber = ((IPEndPoint)port.LocalEndpoint).Port;
-            port.Stop();
+            int portNumber = Settings.SettingsKit.FreePort();
             string request = null;
             using (var listener = new HttpListener())
             {

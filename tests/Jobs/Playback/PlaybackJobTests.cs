@@ -27,15 +27,6 @@ namespace Tests.Jobs.Playback
             _program = program;
         }
 
-        internal static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         /// <summary>
         /// The program's web server on a free port of this machine, started the way the API
         /// setting starts it; returns its address.
@@ -49,7 +40,7 @@ namespace Tests.Jobs.Playback
             }
             setting.StopAllServer();
             setting.Setting.ActiveWebServer = true;
-            setting.Setting.WebServerPort = FreePort();
+            setting.Setting.WebServerPort = Settings.SettingsKit.FreePort();
             setting.StartAllServer();
             return "http://127.0.0.1:" + setting.Setting.WebServerPort;
         }
