@@ -66,8 +66,14 @@ namespace Tests.Jobs.Live
                 Assert.Equal(gate.Id, ChannelSettingViewModel.Instance.GetChannelCameraId(0, VIEW_MODE_ENUM.ALPR));
                 Assert.Equal(front.Id, ChannelSettingViewModel.Instance.GetChannelCameraId(1, VIEW_MODE_ENUM.ALPR));
 
-                // dragging channel 1's title onto channel 0 swaps the two cameras.
-                Drop(channels[0], new SwapChannelInfo { SrcChannel = channels[1], ViewMode = VIEW_MODE_ENUM.ALPR });
+                // dragging channel 1's title onto channel 0 swaps the two cameras, channel 0's
+                // onto channel 1 swaps them back; channel.cfg, as the next start reads it, keeps both.
+                foreach (var (target, dragged) in new[] { (0, 1), (1, 0), (0, 1) })
+                {
+                    Drop(channels[target], new SwapChannelInfo { SrcChannel = channels[dragged], ViewMode = VIEW_MODE_ENUM.ALPR });
+                    var next = new ChannelSettingViewModel();
+                    Assert.Equal(new[] { channels[0].CameraId, channels[1].CameraId }, new[] { next.GetChannelCameraId(0, VIEW_MODE_ENUM.ALPR), next.GetChannelCameraId(1, VIEW_MODE_ENUM.ALPR) });
+                }
                 Assert.Equal(front.Id, channels[0].CameraId);
                 Assert.Equal(gate.Id, channels[1].CameraId);
                 Assert.Equal(front.Id, ChannelSettingViewModel.Instance.GetChannelCameraId(0, VIEW_MODE_ENUM.ALPR));

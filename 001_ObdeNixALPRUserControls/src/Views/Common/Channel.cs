@@ -708,6 +708,8 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                     _cameraId = -1;
                    
                 }
+                // Its saved entry goes too, so the camera is not saved under both channels.
+                _viewUserControl.RemoveChannelCameraId(ChannelIndex, srcCameraId);
 
                 // The camera is added without auto-play because the running stream is moved to the
                 // new surface below.
