@@ -1,13 +1,21 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
+using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
 using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.ALPR.UserControls.Helpers;
 using ObdeNix.ALPR.UserControls.Models;
+using ObdeNix.ALPR.UserControls.ViewModels.ALPR;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.ALPR;
 using ObdeNix.ALPR.UserControls.Views.Setting;
@@ -56,6 +64,68 @@ namespace Tests.Jobs.Settings2
             return LocalConfigurationHelper.LoadConfigurationData<StorageRecordSetting>(LocalConfigurationHelper.StorageRecordConfigFileName, true);
         }
 
+        /// <summary>
+        /// An FTP server on the listener (passive mode) keeping each uploaded file by name.
+        /// </summary>
+        private static ConcurrentDictionary<string, byte[]> RunFtpServer(TcpListener listener)
+        {
+            var files = new ConcurrentDictionary<string, byte[]>();
+            Task.Run(() =>
+            {
+                while (true)
+                {
+                    TcpClient client;
+                    try
+                    {
+                        client = listener.AcceptTcpClient();
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+                    Task.Run(() =>
+                    {
+                        using (client)
+                        {
+                            var reader = new StreamReader(client.GetStream(), Encoding.ASCII);
+                            var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                            TcpListener data = null;
+                            writer.WriteLine("220 ready");
+                            for (string line; (line = reader.ReadLine()) != null;)
+                            {
+                                string command = line.Split(' ')[0].ToUpperInvariant(), argument = line.Substring(command.Length).Trim();
+                                if (command == "PASV")
+                                {
+                                    data = new TcpListener(IPAddress.Loopback, 0);
+                                    data.Start();
+                                    int port = ((IPEndPoint)data.LocalEndpoint).Port;
+                                    writer.WriteLine($"227 Entering Passive Mode (127,0,0,1,{port / 256},{port % 256})");
+                                }
+                                else if (command == "STOR")
+                                {
+                                    writer.WriteLine("150 send");
+                                    using (var upload = data.AcceptTcpClient())
+                                    using (var content = new MemoryStream())
+                                    {
+                                        upload.GetStream().CopyTo(content);
+                                        files[argument] = content.ToArray();
+                                    }
+                                    data.Stop();
+                                    writer.WriteLine("226 stored");
+                                }
+                                else
+                                {
+                                    var replies = new[] { "USER 331", "PASS 230", "PWD 257 \"/\"", "CWD 250", "MKD 257", "TYPE 200", "QUIT 221" };
+                                    writer.WriteLine((replies.FirstOrDefault(x => x.StartsWith(command + " "))?.Substring(command.Length + 1) ?? "502") + " ok");
+                                }
+                            }
+                        }
+                    });
+                }
+            });
+            return files;
+        }
+
         [Fact]
         public void StoragePageSavesItsSettingAndShowsItBack()
         {
@@ -63,6 +133,8 @@ namespace Tests.Jobs.Settings2
             var old = new StorageRecordSetting();
             old.CopyFrom(viewModel.Setting);
             var page = new StorageRecordSettingUserControl();
+            var ftp = new TcpListener(IPAddress.Loopback, 0);
+            var camera = new Camera { CameraName = "ftp-cam", CameraType = CAMERA_TYPE_ENUM.FILE, IpDomain = Path.Combine(Path.GetTempPath(), "ftp-cam-" + Guid.NewGuid().ToString("N")) };
             try
             {
                 page.EnterPage();
@@ -95,9 +167,25 @@ namespace Tests.Jobs.Settings2
                 Find<Control>(page, "storageLocalRecordMinCapacityTextBox").Text = "30";
                 Assert.False(page.SaveClicked());
                 Assert.Equal(20f, SavedStorage().StorageLocalRecordDataMinCapacity);
+
+                // Images switched to FTP: the first plate read after the save is uploaded there.
+                ftp.Start();
+                var uploads = RunFtpServer(ftp);
+                Find<RadioButton>(page, "storageImageOnFTPRadioButton").Checked = true;
+                Find<Control>(page, "ftpPortTextBox").Text = ((IPEndPoint)ftp.LocalEndpoint).Port.ToString();
+                Assert.True(page.SaveClicked(), SettingsKit.TakeNotifications());
+                Directory.CreateDirectory(camera.IpDomain);
+                camera.VASetting.EnablePlateDetect = true;
+                CameraSettingViewModel.Instance.InsertCamera(camera);
+                ALPRViewModel.Instance.GetViewUserControl().AddCamera(camera.Id);
+                var image = File.ReadAllBytes(PlateVisitTests.DropImage(camera.IpDomain, "1", Color.Green, "29B55555\n0.9\nin\n"));
+                Assert.True(ProgramFixture.Pump(() => uploads.Any(x => x.Key.EndsWith("_in.jpg") && x.Value.SequenceEqual(image)), 10000), string.Join(",", uploads.Keys));
             }
             finally
             {
+                ALPRViewModel.Instance.GetViewUserControl().RemoveCamera(camera.Id);
+                CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
+                ftp.Stop();
                 viewModel.SaveSetting(old);
                 page.Dispose();
                 SettingsKit.TakeNotifications();

@@ -104,7 +104,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
 
         protected override void SettingChanged(StorageRecordSetting oldSetting)
         {
-            // FTP is reinitialised only when an FTP field changed and the old setting had FTP
+            // FTP is reinitialised only when an FTP field changed and the new setting has FTP
             // enabled.
             if (oldSetting.StorageImageOnFTP != Setting.StorageImageOnFTP ||
                 oldSetting.FTPAddress != Setting.FTPAddress ||
@@ -112,7 +112,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 oldSetting.FTPUsername != Setting.FTPUsername ||
                 oldSetting.FTPPassword != Setting.FTPPassword)
             {
-                if (oldSetting.StorageImageOnFTP)
+                if (Setting.StorageImageOnFTP)
                 {
                     FTPController.Instance.Init(Setting.FTPUsername, Setting.FTPPassword, Setting.FTPAddress, Setting.FTPPort);
                 }
