@@ -106,6 +106,7 @@ namespace Tests.Jobs.Plates
             camera.VASetting.EnablePlateDetect = true;
             CameraSettingViewModel.Instance.InsertCamera(camera);
             var view = ALPRViewModel.Instance.GetViewUserControl();
+            var hidden = new Camera { CameraName = "hidden-cam", CameraType = CAMERA_TYPE_ENUM.FILE, IpDomain = Path.Combine(_dir, "hidden"), IsEnableSendCameraApi = true, ApiSetting = new APIAndServerSetting { CheckInAPIs = _api.Url + "hidden", MinConfidenceCheckInAPI = 50 } };
             try
             {
                 view.AddCamera(camera.Id);
@@ -156,9 +157,18 @@ namespace Tests.Jobs.Plates
                 Assert.Equal(0.8f, closed.OutConfidence, 3);
                 Assert.StartsWith("o" + transactionId, Path.GetFileName(WebServerHelper.GetAbsoluteFilePath(closed.OutFullImgPath)));
                 Assert.True(ProgramFixture.Pump(() => item.VisitCust.HasOut, 5000));
+
+                // B-14: a camera added with plate detection checks its plates in without being shown.
+                Directory.CreateDirectory(hidden.IpDomain);
+                hidden.VASetting.EnablePlateDetect = true;
+                CameraSettingViewModel.Instance.InsertCamera(hidden);
+                DropImage(hidden.IpDomain, "3", Color.Green, "30H67890\n0.9\nin\n");
+                Assert.Equal("30H67890", (string)JObject.Parse(_api.WaitFor("/hidden") ?? "{}")["licensePlate"]);
+                Assert.False(view.HasCamera(hidden.Id));
             }
             finally
             {
+                CameraSettingViewModel.Instance.DeleteCamera(hidden.Id);
                 view.RemoveCamera(camera.Id);
                 CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
                 ProgramFixture.Pump(() => false, 300);

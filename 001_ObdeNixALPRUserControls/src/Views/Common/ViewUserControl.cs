@@ -649,6 +649,22 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                         }
                     }
                     break;
+                case DIVISION_ENUM.DIVISION_144:
+                    _mainContentPanel.RowCount = 12;
+                    _mainContentPanel.ColumnCount = 12;
+                    for (int i = 0; i < 12; i++)
+                    {
+                        _mainContentPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 8.333333f));
+                        _mainContentPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 8.333333f));
+                    }
+                    for (int i = 0; i < 12; i++)
+                    {
+                        for (int j = 0; j < 12; j++)
+                        {
+                            Channels.Add(CreateChannel(i, j));
+                        }
+                    }
+                    break;
                 default:
                     break;
             }
@@ -972,6 +988,33 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                     _mainContentPanel.ColumnStyles[7].Width = 10F;
                     _mainContentPanel.ColumnStyles[8].Width = 10F;
                     _mainContentPanel.ColumnStyles[9].Width = 10F;
+                    break;
+
+                case DIVISION_ENUM.DIVISION_144:
+                    _mainContentPanel.RowStyles[0].Height = 8.333333f;
+                    _mainContentPanel.RowStyles[1].Height = 8.333333f;
+                    _mainContentPanel.RowStyles[2].Height = 8.333333f;
+                    _mainContentPanel.RowStyles[3].Height = 8.333333f;
+                    _mainContentPanel.RowStyles[4].Height = 8.333333f;
+                    _mainContentPanel.RowStyles[5].Height = 8.333333f;
+                    _mainContentPanel.RowStyles[6].Height = 8.333333f;
+                    _mainContentPanel.RowStyles[7].Height = 8.333333f;
+                    _mainContentPanel.RowStyles[8].Height = 8.333333f;
+                    _mainContentPanel.RowStyles[9].Height = 8.333333f;
+                    _mainContentPanel.RowStyles[10].Height = 8.333333f;
+                    _mainContentPanel.RowStyles[11].Height = 8.333333f;
+                    _mainContentPanel.ColumnStyles[0].Width = 8.333333f;
+                    _mainContentPanel.ColumnStyles[1].Width = 8.333333f;
+                    _mainContentPanel.ColumnStyles[2].Width = 8.333333f;
+                    _mainContentPanel.ColumnStyles[3].Width = 8.333333f;
+                    _mainContentPanel.ColumnStyles[4].Width = 8.333333f;
+                    _mainContentPanel.ColumnStyles[5].Width = 8.333333f;
+                    _mainContentPanel.ColumnStyles[6].Width = 8.333333f;
+                    _mainContentPanel.ColumnStyles[7].Width = 8.333333f;
+                    _mainContentPanel.ColumnStyles[8].Width = 8.333333f;
+                    _mainContentPanel.ColumnStyles[9].Width = 8.333333f;
+                    _mainContentPanel.ColumnStyles[10].Width = 8.333333f;
+                    _mainContentPanel.ColumnStyles[11].Width = 8.333333f;
                     break;
 
                 // Custom layouts are restored to equal percent shares, 100 / TotalRow and 100 /
