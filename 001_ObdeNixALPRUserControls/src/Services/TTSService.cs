@@ -356,9 +356,16 @@ namespace ObdeNix.ALPR.UserControls.Services
                     }
                 }
                 fields["id"] = id;
+                // A body value "{data}" sends the data itself and "{data.name}" the value of that
+                // name in it, at any depth (the text when only text is sent); any other value is
+                // sent as it stands.
+                var values = info.SendText ? new JObject { ["text"] = data } : JObject.Parse(string.IsNullOrWhiteSpace(data) ? "{}" : data);
                 foreach (var param in info.Bodys.Where(x => x.IsActive))
                 {
-                    fields[param.Name] = param.Value;
+                    var placeholder = Regex.Match(param.Value ?? string.Empty, @"^\{data(?:\.(\w+))?\}$");
+                    fields[param.Name] = !placeholder.Success ? param.Value
+                        : !placeholder.Groups[1].Success ? (info.SendText ? (object)data : values)
+                        : values.SelectTokens("$.." + placeholder.Groups[1].Value).FirstOrDefault();
                 }
 
                 var method = new[] { "GET", "POST", "PUT", "PATCH" }[Math.Max(0, Math.Min(3, (int)info.Method))];

@@ -279,15 +279,28 @@ namespace Tests.Jobs.Settings2
                         var item = f.Controls.Find("address", true).Single().Parent;
                         item.Controls.Find("address", false).Single().Controls.OfType<CustomTextBox>().Single().Text = server.Url + "app/";
                         item.Controls.Find("method", false).Single().Controls.OfType<CustomCombobox>().Single().SelectedIndex = 1;
-                        ((CheckBox)item.Controls.Find("sendText", false).Single().Controls[0]).Checked = true;
+                        var sendText = (CheckBox)item.Controls.Find("sendText", false).Single().Controls[0];
+                        sendText.Checked = true;
+                        // The body rows the dialog offers, all ticked, then a test of the text and
+                        // one of the data.
+                        SettingsKit.Click(item.Controls.Find("customBody", false).Single().Controls.OfType<SettingButton>().Single());
+                        var rows = Application.OpenForms.OfType<DialogForm>().Single(x => SettingsKit.Find<CustomParamsUserControl>(x) != null);
+                        PlateVisitTests.All(rows).OfType<CheckBox>().ToList().ForEach(x => x.Checked = true);
+                        rows.SaveClick();
                         SettingsKit.Click(item.Controls.Find("testButton", true).Single());
+                        sendText.Checked = false;
+                        SettingsKit.Click(item.Controls.Find("testButton", true).Single());
+                        sendText.Checked = true;
                         ((DialogForm)f).SaveClick();
                     });
                     SettingsKit.Click(Find<Control>(page, "sendToAnotherAppButton"));
                     var sent = server.WaitFor("/app");
                     Assert.NotNull(sent);
                     Assert.Equal("test", (string)JObject.Parse(sent)["id"]);
-                    Assert.False(string.IsNullOrEmpty((string)JObject.Parse(sent)["text"]));
+                    // The text sent, and in the data the test customer (whom the text names).
+                    var data = JObject.Parse(server.Requests.Last(x => x.Item1.StartsWith("POST /app")).Item2);
+                    Assert.Equal(new[] { "1 2 3 4", "True" }, new[] { "numberPlate", "inDirection" }.Select(x => (string)data[x]));
+                    Assert.Contains((string)data["customer"], (string)JObject.Parse(sent)["text"]);
                     saved = LocalConfigurationHelper.LoadConfigurationData<ActionAndNotifySetting>(LocalConfigurationHelper.ActionAndNotifyConfigFileName, true);
                     Assert.Equal(server.Url + "app", saved.OtherApps.Single().Address);
                     Assert.True(saved.OtherApps.Single().SendText);
