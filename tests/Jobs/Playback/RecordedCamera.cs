@@ -38,45 +38,56 @@ namespace Tests.Jobs.Playback
                 }
 
                 Root = Path.Combine(Path.GetTempPath(), "jobs-playback-" + Guid.NewGuid().ToString("N"));
-                string source = Path.Combine(Root, "source");
-                Directory.CreateDirectory(source);
                 StorageRecordSettingViewModel.Instance.Setting.IsRecordLocalStorage = true;
                 StorageRecordSettingViewModel.Instance.Setting.StorageLocalRecordDataPartitions = new List<string> { Root };
 
-                var camera = new Camera { CameraName = "Playback gate", CameraType = CAMERA_TYPE_ENUM.FILE, IpDomain = source };
-                camera.VASetting.EnablePlateDetect = false;
-                camera.RecordSetting.EnableRecord = true;
-                // Record at any hour the test runs (the default hours end at 23:00).
-                camera.RecordSetting.RecordToHour = 24;
-                CameraSettingViewModel.Instance.InsertCamera(camera);
-
-                // Stay clear of a minute's end, so the seconds recorded fall in one minute file.
-                while (DateTime.Now.Second > 50)
-                {
-                    Thread.Sleep(500);
-                }
-                ALPRViewModel.Instance.Open();
-                ProgramFixture.Pump(() => Global.ViewMode == VIEW_MODE_ENUM.ALPR);
-                var live = ALPRViewModel.Instance.GetViewUserControl();
-                int channel = live.Channels.FindIndex(x => x.CameraId == -1);
-                live.AddCamera(channel == -1 ? 0 : channel, camera.Id);
-                ProgramFixture.Pump(() => false, 3500);
-                live.RemoveCameraFromChannel(camera.Id);
-
-                var repository = new TimeRecordRepository();
-                ProgramFixture.Pump(() => repository.GetTimeRecords(camera.Id, DateTime.Today, DateTime.Today.AddDays(1)).Count > 0, 5000);
-                var records = repository.GetTimeRecords(camera.Id, DateTime.Today, DateTime.Today.AddDays(1));
-                if (records.Count == 0)
-                {
-                    CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
-                    throw new InvalidOperationException("the live camera recorded no time record (slave: " + Global.IsSlaveServer + ", record time: " + ObdeNix.ALPR.UserControls.ViewModels.Common.RecordCameraViewModel.Instance.InRecordTime(camera) + ")");
-                }
-                Record = records[0];
+                var camera = Make("Playback gate", out var record);
+                Record = record;
                 RecordPath = Record.RecordPath;
                 MinuteFile = Path.Combine(RecordPath, Record.TimeStart.Hour.ToString(), "vid_" + Record.TimeStart.Minute + ".nit");
                 _camera = camera;
                 return camera;
             }
+        }
+
+        /// <summary>
+        /// One more FILE camera recorded the same way under the same partition, with its first
+        /// time record; the caller deletes it.
+        /// </summary>
+        public static Camera Make(string name, out TimeRecordModel record)
+        {
+            string source = Path.Combine(Root, "source");
+            Directory.CreateDirectory(source);
+            var camera = new Camera { CameraName = name, CameraType = CAMERA_TYPE_ENUM.FILE, IpDomain = source };
+            camera.VASetting.EnablePlateDetect = false;
+            camera.RecordSetting.EnableRecord = true;
+            // Record at any hour the test runs (the default hours end at 23:00).
+            camera.RecordSetting.RecordToHour = 24;
+            CameraSettingViewModel.Instance.InsertCamera(camera);
+
+            // Stay clear of a minute's end, so the seconds recorded fall in one minute file.
+            while (DateTime.Now.Second > 50)
+            {
+                Thread.Sleep(500);
+            }
+            ALPRViewModel.Instance.Open();
+            ProgramFixture.Pump(() => Global.ViewMode == VIEW_MODE_ENUM.ALPR);
+            var live = ALPRViewModel.Instance.GetViewUserControl();
+            int channel = live.Channels.FindIndex(x => x.CameraId == -1);
+            live.AddCamera(channel == -1 ? 0 : channel, camera.Id);
+            ProgramFixture.Pump(() => false, 3500);
+            live.RemoveCameraFromChannel(camera.Id);
+
+            var repository = new TimeRecordRepository();
+            ProgramFixture.Pump(() => repository.GetTimeRecords(camera.Id, DateTime.Today, DateTime.Today.AddDays(1)).Count > 0, 5000);
+            var records = repository.GetTimeRecords(camera.Id, DateTime.Today, DateTime.Today.AddDays(1));
+            if (records.Count == 0)
+            {
+                CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
+                throw new InvalidOperationException("the live camera recorded no time record (slave: " + Global.IsSlaveServer + ", record time: " + ObdeNix.ALPR.UserControls.ViewModels.Common.RecordCameraViewModel.Instance.InRecordTime(camera) + ")");
+            }
+            record = records[0];
+            return camera;
         }
 
         public static int StartSecond

@@ -46,6 +46,7 @@ namespace Tests.Jobs.Vms
         public void AMinuteBookmarkedFromTheTimelineKeepsItsFootageIsOpenedRenamedAndDeleted()
         {
             var camera = RecordedCamera.Get();
+            var second = RecordedCamera.Make("Bookmark yard", out var secondRecord);
             PlaybackViewModel.Instance.Open();
             Assert.True(ProgramFixture.Pump(() => _program.MainForm.MainContent is PlaybackUserControl));
             var playback = (PlaybackUserControl)_program.MainForm.MainContent;
@@ -59,26 +60,32 @@ namespace Tests.Jobs.Vms
             try
             {
                 playback.ViewUserControl.AddCamera(0, camera.Id);
+                playback.ViewUserControl.AddCamera(1, second.Id);
                 Assert.True(ProgramFixture.Pump(() => timeline.GetTimeLineTimeRecords().Count > 0));
 
-                // B-39: ADD, from and to picked on the timeline, a text, save.
+                // B-39: ADD, from and to (the end of the second camera's minute) picked on the
+                // timeline, a text, save.
                 SettingsKit.Click(SettingsKit.Find<Control>(panel, "addButton"));
                 var info = LiveCameras.Field<PlaybackBookmarkInfoUserControl>(panel, "_playbackBookmarkInfoUserControl");
                 timeline.SetCurrentPlaybackSec(minuteStart);
                 LiveCameras.Call(info, "pickFromButton_Click", info, EventArgs.Empty);
-                timeline.SetCurrentPlaybackSec(minuteStart + 59);
+                timeline.SetCurrentPlaybackSec(secondRecord.TimeStart.Hour * 3600 + secondRecord.TimeStart.Minute * 60 + 59);
                 LiveCameras.Call(info, "pickToButon_Click", info, EventArgs.Empty);
                 SettingsKit.Find<Control>(info, "contentTextBox").Text = " Delivery van ";
                 LiveCameras.Call(info, "saveButton_Click", info, EventArgs.Empty);
                 Assert.True(Saved().Count == 1, SettingsKit.TakeNotifications());
                 PlaybackBookmarkModel bookmark = Saved().Single();
                 Assert.Equal("Delivery van", bookmark.Content);
-                Assert.Equal(new[] { camera.Id }, bookmark.CameraIds);
+                Assert.Equal(new[] { camera.Id, second.Id }, bookmark.CameraIds);
                 Assert.Equal(RecordedCamera.Record.TimeStart.AddSeconds(-RecordedCamera.Record.TimeStart.Second), bookmark.FromTime);
-                Assert.Equal(bookmark.FromTime.AddSeconds(59), bookmark.ToTime);
+                Assert.Equal(secondRecord.TimeStart.AddSeconds(59 - secondRecord.TimeStart.Second), bookmark.ToTime);
+                // Each camera's footage in its own folder of the bookmark.
                 string kept = Path.Combine(RecordedCamera.Root, "ObdeNix_ALPR_Data", "bookmarks", DateTime.Today.ToString("dd_MM_yyyy"), bookmark.Id.ToString());
-                Assert.True(File.Exists(Path.Combine(kept, bookmark.FromTime.Hour.ToString(), Path.GetFileName(RecordedCamera.MinuteFile))), kept);
-                Assert.Contains(timeRecords.GetTimeRecords(camera.Id, DateTime.Today, DateTime.Today.AddDays(1)), x => x.RecordPath == kept);
+                foreach (var (id, start) in new[] { (camera.Id, RecordedCamera.Record.TimeStart), (second.Id, secondRecord.TimeStart) })
+                {
+                    Assert.True(File.Exists(Path.Combine(kept, id.ToString(), start.Hour.ToString(), "vid_" + start.Minute + ".nit")), kept);
+                    Assert.Contains(timeRecords.GetTimeRecords(id, DateTime.Today, DateTime.Today.AddDays(1)), x => x.RecordPath == Path.Combine(kept, id.ToString()));
+                }
 
                 // B-40: found by the search and opened: the camera and the day on the timeline.
                 playback.ViewUserControl.RemoveCameraFromChannel(camera.Id);
@@ -104,7 +111,7 @@ namespace Tests.Jobs.Vms
                 menu.Close();
                 Assert.Empty(Saved());
                 Assert.False(Directory.Exists(kept));
-                Assert.DoesNotContain(timeRecords.GetTimeRecords(camera.Id, DateTime.Today, DateTime.Today.AddDays(1)), x => x.RecordPath == kept);
+                Assert.DoesNotContain(timeRecords.GetTimeRecords(camera.Id, DateTime.Today, DateTime.Today.AddDays(1)), x => x.RecordPath.StartsWith(kept));
                 Assert.True(File.Exists(RecordedCamera.MinuteFile));
             }
             finally
@@ -114,6 +121,8 @@ namespace Tests.Jobs.Vms
                     PlaybackBookmarkViewModel.Instance.DeleteBookmarkById(left.Id);
                 }
                 playback.ViewUserControl.RemoveCameraFromChannel(camera.Id);
+                playback.ViewUserControl.RemoveCameraFromChannel(second.Id);
+                CameraSettingViewModel.Instance.DeleteCamera(second.Id);
                 SettingsKit.TakeNotifications();
                 ALPRViewModel.Instance.Open();
             }

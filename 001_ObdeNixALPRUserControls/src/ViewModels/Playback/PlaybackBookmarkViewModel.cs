@@ -387,7 +387,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Playback
 
         /// <summary>
         /// Keeps the file's directory and swaps the partition's records root for the bookmark root.
-        /// It then appends the bookmark id, so each bookmark gets its own folder. If oldPath has no
+        /// It then appends the bookmark id and the camera folder, so each bookmark gets its own
+        /// folder with one folder per camera. If oldPath has no
         /// separator, LastIndexOf returns -1 and Substring throws.
         /// </summary>
         private string GetNewPathName(string partitionRootPath, string oldPath, string newPath, Guid bookMarkId)
@@ -399,9 +400,10 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Playback
             recordFilePath = recordFilePath.Replace(@"/", Path.DirectorySeparatorChar.ToString()).Replace(@"\", Path.DirectorySeparatorChar.ToString());
             oldPath = oldPath.Replace(@"/", Path.DirectorySeparatorChar.ToString()).Replace(@"\", Path.DirectorySeparatorChar.ToString());
             int lastlink = oldPath.LastIndexOf(Path.DirectorySeparatorChar);
+            string cameraDir = oldPath.Substring(lastlink + 1);
             oldPath = oldPath.Substring(0, lastlink);
 
-            return Path.Combine(oldPath.Replace(recordFilePath, newPath), bookMarkId.ToString());
+            return Path.Combine(oldPath.Replace(recordFilePath, newPath), bookMarkId.ToString(), cameraDir);
         }
 
         private void LoadBookmarks()

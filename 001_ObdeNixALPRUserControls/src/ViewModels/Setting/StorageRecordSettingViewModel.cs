@@ -1398,7 +1398,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         }
 
         /// <summary>
-        /// Creates every folder from index 3 onward. The parent of the last segment must be a
+        /// Creates every folder from index 3 onward. The folder two above the last segment must be a
         /// dd_MM_yyyy folder, and its date is returned. Otherwise, or with fewer than 3 parts, it
         /// throws.
         /// </summary>
@@ -1436,7 +1436,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 }
             }
 
-            if (parts[parts.Length - 2].ConvertStringToDateTime(dateDirFormat, out var dateTime))
+            if (parts[parts.Length - 3].ConvertStringToDateTime(dateDirFormat, out var dateTime))
             {
                 year = dateTime.Year;
                 month = dateTime.Month;
@@ -1484,6 +1484,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
 
                     foreach (var subDir in dirInfo.EnumerateDirectories())
                     {
+                        RecordCameraViewModel.Instance.DeleteTimeRecord(subDir.FullName, fromTime.Year);
                         subDir.Delete(true);
                     }
 
