@@ -797,6 +797,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             Global.WriteLog("Xoa time record bookmark " + subDir.FullName);
                         }
 
+                        // A bookmark keeps one folder per camera, each with its own time records.
+                        foreach (var cameraDir in isDeleteBookmark ? subDir.GetDirectories() : new DirectoryInfo[0])
+                        {
+                            RecordCameraViewModel.Instance.DeleteTimeRecord(cameraDir.FullName, dirDateTime.Year);
+                        }
+
                         subDir.Delete(true);
                     }
 
