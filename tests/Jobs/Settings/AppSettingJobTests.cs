@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using GlobalUlti;
@@ -8,6 +9,7 @@ using ObdeNix.ALPR.UserControls.Models;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.ALPR.UserControls.Views.Setting;
+using ObdeNix.Common.Helpers;
 using ObdeNix.Common.Internationalization;
 using Tests.Program;
 using Xunit;
@@ -56,6 +58,16 @@ namespace Tests.Jobs.Settings
                 Assert.Equal("07:05", saved.WorkingTimeTimes[DayOfWeek.Monday].FromTime);
                 Assert.Equal(!old.IsDarkMode, saved.IsDarkMode);
                 Assert.False(Global.RestartApp());
+
+                // Run on start-up: ticking leaves the desktop's autostart entry that starts the
+                // supervisor beside the program, unticking removes it.
+                var entry = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart", ProcessHelper.GetCurrentProcessName() + " Supervision.desktop");
+                SettingsKit.Find<CheckBox>(page, "runOnStartupCheckbox").Checked = true;
+                Assert.True(page.SaveClicked());
+                Assert.Contains("Exec=\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Supervision.exe") + "\"", File.ReadAllText(entry));
+                SettingsKit.Find<CheckBox>(page, "runOnStartupCheckbox").Checked = false;
+                Assert.True(page.SaveClicked());
+                Assert.False(File.Exists(entry));
 
                 // A bad time is refused and nothing is saved.
                 SettingsKit.Find<Control>(page, "monDayFromTimeTextBox").Text = "7";
