@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ObdeNix.ALPR.UserControls.Base;
+using ObdeNix.ALPR.UserControls.CustomControls.DataGridViews;
 using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
 using ObdeNix.ALPR.UserControls.Forms;
 using ObdeNix.ALPR.UserControls.Helpers;
@@ -24,8 +27,9 @@ using Xunit;
 namespace Tests.Jobs.Cameras
 {
     /// <summary>
-    /// Jobs B-17, B-18, B-19: the camera page of the settings dialog — re-read
-    /// ONVIF profiles, draw zones on the preview, and the per-camera API, direction and LPR dialogs.
+    /// Jobs B-17, B-18, B-19, A-25, B-15: the camera page of the settings
+    /// dialog — re-read ONVIF profiles, draw zones on the preview, the per-camera API, direction and
+    /// LPR dialogs, and the ONVIF camera search.
     /// </summary>
     [Collection("Program")]
     public class CameraPageJobTests
@@ -290,6 +294,126 @@ namespace Tests.Jobs.Cameras
             {
                 CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
                 listener.Close();
+            }
+        }
+
+        /// <summary>
+        /// ONVIF devices on this machine as WS-Discovery finds them: joined to the discovery group
+        /// on the loopback interface, it answers each Probe with one ProbeMatch per device, named
+        /// "Cam &lt;port&gt;" with its XAddrs at 127.0.0.1:port.
+        /// </summary>
+        private static Task RunDiscoveryResponder(UdpClient udp, params int[] ports)
+        {
+            udp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            udp.Client.Bind(new IPEndPoint(IPAddress.Any, 3702));
+            udp.JoinMulticastGroup(IPAddress.Parse("239.255.255.250"), IPAddress.Loopback);
+            return Task.Run(() =>
+            {
+                while (true)
+                {
+                    IPEndPoint from = null;
+                    string probe;
+                    try
+                    {
+                        probe = Encoding.UTF8.GetString(udp.Receive(ref from));
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+                    string id = Regex.Match(probe, "MessageID>([^<]+)<").Groups[1].Value;
+                    foreach (int port in probe.Contains("NetworkVideoTransmitter") ? ports : new int[0])
+                    {
+                        byte[] match = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://www.w3.org/2003/05/soap-envelope\" xmlns:a=\"http://schemas.xmlsoap.org/ws/2004/08/addressing\" xmlns:d=\"http://schemas.xmlsoap.org/ws/2005/04/discovery\"><s:Header><a:RelatesTo>" + id
+                            + "</a:RelatesTo></s:Header><s:Body><d:ProbeMatches><d:ProbeMatch><a:EndpointReference><a:Address>urn:uuid:cam-" + port + "</a:Address></a:EndpointReference>"
+                            + "<d:Scopes>onvif://www.onvif.org/type/video_encoder onvif://www.onvif.org/name/Cam%20" + port + "</d:Scopes><d:XAddrs>http://127.0.0.1:" + port + "/onvif/device_service</d:XAddrs></d:ProbeMatch></d:ProbeMatches></s:Body></s:Envelope>");
+                        udp.Send(match, match.Length, from);
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public void OnvifSearchListsTheDevicesThatAnswerAndAddsOneToTheCameraForm()
+        {
+            int port = SettingsKit.FreePort();
+            int other = SettingsKit.FreePort();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            SettingsKit.RunOnvifDevice(listener, port, () => new[] { ("main", 1920, 1080) });
+            var folder = Path.Combine(Path.GetTempPath(), "cam-search-" + Guid.NewGuid().ToString("N"));
+            var camera = AddFileCamera(folder);
+            try
+            {
+                OnCameraPage(camera.Id, (dialog, page) =>
+                {
+                    // Apply in add mode opens the search dialog, which searches at once; act gets
+                    // the dialog and its list once the search has completed.
+                    Action<Action<DialogForm, SearchOnvifCameraUserControl, List<ObdeNix.ALPR.UserControls.Models.Common.SearchOnvifCameraInfo>>> search = act =>
+                    {
+                        Exception failure = null;
+                        SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<SearchOnvifCameraUserControl>(f) != null, f =>
+                        {
+                            try
+                            {
+                                var content = SettingsKit.Find<SearchOnvifCameraUserControl>(f);
+                                ProgramFixture.Pump(() => Field<bool>(content, "_inSearching"), 2000);
+                                Assert.True(ProgramFixture.Pump(() => !Field<bool>(content, "_inSearching"), 10000));
+                                act((DialogForm)f, content, Field<List<ObdeNix.ALPR.UserControls.Models.Common.SearchOnvifCameraInfo>>(content, "_foundCameras"));
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = ex;
+                            }
+                            finally
+                            {
+                                ((ObdeNix.ALPR.UserControls.Interfaces.IDialog)f).Close();
+                            }
+                        });
+                        typeof(CameraSettingUserControl).GetMethod("EnterAddCameraMode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
+                        page.ApplyButtonClicked();
+                        if (failure != null)
+                        {
+                            ExceptionDispatchInfo.Capture(failure).Throw();
+                        }
+                    };
+
+                    // Nothing answers: the search completes with an empty list.
+                    search((f, content, found) => Assert.Empty(found));
+
+                    // Two devices answer: both are listed; the first is added (no password:
+                    // confirmed).
+                    using (var udp = new UdpClient())
+                    {
+                        RunDiscoveryResponder(udp, port, other);
+                        search((f, content, found) =>
+                        {
+                            Assert.Equal(new[] { "Cam " + port, "Cam " + other }, found.Select(c => c.Name));
+                            Assert.Equal(new[] { port, other }, found.Select(c => c.OnvifPort));
+                            Assert.All(found, c => Assert.Equal("127.0.0.1", c.IpAddress));
+                            SettingsKit.AnswerMessageBox(DialogResult.Yes);
+                            typeof(SearchOnvifCameraUserControl).GetMethod("_foundCamerasDataGridView_CustomCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                                .Invoke(content, new object[] { found[0].Action, DataGridViewMultiLinkCell.DG_ACTION_TYPE_ENUM.SAVE });
+                        });
+                    }
+
+                    // The added camera is shown in the form with the device's address and port.
+                    Assert.True(ProgramFixture.Pump(() => SettingsKit.Find<Control>(page, "onvifPortTextBox").Text == port.ToString(), 5000));
+                    Assert.Equal("127.0.0.1", SettingsKit.Find<CustomValidTextBox>(page, "ipDomainTextBox").Text);
+                });
+                Assert.Equal("Cam " + port, CameraSettingViewModel.Instance.FindCameraByAddress("127.0.0.1", port).CameraName);
+            }
+            finally
+            {
+                var added = CameraSettingViewModel.Instance.FindCameraByAddress("127.0.0.1", port);
+                if (added != null)
+                {
+                    CameraSettingViewModel.Instance.DeleteCamera(added.Id);
+                }
+                CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
+                listener.Close();
+                Directory.Delete(folder, true);
             }
         }
     }
