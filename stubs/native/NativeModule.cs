@@ -45,6 +45,7 @@ internal static unsafe partial class NativeModule
 
         public PlaybackPosition Playback;
         public bool IsPlaybackRunning;
+        public Timer PlaybackTimer;
 
         /// <summary>
         /// The fourth message parameter: 0 (all views) for a live channel, else the
@@ -61,6 +62,8 @@ internal static unsafe partial class NativeModule
         public string RecordPath;
         public int TimeSeconds;
         public bool IsPlaying;
+        /// <summary>The playing second of the day, moved on by PlayPlayback.</summary>
+        public double PlayingSecond;
     }
 
     internal static readonly Dictionary<int, Channel> channels = new Dictionary<int, Channel>();
@@ -129,7 +132,10 @@ internal static unsafe partial class NativeModule
         }
         lock (playbackChannels)
         {
-            playbackChannels.Clear();
+            foreach (int camId in new List<int>(playbackChannels.Keys))
+            {
+                CameraResetPlayback(h, camId);
+            }
         }
         FreeModule(ref camera);
     }
@@ -379,11 +385,15 @@ internal static unsafe partial class NativeModule
         {
             channel.PlaybackSpeed = speed;
         }
-        channel.Playback = new PlaybackPosition { RecordPath = recordPath, TimeSeconds = playbackTimeSeconds, IsPlaying = isPlaying };
+        channel.Playback = new PlaybackPosition { RecordPath = recordPath, TimeSeconds = playbackTimeSeconds, IsPlaying = isPlaying, PlayingSecond = playbackTimeSeconds };
 
         NitFile nit = NitFile.Read(GetMinuteFilePath(recordPath, playbackTimeSeconds));
         bool covered = nit != null && nit.Covers(playbackTimeSeconds % 60);
         channel.IsPlaybackRunning = covered && isPlaying;
+        if (channel.IsPlaybackRunning && channel.PlaybackTimer == null)
+        {
+            channel.PlaybackTimer = new Timer(x => PlayPlayback(channel), null, pollIntervalMS, pollIntervalMS);
+        }
         if (covered)
         {
             channel.State = 1;
@@ -395,6 +405,51 @@ internal static unsafe partial class NativeModule
             channel.State = -1;
             SendMessage(CS_MSG_ENUM.CAMERA_LOST_CONNECTION, null, null, camId, channel.MessageViewMode);
         }
+    }
+
+    /// <summary>
+    /// Plays a running playback channel on each poll interval: its second moves by the play speed,
+    /// over the seconds its minute file covers, and goes out as UPDATE_PLAYBACK_TIME. Past the
+    /// file's last covered second the channel waits for the program to give it the next minute
+    /// (GOTO_NEXT_PLAYBACK_MIN). A minute file that can no longer be read resets the channel, as
+    /// CameraResetPlayback does, and asks the program to reset it (RESET_PLAYBACK).
+    /// </summary>
+    private static void PlayPlayback(Channel channel)
+    {
+        PlaybackPosition position = channel.Playback;
+        lock (channel)
+        {
+            if (!channel.IsPlaybackRunning || position == null)
+            {
+                return;
+            }
+            NitFile nit = NitFile.Read(GetMinuteFilePath(position.RecordPath, position.TimeSeconds));
+            if (nit == null)
+            {
+                CameraResetPlayback(camera, channel.CameraId);
+            }
+            else
+            {
+                int minuteStart = position.TimeSeconds - position.TimeSeconds % 60;
+                int before = (int)position.PlayingSecond;
+                position.PlayingSecond += channel.PlaybackSpeed * pollIntervalMS / 1000.0;
+                while ((int)position.PlayingSecond - minuteStart <= nit.EndSec && !nit.Covers((int)position.PlayingSecond - minuteStart))
+                {
+                    position.PlayingSecond = (int)position.PlayingSecond + 1;
+                }
+                if ((int)position.PlayingSecond - minuteStart > nit.EndSec)
+                {
+                    channel.IsPlaybackRunning = false;
+                    SendMessage(CS_MSG_ENUM.GOTO_NEXT_PLAYBACK_MIN, minuteStart + 60, null, channel.CameraId, channel.MessageViewMode);
+                }
+                else if ((int)position.PlayingSecond != before)
+                {
+                    SendMessage(CS_MSG_ENUM.UPDATE_PLAYBACK_TIME, (int)position.PlayingSecond, null, channel.CameraId, channel.MessageViewMode);
+                }
+                return;
+            }
+        }
+        SendMessage(CS_MSG_ENUM.RESET_PLAYBACK, null, null, channel.CameraId, channel.MessageViewMode);
     }
 
     internal static bool CameraIsPlaybackRunning(void* h, int camId)
@@ -417,9 +472,18 @@ internal static unsafe partial class NativeModule
     /// </summary>
     internal static void CameraResetPlayback(void* h, int camId)
     {
+        Channel channel = GetPlaybackChannel(camId, false);
         lock (playbackChannels)
         {
             playbackChannels.Remove(camId);
+        }
+        if (channel != null)
+        {
+            channel.IsPlaybackRunning = false;
+            if (channel.PlaybackTimer != null)
+            {
+                channel.PlaybackTimer.Dispose();
+            }
         }
     }
 

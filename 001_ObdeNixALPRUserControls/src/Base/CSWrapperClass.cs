@@ -61,6 +61,17 @@ namespace ObdeNix.ALPR.UserControls.Base
                         // p1 error text or null, p2 export id, p3 hour, p4 minute.
                         PlaybackViewModel.Instance.UpdateExportProcess(p1, p2, p3, p4);
                         break;
+                    case CS_MSG_ENUM.UPDATE_PLAYBACK_TIME:
+                        // p1 the playing second of the day.
+                        PlaybackViewModel.Instance.UpdatePlaybackTimeFromCpp((int)p1);
+                        break;
+                    case CS_MSG_ENUM.GOTO_NEXT_PLAYBACK_MIN:
+                        // p1 the first second of the next minute.
+                        PlaybackViewModel.Instance.WaitNextPlaybackMinute(p3, (int)p1);
+                        break;
+                    case CS_MSG_ENUM.RESET_PLAYBACK:
+                        PlaybackViewModel.Instance.ResetPlayback(p3);
+                        break;
                     case CS_MSG_ENUM.START_ADVANCED_IMG_PROCESSING_SERVER:
                         AdvanceDetectPlateServer.Instance.StartServer(p1 is bool isForce && isForce);
                         break;

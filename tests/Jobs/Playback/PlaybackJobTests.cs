@@ -78,6 +78,14 @@ namespace Tests.Jobs.Playback
                 timeline.SetCurrentPlaybackSec(RecordedCamera.StartSecond + 1);
                 Assert.True(ProgramFixture.Pump(() => CameraWrapper.IsPlaybackRunning(camera.Id)));
 
+                // Issue 16: at 4X the engine's play time moves the marker, and at the end of the
+                // minute file the play goes on in the next recorded minute.
+                var speed = (CustomCombobox)typeof(PlaybackUserControl).GetField("speedCombobox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(playback);
+                speed.SelectedIndex = 4;
+                int nextMinute = RecordedCamera.StartSecond - RecordedCamera.Record.TimeStart.Second + 60;
+                Assert.True(ProgramFixture.Pump(() => timeline.CurrentPlaybackSec > nextMinute, 8000), "marker at " + timeline.CurrentPlaybackSec);
+                speed.SelectedIndex = 2;
+
                 timeline.SetCurrentPlaybackSec(RecordedCamera.StartSecond - 600);
                 Assert.True(ProgramFixture.Pump(() => !CameraWrapper.IsPlaybackRunning(camera.Id)));
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using ObdeNix.ALPR.Repository.Models;
 using ObdeNix.ALPR.Repository.Repositories;
 using ObdeNix.ALPR.UserControls.Base;
@@ -13,10 +12,11 @@ using Tests.Program;
 namespace Tests.Jobs.Playback
 {
     /// <summary>
-    /// A FILE camera with recording on, recorded for a few seconds while the live view shows it:
-    /// the program's record thread writes the engine stand-in's minute file under the record
-    /// partition (a temporary folder) and saves the time record. Made once per run and shared by
-    /// the playback job tests; the camera stays configured until the run ends.
+    /// A FILE camera with recording on, recorded while the live view shows it from a few seconds
+    /// before a minute's end into the next minute: the program's record thread writes the engine
+    /// stand-in's two minute files under the record partition (a temporary folder) and saves the
+    /// time record. MinuteFile is the first. Made once per run and shared by the playback job
+    /// tests; the camera stays configured until the run ends.
     /// </summary>
     public static class RecordedCamera
     {
@@ -50,17 +50,15 @@ namespace Tests.Jobs.Playback
                 camera.RecordSetting.RecordToHour = 24;
                 CameraSettingViewModel.Instance.InsertCamera(camera);
 
-                // Stay clear of a minute's end, so the seconds recorded fall in one minute file.
-                while (DateTime.Now.Second > 50)
-                {
-                    Thread.Sleep(500);
-                }
                 ALPRViewModel.Instance.Open();
                 ProgramFixture.Pump(() => Global.ViewMode == VIEW_MODE_ENUM.ALPR);
                 var live = ALPRViewModel.Instance.GetViewUserControl();
                 int channel = live.Channels.FindIndex(x => x.CameraId == -1);
+                // Begin near a minute's end, so the record goes on into the next minute file.
+                ProgramFixture.Pump(() => DateTime.Now.Second >= 53 && DateTime.Now.Second <= 55, 65000);
+                int minute = DateTime.Now.Minute;
                 live.AddCamera(channel == -1 ? 0 : channel, camera.Id);
-                ProgramFixture.Pump(() => false, 3500);
+                ProgramFixture.Pump(() => DateTime.Now.Minute != minute && DateTime.Now.Second >= 4, 15000);
                 live.RemoveCameraFromChannel(camera.Id);
 
                 var repository = new TimeRecordRepository();
