@@ -2,7 +2,9 @@
 // program hands its callback to the native export SetCSWrapperFuntion; the C stand-in
 // (ObdeNix.ALPR.Core.c) keeps the pointer and returns it from GetCSWrapperFuntion. Mono hands back
 // the original delegate for a pointer it made from one, so managed parameters pass unchanged.
-// With no library or no callback set yet, messages are dropped. See README "Stand-ins".
+// With no library or no callback set yet, messages are dropped. While camera debugging is on for a
+// camera (GlobalProvider.DebugCamera, DebugCameraIds "all" or a list of ids), what the engine does
+// for it goes out as LOG_D lines. See README "Stand-ins".
 using System;
 using System.Runtime.InteropServices;
 
@@ -61,6 +63,18 @@ internal static partial class NativeModule
         {
             Exception inner = ex.InnerException ?? ex;
             GlobalUlti.UltiFunctions.WriteLiveViewLog2("message " + msg + " camera " + p3 + ": " + inner.Message, "NativeModule");
+        }
+    }
+
+    /// <summary>
+    /// A LOG_D line about the camera, while camera debugging is on for it.
+    /// </summary>
+    internal static void DebugLog(int cameraId, string text)
+    {
+        string ids = GlobalProvider.DebugCameraIds ?? "";
+        if (GlobalProvider.DebugCamera && (ids == "all" || Array.IndexOf(ids.Split(',', ';', ' '), cameraId.ToString()) >= 0))
+        {
+            SendMessage(CS_MSG_ENUM.LOG_D, "camera " + cameraId + ": " + text, null, cameraId, 0);
         }
     }
 }

@@ -187,12 +187,16 @@ internal static unsafe partial class NativeModule
                     GlobalProvider.cameraProvider.SetIsConnected(channel.CameraId, true);
                     SendMessage(CS_MSG_ENUM.CAMERA_CONNECTED, null, null, channel.CameraId, channel.MessageViewMode);
                     SendMessage(CS_MSG_ENUM.UPDATE_CAMERA_RESOLUTION, GlobalProvider.cameraProvider.GetResolution(channel.CameraId), null, channel.CameraId, channel.MessageViewMode);
+                    DebugLog(channel.CameraId, "connected to " + channel.Url);
+                    SendAudioSupport(channel);
+                    StartAdvancedServer(channel);
                 }
                 else if (!connected && channel.State != -1)
                 {
                     channel.State = -1;
                     GlobalProvider.cameraProvider.SetIsConnected(channel.CameraId, false);
                     SendMessage(CS_MSG_ENUM.CAMERA_LOST_CONNECTION, null, null, channel.CameraId, channel.MessageViewMode);
+                    DebugLog(channel.CameraId, "lost connection to " + channel.Url);
                 }
 
                 if (connected && channel.EnableDetectPlate && !isPauseAlprCore)
@@ -206,6 +210,46 @@ internal static unsafe partial class NativeModule
             }
         }
         while (!channel.Stopped.WaitOne(pollIntervalMS));
+    }
+
+    private static readonly string[] audioExtensions = { ".wav", ".mp3", ".aac" };
+
+    /// <summary>
+    /// A local source that is, or whose folder holds, an audio file has audio: on connecting, and
+    /// on each new window while connected, the engine asks whether the channel's view plays it
+    /// (GET_ENABLE_AUDIO) and reports the audio with that answer (CAMERA_SUPPORT_AUDIO).
+    /// </summary>
+    private static void SendAudioSupport(Channel channel)
+    {
+        string path;
+        if (!IsLocalSource(channel.Url, out path))
+        {
+            return;
+        }
+        string[] files = Directory.Exists(path) ? Directory.GetFiles(path) : new[] { path };
+        if (!Array.Exists(files, x => Array.IndexOf(audioExtensions, Path.GetExtension(x).ToLowerInvariant()) >= 0))
+        {
+            return;
+        }
+        CSWrapperReturnResult answer = new CSWrapperReturnResult();
+        SendMessage(CS_MSG_ENUM.GET_ENABLE_AUDIO, answer, null, channel.CameraId, channel.MessageViewMode);
+        SendMessage(CS_MSG_ENUM.CAMERA_SUPPORT_AUDIO, answer.boolValue, null, channel.CameraId, channel.MessageViewMode);
+    }
+
+    /// <summary>
+    /// A camera with advanced plate detection asks the program to start the advanced server
+    /// while that server is not up and its library (the img_processing_cpu folder beside the
+    /// program, with the server program) is there.
+    /// </summary>
+    private static void StartAdvancedServer(Channel channel)
+    {
+        VASetting vaSetting = GlobalProvider.cameraProvider.GetVASetting(channel.CameraId);
+        if (vaSetting == null || vaSetting.anotherServerVASetting == null || !vaSetting.anotherServerVASetting.EnableAdvancedDetectPlate || isAdvancedImageProcessingServerUp
+            || !File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img_processing_cpu", "ObdeNix.LPR.Server.exe")))
+        {
+            return;
+        }
+        SendMessage(CS_MSG_ENUM.START_ADVANCED_IMG_PROCESSING_SERVER, false, null, channel.CameraId, channel.MessageViewMode);
     }
 
     /// <summary>
@@ -318,6 +362,11 @@ internal static unsafe partial class NativeModule
         channel.IsRender = isRenderFrame;
         channel.Handle = hwnd;
         channel.ViewMode = viewMode;
+        if (channel.State == 1)
+        {
+            // The new window learns of the sound as a new connection would.
+            SendAudioSupport(channel);
+        }
     }
 
     internal static bool AlprCoreCheckAllowMergeJPPlateResult(void* h, int vaIndex, int detectionSessionId)

@@ -1,8 +1,9 @@
 // Stand-in for the native plate reader (see NativeModule.cs). Each image file in a camera's source
 // is one detection; the plate is read from a text file beside the image with the same name and
 // the extension ".txt": the first line is the plate, an optional second line the confidence (0 to
-// 1), an optional third line "in" or "out". No text file gives a "not found plate" result.
-// See README "Stand-ins".
+// 1), an optional third line "in" or "out". No text file gives a "not found plate" result. A camera
+// whose plate detection goes to another VA server sends each image there instead, and the plate
+// that server reads comes back as the image's result. See README "Stand-ins".
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -67,7 +68,13 @@ internal static partial class NativeModule
             {
                 continue;
             }
+            DebugLog(channel.CameraId, "image " + image);
+            if (SendToOtherServer(channel, image))
+            {
+                continue;
+            }
             LicensePlateRecognitionResult result = ReadPlate(channel.CameraId, image);
+            DebugLog(channel.CameraId, result.notFoundPlate ? "no plate" : "plate " + result.licensePlateNumber);
             int viewMode = channel.MessageViewMode;
             if (viewMode == 0)
             {
@@ -79,6 +86,71 @@ internal static partial class NativeModule
                 SendMessage(CS_MSG_ENUM.CAMERA_MOTIONING, null, null, channel.CameraId, -1);
             }
         }
+    }
+
+    private static readonly Dictionary<int, string> otherServerImages = new Dictionary<int, string>();
+
+    /// <summary>
+    /// Asks GET_ENABLE_PLATE_DETECT; where its second value (detect by another VA server) is on,
+    /// the image goes out as DETECT_LICENSE_PLATE_BY_OTHER_SERVER_VA (base64, camera id, a new
+    /// session) instead of being read here. False when it is off.
+    /// </summary>
+    private static bool SendToOtherServer(Channel channel, string image)
+    {
+        CSWrapperReturnResult answer = new CSWrapperReturnResult();
+        SendMessage(CS_MSG_ENUM.GET_ENABLE_PLATE_DETECT, answer, null, channel.CameraId, channel.MessageViewMode);
+        if (!answer.boolValue2)
+        {
+            return false;
+        }
+        DetectOtherServerVAParams item = new DetectOtherServerVAParams { imageData = Convert.ToBase64String(File.ReadAllBytes(image)), cameraId = (short)channel.CameraId, detectionSessionId = Interlocked.Increment(ref detectionSessionId) };
+        lock (otherServerImages)
+        {
+            otherServerImages[item.detectionSessionId] = image;
+        }
+        DebugLog(channel.CameraId, "image sent to another VA server, session " + item.detectionSessionId);
+        SendMessage(CS_MSG_ENUM.DETECT_LICENSE_PLATE_BY_OTHER_SERVER_VA, item, null, channel.CameraId, channel.MessageViewMode);
+        return true;
+    }
+
+    /// <summary>
+    /// The plate another VA server read for an image SendToOtherServer sent becomes that image's
+    /// result (NEW_LICENSE_PLATE_DETECTED, useOtherServerVA), while its camera plays.
+    /// </summary>
+    internal static unsafe void AlprCoreOtherServerVADetected(void* h, int cameraId, int sessionId, string licensePlate, float confidence)
+    {
+        string image;
+        lock (otherServerImages)
+        {
+            if (!otherServerImages.TryGetValue(sessionId, out image))
+            {
+                return;
+            }
+            otherServerImages.Remove(sessionId);
+        }
+        Channel channel = FindChannel(cameraId);
+        if (channel == null)
+        {
+            return;
+        }
+        DateTime now = DateTime.Now;
+        LicensePlateRecognitionResult result = new LicensePlateRecognitionResult
+        {
+            cameraId = cameraId,
+            fullImgPath = image,
+            plateImgPath = image,
+            time = now,
+            timeSeconds = (ulong)new DateTimeOffset(now).ToUnixTimeMilliseconds(),
+            detectedSessionId = sessionId,
+            licensePlateNumber = licensePlate ?? "",
+            notFoundPlate = string.IsNullOrEmpty(licensePlate),
+            confidence = confidence,
+            useOtherServerVA = true,
+            numOfCandidateResult = 1,
+            analyzeResults = new List<AnalyzeResultCS> { new AnalyzeResultCS { licensePlate = licensePlate, confidence = confidence } }
+        };
+        DebugLog(cameraId, "plate " + licensePlate + " from another VA server, session " + sessionId);
+        SendMessage(CS_MSG_ENUM.NEW_LICENSE_PLATE_DETECTED, result, null, cameraId, channel.MessageViewMode);
     }
 
     internal static LicensePlateRecognitionResult ReadPlate(int cameraId, string imagePath)

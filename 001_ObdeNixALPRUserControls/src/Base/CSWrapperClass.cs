@@ -45,8 +45,11 @@ namespace ObdeNix.ALPR.UserControls.Base
                     case CS_MSG_ENUM.GET_ENABLE_AUDIO:
                         if (p1 is CSWrapperReturnResult audioAnswer)
                         {
-                            audioAnswer.boolValue = CameraSettingViewModel.Instance.IsEnableAudio(p3, (VIEW_MODE_ENUM)p4);
+                            audioAnswer.boolValue = CameraSettingViewModel.Instance.IsEnableAudio(p3, GetChannelViewMode(p3, p4));
                         }
+                        break;
+                    case CS_MSG_ENUM.CAMERA_SUPPORT_AUDIO:
+                        RaiseCatchEvent(msg, p1, p2, p3, (int)GetChannelViewMode(p3, p4));
                         break;
                     case CS_MSG_ENUM.RESET_CHANNEL_HANDLE:
                         CameraService.UpdateChannelHandle(p3);
@@ -94,8 +97,8 @@ namespace ObdeNix.ALPR.UserControls.Base
                         PushStreamLog(p1);
                         break;
                     default:
-                        // CONNECTED, LOST_CONNECT, ON_CAMERA_RESOLUTION_CHANGED, CAMERA_MOTIONING,
-                        // FACE_MOTIONING and CAMERA_USE_AUDIO share the engine's codes.
+                        // CONNECTED, LOST_CONNECT, ON_CAMERA_RESOLUTION_CHANGED, CAMERA_MOTIONING
+                        // and FACE_MOTIONING share the engine's codes.
                         RaiseCatchEvent(msg, p1, p2, p3, p4);
                         break;
                 }
@@ -104,6 +107,15 @@ namespace ObdeNix.ALPR.UserControls.Base
             {
                 Global.WriteLog(ex);
             }
+        }
+
+        /// <summary>
+        /// The view an engine channel shows (p4 its CAMERA_VIEW_MODE_ENUM, 0 for live): the
+        /// playback view for a playback channel, else the view the camera plays in.
+        /// </summary>
+        private static VIEW_MODE_ENUM GetChannelViewMode(int cameraId, int cameraViewMode)
+        {
+            return cameraViewMode == (int)CAMERA_VIEW_MODE_ENUM.PLAY_BACK ? VIEW_MODE_ENUM.PLAYBACK : CameraService.GetCurrentCamPlayingViewMode(cameraId);
         }
 
         /// <summary>

@@ -1165,7 +1165,7 @@ namespace ObdeNix.ALPR.UserControls.Base
         /// <returns></returns>
         public static Camera GetViewUserControlCamera(int cameraId, VIEW_MODE_ENUM viewMode)
         {
-            if (viewMode == VIEW_MODE_ENUM.NONE)
+            if (viewMode == VIEW_MODE_ENUM.NONE || viewMode == VIEW_MODE_ENUM.ALPR)
             {
                 return ALPRViewModel.Instance.GetChannelCamera(cameraId);
             }

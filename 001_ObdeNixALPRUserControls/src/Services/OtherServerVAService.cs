@@ -15,7 +15,8 @@ namespace ObdeNix.ALPR.UserControls.Services
     /// Plate detection by another server over HTTP. A camera uses it when its VA setting says
     /// "detect plate by another server"; the server addresses, account and text encoding come from
     /// that setting. Images are posted as JSON {imgData: base64}; the server answers with a list
-    /// of {licensePlate, confidence, parts, partConfs, rect: {x, y, width, height}}.
+    /// of {licensePlate, confidence, parts, partConfs, rect: {x, y, width, height}}. The first plate
+    /// found for a queued detection is kept for its result and handed back to the engine.
     /// </summary>
     public class OtherServerVAService
     {
@@ -228,6 +229,7 @@ namespace ObdeNix.ALPR.UserControls.Services
                         if (results.Count > 0)
                         {
                             _results[GetKey(item.cameraId, item.detectionSessionId)] = results[0];
+                            LanbeRio.CameraWrapper.DetectOtherServerVAEnd(item.cameraId, item.detectionSessionId, results[0].LicensePlate, results[0].Confidence);
                         }
                         break;
                     }

@@ -173,6 +173,15 @@ namespace LanbeRio
         }
 
         /// <summary>
+        /// Hands the plate another VA server read for a detection session back to the plate
+        /// reader, which reports it as that session's plate result.
+        /// </summary>
+        public static unsafe void DetectOtherServerVAEnd(int cameraId, int detectionSessionId, string licensePlate, float confidence)
+        {
+            NativeModule.AlprCoreOtherServerVADetected(NativeModule.alprCore, cameraId, detectionSessionId, licensePlate, confidence);
+        }
+
+        /// <summary>
         /// Sends the area id to image processing for the given camera.
         /// </summary>
         public static unsafe void ParkingLotCheckoutArea(int cameraId, long areaId)

@@ -47,6 +47,8 @@ namespace Tests.Jobs.Live
             using (LiveCameras cameras = new LiveCameras())
             {
                 Camera front = cameras.Add("front", isSupportPTZ: true);
+                // a source with sound
+                System.IO.File.WriteAllBytes(System.IO.Path.Combine(front.IpDomain, "sound.wav"), new byte[44]);
                 Camera gate = cameras.Add("gate");
                 ALPRViewModel.Instance.Open();
                 ALPRViewModel.Instance.UpdateDivisionView(DIVISION_ENUM.DIVISION_4);
@@ -89,12 +91,13 @@ namespace Tests.Jobs.Live
                 LiveCameras.Call(channels[0], "Channel_MouseDoubleClick", channels[0], Left(2));
                 Assert.Equal(new[] { 50f, 50f }, grid.RowStyles.Cast<RowStyle>().Select(x => x.Height));
 
-                // once the camera reports audio, its speaker button turns audio on and saves it.
-                CSWrapperClass.CSWrapperFuntion(CS_MSG_ENUM.CAMERA_SUPPORT_AUDIO, false, null, front.Id, (int)VIEW_MODE_ENUM.ALPR);
+                // the camera has sound, so its speaker button shows; it turns audio on and saves
+                // it, and the restarted camera reads it back on.
                 IconButton audioButton = LiveCameras.Field<IconButton>(channels[0], "_enableAudioButton");
-                Assert.True(audioButton.Visible);
+                Assert.True(ProgramFixture.Pump(() => audioButton.Visible && !audioButton.Actived));
                 LiveCameras.Call(channels[0], "_enableAudioButton_Click", audioButton, EventArgs.Empty);
                 Assert.True(LocalConfigurationHelper.LoadConfigurationData<List<Camera>>(LocalConfigurationHelper.CameraConfigFileName).Find(x => x.Id == front.Id).EnableAudio);
+                Assert.True(ProgramFixture.Pump(() => cameras.HasEvent(front.Id, CS_MSG_ENUM.CAMERA_USE_AUDIO, true)));
 
                 // the remove button, once confirmed, stops the camera and frees the channel.
                 LiveCameras.AnswerNextMessageBox(DialogResult.Yes);

@@ -37,11 +37,11 @@ namespace Tests.Jobs.Live
             }
         }
 
-        public bool HasEvent(int cameraId, CS_MSG_ENUM msg)
+        public bool HasEvent(int cameraId, CS_MSG_ENUM msg, object param1 = null)
         {
             lock (_events)
             {
-                return _events.Exists(e => e._param3 == cameraId && e._msg == msg);
+                return _events.Exists(e => e._param3 == cameraId && e._msg == msg && (param1 == null || param1.Equals(e._param1)));
             }
         }
 

@@ -32,9 +32,16 @@ namespace Tests.Jobs.Plates
             using (var server = new PlateApiListener())
             {
                 server.Reply = request => "[{\"licensePlate\":\"品川 300 あ 12-34\",\"confidence\":0.93,\"parts\":[\"品川\",\"300\",\"あ\",\"12-34\"],\"partConfs\":[95,90,92,94],\"rect\":{\"x\":1,\"y\":2,\"width\":120,\"height\":40}}]";
-                var camera = new Camera { CameraName = "other-va", CameraType = CAMERA_TYPE_ENUM.FILE, IpDomain = Path.GetTempPath() };
-                camera.VASetting.EnablePlateDetect = false;
+                string source = Path.Combine(Path.GetTempPath(), "other-va-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(source);
+                var camera = new Camera { CameraName = "other-va", CameraType = CAMERA_TYPE_ENUM.FILE, IpDomain = source };
+                camera.VASetting.EnablePlateDetect = true;
+                // the camera page's "detect plate by another server" box
+                camera.VASetting.anotherServerVASetting.DetectPlateByAnotherServer = true;
                 CameraSettingViewModel.Instance.InsertCamera(camera);
+                LicensePlateRecognitionResult visit = null;
+                EventHandler<WrapperEventArgs> catchVisit = (sender, e) => visit = e._msg == CS_MSG_ENUM.MSG_ADD_VISIT_CUSTOMER && e._param3 == camera.Id ? (LicensePlateRecognitionResult)e._param1 : visit;
+                CSWrapperClass.CatchEvent += catchVisit;
                 try
                 {
                     // The camera dialog's "VA from another server" form, as CameraSettingUserControl
@@ -55,24 +62,22 @@ namespace Tests.Jobs.Plates
                     changed.VASetting.anotherServerVASetting.CopyFrom(content.AnotherServerVASetting);
                     Assert.True(CameraSettingViewModel.Instance.UpdateCamera(changed, false));
 
-                    // The engine asks for a detection of a plate image of a detection session;
-                    // the answer is kept for that session's plate result.
-                    string image = Convert.ToBase64String(new byte[] { 9, 8, 7 });
-                    CSWrapperClass.CSWrapperFuntion(CS_MSG_ENUM.DETECT_LICENSE_PLATE_BY_OTHER_SERVER_VA,
-                        new DetectOtherServerVAParams { imageData = image, cameraId = (short)camera.Id, detectionSessionId = 4711 }, null, camera.Id, 0);
+                    // Playing in the live view, the engine sends the camera's image to that server
+                    // instead of reading it, and the server's answer becomes the visit.
+                    ALPRViewModel.Instance.GetViewUserControl().AddCamera(camera.Id);
+                    string image = PlateVisitTests.DropImage(source, "1", System.Drawing.Color.Blue, "LOCAL1\n");
                     var body = server.WaitFor("/api/recognition");
                     Assert.NotNull(body);
-                    Assert.Equal(image, (string)JObject.Parse(body)["imgData"]);
+                    Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(image)), (string)JObject.Parse(body)["imgData"]);
 
-                    var result = new LicensePlateRecognitionResult { cameraId = camera.Id, detectedSessionId = 4711 };
-                    JPLiscensePlateResult jp = null;
-                    Assert.True(ProgramFixture.Pump(() => (jp = OtherServerVAService.Instance.GetJPLiscensePlateResult(result)) != null, 5000));
-                    Assert.Equal(new[] { "品川", "300", "あ", "12-34" }, jp.liscensePlateParts);
-                    Assert.Equal(120, jp.width);
-                    Assert.Equal(0.93f, jp.conf, 3);
+                    Assert.True(ProgramFixture.Pump(() => visit != null && visit.jpLP != null, 5000));
+                    Assert.Equal("品川 300 あ 12-34", visit.licensePlateNumber);
+                    Assert.Equal(new[] { "品川", "300", "あ", "12-34" }, visit.jpLP.liscensePlateParts);
+                    Assert.Equal(120, visit.jpLP.width);
                 }
                 finally
                 {
+                    CSWrapperClass.CatchEvent -= catchVisit;
                     CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
                 }
             }

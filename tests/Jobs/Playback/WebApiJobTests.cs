@@ -31,7 +31,8 @@ namespace Tests.Jobs.Playback
         /// <summary>
         /// B-48, A-48, B-46 through the program's own web server: another instance sees the app
         /// ready and gets the master setting with the cameras; a stream log client gets its id,
-        /// turns camera debugging on and its stop ends the stream and the debugging; an uploaded
+        /// turns camera debugging on, gets the engine's lines about a camera that starts playing,
+        /// and its stop ends the stream and the debugging; an uploaded
         /// image is read by the plate reader (bytes carry no plate text for the stand-in) and an
         /// image that is not base64 is refused.
         /// </summary>
@@ -57,6 +58,14 @@ namespace Tests.Jobs.Playback
                     string id = reader.ReadLine().Substring("data: ".Length);
                     // turned on once the stream is open
                     Assert.True(ProgramFixture.Pump(() => GlobalProvider.DebugCamera && GlobalProvider.DebugCameraIds == "all", 2000));
+                    // a camera that starts playing is logged by the engine
+                    using (var cameras = new Live.LiveCameras())
+                    {
+                        var logged = cameras.Add("logged");
+                        ObdeNix.ALPR.UserControls.ViewModels.ALPR.ALPRViewModel.Instance.GetViewUserControl().AddCamera(logged.Id);
+                        var line = Task.Run(() => { string l; while ((l = reader.ReadLine()) != null && !l.StartsWith("data: camera " + logged.Id + ": connected")) { } return l; });
+                        Assert.True(line.Wait(5000) && line.Result != null, "no connect line");
+                    }
 
                     Assert.True(call(Post(server + "/api/stop-stream-log?id=" + id)).Value<bool>("success"));
                     var rest = Task.Run(() => reader.ReadToEnd());
