@@ -45,6 +45,7 @@ internal static unsafe partial class NativeModule
 
         public PlaybackPosition Playback;
         public bool IsPlaybackRunning;
+        public Timer PlaybackTimer;
 
         /// <summary>
         /// The fourth message parameter: 0 (all views) for a live channel, else the
@@ -61,6 +62,8 @@ internal static unsafe partial class NativeModule
         public string RecordPath;
         public int TimeSeconds;
         public bool IsPlaying;
+        /// <summary>The playing second of the day, moved on by PlayPlayback.</summary>
+        public double PlayingSecond;
     }
 
     internal static readonly Dictionary<int, Channel> channels = new Dictionary<int, Channel>();
@@ -129,7 +132,10 @@ internal static unsafe partial class NativeModule
         }
         lock (playbackChannels)
         {
-            playbackChannels.Clear();
+            foreach (int camId in new List<int>(playbackChannels.Keys))
+            {
+                CameraResetPlayback(h, camId);
+            }
         }
         FreeModule(ref camera);
     }
@@ -181,12 +187,16 @@ internal static unsafe partial class NativeModule
                     GlobalProvider.cameraProvider.SetIsConnected(channel.CameraId, true);
                     SendMessage(CS_MSG_ENUM.CAMERA_CONNECTED, null, null, channel.CameraId, channel.MessageViewMode);
                     SendMessage(CS_MSG_ENUM.UPDATE_CAMERA_RESOLUTION, GlobalProvider.cameraProvider.GetResolution(channel.CameraId), null, channel.CameraId, channel.MessageViewMode);
+                    DebugLog(channel.CameraId, "connected to " + channel.Url);
+                    SendAudioSupport(channel);
+                    StartAdvancedServer(channel);
                 }
                 else if (!connected && channel.State != -1)
                 {
                     channel.State = -1;
                     GlobalProvider.cameraProvider.SetIsConnected(channel.CameraId, false);
                     SendMessage(CS_MSG_ENUM.CAMERA_LOST_CONNECTION, null, null, channel.CameraId, channel.MessageViewMode);
+                    DebugLog(channel.CameraId, "lost connection to " + channel.Url);
                 }
 
                 if (connected && channel.EnableDetectPlate && !isPauseAlprCore)
@@ -200,6 +210,46 @@ internal static unsafe partial class NativeModule
             }
         }
         while (!channel.Stopped.WaitOne(pollIntervalMS));
+    }
+
+    private static readonly string[] audioExtensions = { ".wav", ".mp3", ".aac" };
+
+    /// <summary>
+    /// A local source that is, or whose folder holds, an audio file has audio: on connecting, and
+    /// on each new window while connected, the engine asks whether the channel's view plays it
+    /// (GET_ENABLE_AUDIO) and reports the audio with that answer (CAMERA_SUPPORT_AUDIO).
+    /// </summary>
+    private static void SendAudioSupport(Channel channel)
+    {
+        string path;
+        if (!IsLocalSource(channel.Url, out path))
+        {
+            return;
+        }
+        string[] files = Directory.Exists(path) ? Directory.GetFiles(path) : new[] { path };
+        if (!Array.Exists(files, x => Array.IndexOf(audioExtensions, Path.GetExtension(x).ToLowerInvariant()) >= 0))
+        {
+            return;
+        }
+        CSWrapperReturnResult answer = new CSWrapperReturnResult();
+        SendMessage(CS_MSG_ENUM.GET_ENABLE_AUDIO, answer, null, channel.CameraId, channel.MessageViewMode);
+        SendMessage(CS_MSG_ENUM.CAMERA_SUPPORT_AUDIO, answer.boolValue, null, channel.CameraId, channel.MessageViewMode);
+    }
+
+    /// <summary>
+    /// A camera with advanced plate detection asks the program to start the advanced server
+    /// while that server is not up and its library (the img_processing_cpu folder beside the
+    /// program, with the server program) is there.
+    /// </summary>
+    private static void StartAdvancedServer(Channel channel)
+    {
+        VASetting vaSetting = GlobalProvider.cameraProvider.GetVASetting(channel.CameraId);
+        if (vaSetting == null || vaSetting.anotherServerVASetting == null || !vaSetting.anotherServerVASetting.EnableAdvancedDetectPlate || isAdvancedImageProcessingServerUp
+            || !File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "img_processing_cpu", "ObdeNix.LPR.Server.exe")))
+        {
+            return;
+        }
+        SendMessage(CS_MSG_ENUM.START_ADVANCED_IMG_PROCESSING_SERVER, false, null, channel.CameraId, channel.MessageViewMode);
     }
 
     /// <summary>
@@ -312,6 +362,11 @@ internal static unsafe partial class NativeModule
         channel.IsRender = isRenderFrame;
         channel.Handle = hwnd;
         channel.ViewMode = viewMode;
+        if (channel.State == 1)
+        {
+            // The new window learns of the sound as a new connection would.
+            SendAudioSupport(channel);
+        }
     }
 
     internal static bool AlprCoreCheckAllowMergeJPPlateResult(void* h, int vaIndex, int detectionSessionId)
@@ -379,11 +434,15 @@ internal static unsafe partial class NativeModule
         {
             channel.PlaybackSpeed = speed;
         }
-        channel.Playback = new PlaybackPosition { RecordPath = recordPath, TimeSeconds = playbackTimeSeconds, IsPlaying = isPlaying };
+        channel.Playback = new PlaybackPosition { RecordPath = recordPath, TimeSeconds = playbackTimeSeconds, IsPlaying = isPlaying, PlayingSecond = playbackTimeSeconds };
 
         NitFile nit = NitFile.Read(GetMinuteFilePath(recordPath, playbackTimeSeconds));
         bool covered = nit != null && nit.Covers(playbackTimeSeconds % 60);
         channel.IsPlaybackRunning = covered && isPlaying;
+        if (channel.IsPlaybackRunning && channel.PlaybackTimer == null)
+        {
+            channel.PlaybackTimer = new Timer(x => PlayPlayback(channel), null, pollIntervalMS, pollIntervalMS);
+        }
         if (covered)
         {
             channel.State = 1;
@@ -395,6 +454,51 @@ internal static unsafe partial class NativeModule
             channel.State = -1;
             SendMessage(CS_MSG_ENUM.CAMERA_LOST_CONNECTION, null, null, camId, channel.MessageViewMode);
         }
+    }
+
+    /// <summary>
+    /// Plays a running playback channel on each poll interval: its second moves by the play speed,
+    /// over the seconds its minute file covers, and goes out as UPDATE_PLAYBACK_TIME. Past the
+    /// file's last covered second the channel waits for the program to give it the next minute
+    /// (GOTO_NEXT_PLAYBACK_MIN). A minute file that can no longer be read resets the channel, as
+    /// CameraResetPlayback does, and asks the program to reset it (RESET_PLAYBACK).
+    /// </summary>
+    private static void PlayPlayback(Channel channel)
+    {
+        PlaybackPosition position = channel.Playback;
+        lock (channel)
+        {
+            if (!channel.IsPlaybackRunning || position == null)
+            {
+                return;
+            }
+            NitFile nit = NitFile.Read(GetMinuteFilePath(position.RecordPath, position.TimeSeconds));
+            if (nit == null)
+            {
+                CameraResetPlayback(camera, channel.CameraId);
+            }
+            else
+            {
+                int minuteStart = position.TimeSeconds - position.TimeSeconds % 60;
+                int before = (int)position.PlayingSecond;
+                position.PlayingSecond += channel.PlaybackSpeed * pollIntervalMS / 1000.0;
+                while ((int)position.PlayingSecond - minuteStart <= nit.EndSec && !nit.Covers((int)position.PlayingSecond - minuteStart))
+                {
+                    position.PlayingSecond = (int)position.PlayingSecond + 1;
+                }
+                if ((int)position.PlayingSecond - minuteStart > nit.EndSec)
+                {
+                    channel.IsPlaybackRunning = false;
+                    SendMessage(CS_MSG_ENUM.GOTO_NEXT_PLAYBACK_MIN, minuteStart + 60, null, channel.CameraId, channel.MessageViewMode);
+                }
+                else if ((int)position.PlayingSecond != before)
+                {
+                    SendMessage(CS_MSG_ENUM.UPDATE_PLAYBACK_TIME, (int)position.PlayingSecond, null, channel.CameraId, channel.MessageViewMode);
+                }
+                return;
+            }
+        }
+        SendMessage(CS_MSG_ENUM.RESET_PLAYBACK, null, null, channel.CameraId, channel.MessageViewMode);
     }
 
     internal static bool CameraIsPlaybackRunning(void* h, int camId)
@@ -417,9 +521,18 @@ internal static unsafe partial class NativeModule
     /// </summary>
     internal static void CameraResetPlayback(void* h, int camId)
     {
+        Channel channel = GetPlaybackChannel(camId, false);
         lock (playbackChannels)
         {
             playbackChannels.Remove(camId);
+        }
+        if (channel != null)
+        {
+            channel.IsPlaybackRunning = false;
+            if (channel.PlaybackTimer != null)
+            {
+                channel.PlaybackTimer.Dispose();
+            }
         }
     }
 

@@ -45,8 +45,11 @@ namespace ObdeNix.ALPR.UserControls.Base
                     case CS_MSG_ENUM.GET_ENABLE_AUDIO:
                         if (p1 is CSWrapperReturnResult audioAnswer)
                         {
-                            audioAnswer.boolValue = CameraSettingViewModel.Instance.IsEnableAudio(p3, (VIEW_MODE_ENUM)p4);
+                            audioAnswer.boolValue = CameraSettingViewModel.Instance.IsEnableAudio(p3, GetChannelViewMode(p3, p4));
                         }
+                        break;
+                    case CS_MSG_ENUM.CAMERA_SUPPORT_AUDIO:
+                        RaiseCatchEvent(msg, p1, p2, p3, (int)GetChannelViewMode(p3, p4));
                         break;
                     case CS_MSG_ENUM.RESET_CHANNEL_HANDLE:
                         CameraService.UpdateChannelHandle(p3);
@@ -60,6 +63,17 @@ namespace ObdeNix.ALPR.UserControls.Base
                     case CS_MSG_ENUM.EXPORT_PROCESS:
                         // p1 error text or null, p2 export id, p3 hour, p4 minute.
                         PlaybackViewModel.Instance.UpdateExportProcess(p1, p2, p3, p4);
+                        break;
+                    case CS_MSG_ENUM.UPDATE_PLAYBACK_TIME:
+                        // p1 the playing second of the day.
+                        PlaybackViewModel.Instance.UpdatePlaybackTimeFromCpp((int)p1);
+                        break;
+                    case CS_MSG_ENUM.GOTO_NEXT_PLAYBACK_MIN:
+                        // p1 the first second of the next minute.
+                        PlaybackViewModel.Instance.WaitNextPlaybackMinute(p3, (int)p1);
+                        break;
+                    case CS_MSG_ENUM.RESET_PLAYBACK:
+                        PlaybackViewModel.Instance.ResetPlayback(p3);
                         break;
                     case CS_MSG_ENUM.START_ADVANCED_IMG_PROCESSING_SERVER:
                         AdvanceDetectPlateServer.Instance.StartServer(p1 is bool isForce && isForce);
@@ -83,8 +97,8 @@ namespace ObdeNix.ALPR.UserControls.Base
                         PushStreamLog(p1);
                         break;
                     default:
-                        // CONNECTED, LOST_CONNECT, ON_CAMERA_RESOLUTION_CHANGED, CAMERA_MOTIONING,
-                        // FACE_MOTIONING and CAMERA_USE_AUDIO share the engine's codes.
+                        // CONNECTED, LOST_CONNECT, ON_CAMERA_RESOLUTION_CHANGED, CAMERA_MOTIONING
+                        // and FACE_MOTIONING share the engine's codes.
                         RaiseCatchEvent(msg, p1, p2, p3, p4);
                         break;
                 }
@@ -93,6 +107,15 @@ namespace ObdeNix.ALPR.UserControls.Base
             {
                 Global.WriteLog(ex);
             }
+        }
+
+        /// <summary>
+        /// The view an engine channel shows (p4 its CAMERA_VIEW_MODE_ENUM, 0 for live): the
+        /// playback view for a playback channel, else the view the camera plays in.
+        /// </summary>
+        private static VIEW_MODE_ENUM GetChannelViewMode(int cameraId, int cameraViewMode)
+        {
+            return cameraViewMode == (int)CAMERA_VIEW_MODE_ENUM.PLAY_BACK ? VIEW_MODE_ENUM.PLAYBACK : CameraService.GetCurrentCamPlayingViewMode(cameraId);
         }
 
         /// <summary>

@@ -65,17 +65,15 @@ namespace Tests.Jobs.Playback
             camera.RecordSetting.RecordToHour = 24;
             CameraSettingViewModel.Instance.InsertCamera(camera);
 
-            // Stay clear of a minute's end, so the seconds recorded fall in one minute file.
-            while (DateTime.Now.Second > 50)
-            {
-                Thread.Sleep(500);
-            }
             ALPRViewModel.Instance.Open();
             ProgramFixture.Pump(() => Global.ViewMode == VIEW_MODE_ENUM.ALPR);
             var live = ALPRViewModel.Instance.GetViewUserControl();
             int channel = live.Channels.FindIndex(x => x.CameraId == -1);
+            // Begin near a minute's end, so the record goes on into the next minute file.
+            ProgramFixture.Pump(() => DateTime.Now.Second >= 53 && DateTime.Now.Second <= 55, 65000);
+            int minute = DateTime.Now.Minute;
             live.AddCamera(channel == -1 ? 0 : channel, camera.Id);
-            ProgramFixture.Pump(() => false, 3500);
+            ProgramFixture.Pump(() => DateTime.Now.Minute != minute && DateTime.Now.Second >= 4, 15000);
             live.RemoveCameraFromChannel(camera.Id);
 
             var repository = new TimeRecordRepository();
