@@ -42,6 +42,7 @@ internal static unsafe partial class NativeModule
         public int State;
         public readonly ManualResetEvent Stopped = new ManualResetEvent(false);
         public readonly HashSet<string> ReadImages = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        public readonly HashSet<string> ReadDetections = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         public PlaybackPosition Playback;
         public bool IsPlaybackRunning;
@@ -192,6 +193,10 @@ internal static unsafe partial class NativeModule
                 if (connected && channel.EnableDetectPlate && !isPauseAlprCore)
                 {
                     ReadPlates(channel);
+                }
+                if (connected && imageProcessing != null && !isPauseImageProcessing)
+                {
+                    ReadImageProcessingDetections(channel);
                 }
             }
             catch (Exception ex)

@@ -1,8 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using ObdeNix.ALPR.UserControls.Models;
+using ObdeNix.ALPR.UserControls.Models.ImageProcessing;
 using ObdeNix.ALPR.UserControls.Services;
 using ObdeNix.ALPR.UserControls.ViewModels.ALPR;
+using ObdeNix.ALPR.UserControls.ViewModels.ImageProcessing;
 using ObdeNix.ALPR.UserControls.ViewModels.Playback;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
+using ObdeNix.ALPR.WebServer.Helpers;
 
 namespace ObdeNix.ALPR.UserControls.Base
 {
@@ -32,7 +39,7 @@ namespace ObdeNix.ALPR.UserControls.Base
                         break;
                     case CS_MSG_ENUM.DETECT_FACE:
                     case CS_MSG_ENUM.IMAGE_PROCESSING_DETECT_RESULT:
-                        RaiseCatchEvent(CS_MSG_ENUM.MSG_ADD_FACE_RECOGNITION_RESULT, p1, p2, p3, p4);
+                        AddImageProcessingResult(p1 as string, p2 as string, p3, p4);
                         break;
                     case CS_MSG_ENUM.GET_ENABLE_PLATE_DETECT:
                         // The engine reads the answer from the object it passes in p1.
@@ -104,6 +111,57 @@ namespace ObdeNix.ALPR.UserControls.Base
             {
                 StreamLogService.Instance.Push(log.ToString());
             }
+        }
+
+        /// <summary>
+        /// An image-processing detection of the engine: the detection's "key=value" lines (zone
+        /// id, behaviour number, track, time in Unix milliseconds, face image, and the subject's
+        /// code, name and confidence when one was recognised) and the image. The frame and the
+        /// face are stored beside the plate images, the track's history record saved, and the
+        /// result shown with both images in the live view's face panel.
+        /// </summary>
+        private static void AddImageProcessingResult(string detection, string imagePath, int cameraId, int viewMode)
+        {
+            if (detection == null || imagePath == null)
+            {
+                return;
+            }
+            var fields = new Dictionary<string, string>();
+            foreach (string line in detection.Split('\n'))
+            {
+                int equals = line.IndexOf('=');
+                if (equals > 0)
+                {
+                    fields[line.Substring(0, equals)] = line.Substring(equals + 1);
+                }
+            }
+            Camera camera = CameraSettingViewModel.Instance.FindCameraById(cameraId);
+            long areaId = long.Parse(fields["zone"], CultureInfo.InvariantCulture);
+            var result = new ImageProcessingResult((BEHAVIOR_ENUM)uint.Parse(fields["behavior"], CultureInfo.InvariantCulture))
+            {
+                TrackId = fields["track"],
+                CameraId = cameraId,
+                CameraName = camera?.CameraName,
+                AreaId = areaId,
+                AreaName = camera?.VASetting?.VaShapes?.Find(s => s.Id == areaId)?.Name,
+                DetectTime = DateTimeOffset.FromUnixTimeMilliseconds(long.Parse(fields["time"], CultureInfo.InvariantCulture)).LocalDateTime,
+                CustomerInfo = new BranozaCustomerInfoModel()
+            };
+            if (fields.TryGetValue("subject", out string subject))
+            {
+                result.Subject = new SubjectModel { subject = subject, name = fields["name"], conf = float.Parse(fields["conf"], CultureInfo.InvariantCulture), track_id = result.TrackId };
+                result.CustomerInfo.T310_F001_CODE = subject;
+                result.CustomerInfo.T310_F002_NAME = fields["name"];
+            }
+
+            string key = "im" + Guid.NewGuid().ToString("N");
+            string fullImgPath = StorageRecordSettingViewModel.Instance.StorageLocalImageProc(imagePath, cameraId, key);
+            string faceImgPath = StorageRecordSettingViewModel.Instance.StorageLocalImageProc(fields.TryGetValue("face", out string face) ? face : imagePath, cameraId, key + "f", false);
+            string fullShortPath = WebServerHelper.GetShortLocalImagePath(fullImgPath);
+            string faceShortPath = WebServerHelper.GetShortLocalImagePath(faceImgPath);
+            ImageProcessingHistoryViewModel.Instance.Save(result, faceShortPath, fullShortPath);
+            var imgs = new Tuple<Image, Image, string, string, string>(Image.FromFile(fullImgPath), Image.FromFile(faceImgPath), fullShortPath, faceShortPath, imagePath);
+            RaiseCatchEvent(CS_MSG_ENUM.MSG_ADD_FACE_RECOGNITION_RESULT, result, imgs, cameraId, viewMode);
         }
 
         private static void RaiseCatchEvent(CS_MSG_ENUM msg, object p1, object p2, int p3, int p4)

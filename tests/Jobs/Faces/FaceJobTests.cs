@@ -91,48 +91,27 @@ namespace Tests.Jobs.Faces
             }
         }
 
-        /// <summary>
-        /// Unknown faces as the engine's face detector leaves them: no subject, so no confidence.
-        /// </summary>
-        private List<ImageProcessingHistoryModel> SaveUnknownFaces(int cameraId, string code, int count)
-        {
-            var saved = new List<ImageProcessingHistoryModel>();
-            for (int i = 0; i < count; i++)
-            {
-                string face = SaveFace("face" + i, 20 + i, 30);
-                saved.Add(ImageProcessingHistoryViewModel.Instance.Save(new ImageProcessingResult(BEHAVIOR_ENUM.FACE_DETECTOR)
-                {
-                    TrackId = code + "-track" + i,
-                    CameraId = cameraId,
-                    AreaName = "Lobby",
-                    DetectTime = DateTime.Now.AddSeconds(-count + i),
-                    CustomerInfo = new BranozaCustomerInfoModel { T310_F001_CODE = code }
-                }, face, face));
-            }
-            return saved;
-        }
-
         [Fact]
         public void AFaceFromTheHistoryIsRegisteredWithPickedFacesAndTheRecordsRelabelled()
         {
-            // The faces of a camera zone (the history lists the zones of the cameras set up).
-            var camera = new Camera { CameraName = "face-cam", CameraType = CAMERA_TYPE_ENUM.FILE, IpDomain = _dir };
-            camera.VASetting.EnablePlateDetect = false;
-            camera.VASetting.VaShapes = new List<VAShape> { new VAShape { Id = 21, Name = "Lobby", ShapeType = VA_SHAPE_TYPE_ENUM.POLYGON, Behaviors = new List<BEHAVIOR_ENUM> { BEHAVIOR_ENUM.FACE_DETECTOR } } };
-            CameraSettingViewModel.Instance.InsertCamera(camera);
+            // Twelve faces the engine found in a camera's face zone (the history lists the zones of
+            // the cameras set up), named after a subject at no confidence, so unknown.
+            string run = Guid.NewGuid().ToString("N");
+            var tracks = Enumerable.Range(0, 12).Select(i => "unk-" + run + "-" + i).ToList();
+            var camera = FaceResultJobTests.PlayFaceCamera(Path.Combine(_dir, "face-cam"), tracks.Select(t => "track=" + t + "\nsubject=unk-faces\nconf=0\n").ToArray());
             try
             {
-                RegisterFromHistory(camera.Id);
+                Assert.True(ProgramFixture.Pump(() => ImageProcessingHistoryViewModel.Instance.SearchByTrackId(tracks[11]) != null, 15000));
+                RegisterFromHistory(tracks.Select(t => ImageProcessingHistoryViewModel.Instance.SearchByTrackId(t)).ToList());
             }
             finally
             {
-                CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
+                FaceResultJobTests.RemoveCamera(camera);
             }
         }
 
-        private void RegisterFromHistory(int cameraId)
+        private void RegisterFromHistory(List<ImageProcessingHistoryModel> rows)
         {
-            var rows = SaveUnknownFaces(cameraId, "unk-faces", 12);
             string photo = SaveFace("photo", 64, 48);
             string cropped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "face.jpg");
             File.Delete(cropped);
