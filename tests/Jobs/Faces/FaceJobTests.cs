@@ -22,6 +22,7 @@ using ObdeNix.ALPR.UserControls.ViewModels.ImageProcessing;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.ImageProcessing;
 using ObdeNix.ALPR.UserControls.Views.VisitCustomer;
+using Tests.Jobs.History;
 using Tests.Jobs.Plates;
 using Tests.Program;
 using Xunit;
@@ -173,6 +174,8 @@ namespace Tests.Jobs.Faces
             runner.Step(() => pagination.TotalItem == 12 && grid.Rows.Count == 10, () =>
             {
                 pages.Add(grid.Rows.Count);
+                // The camera and zone of a record, two lines, are painted.
+                Assert.True(HistoryJobTests.CellTextHeight(grid, 0, 3) > grid.Font.Height);
                 Raise(Field<Control>(pagination, "nextPaginationButton"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             });
             runner.Step(() => grid.Rows.Count == 2, () =>

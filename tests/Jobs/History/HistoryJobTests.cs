@@ -198,6 +198,29 @@ namespace Tests.Jobs.History
             return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
+        /// <summary>
+        /// A screenshot of the grid: the height of the text painted in the cell (the rows of pixels
+        /// that differ from the cell's background), 0 when none shows.
+        /// </summary>
+        internal static int CellTextHeight(DataGridView grid, int row, int column)
+        {
+            Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            int first = -1, last = -1;
+            using (var shot = new Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(shot, new Rectangle(Point.Empty, grid.Size));
+                Color background = shot.GetPixel(cell.X + 1, cell.Y + 1);
+                for (int y = cell.Top + 1; y < cell.Bottom - 1; y++)
+                    for (int x = cell.Left + 2; x < cell.Right - 2; x++)
+                        if (shot.GetPixel(x, y) != background)
+                        {
+                            first = first < 0 ? y : first;
+                            last = y;
+                        }
+            }
+            return first < 0 ? 0 : last - first + 1;
+        }
+
         internal static void Call(object target, string method, params object[] args)
         {
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
@@ -244,6 +267,9 @@ namespace Tests.Jobs.History
                     var firstPage = (System.Collections.Generic.List<VistCustomerHistory>)grid.DataSource;
                     Assert.Equal(10, firstPage.Count);
                     Assert.All(firstPage, x => Assert.StartsWith("30H9", x.VisitCust.LicensePlate));
+                    // The plate and the two lines of the check-in (time, camera) are painted.
+                    Assert.True(CellTextHeight(grid, 0, 1) > 0);
+                    Assert.True(CellTextHeight(grid, 0, 3) > grid.Font.Height, "two lines: " + CellTextHeight(grid, 0, 3));
 
                     // The checked-out visit (the newest of the series) shows its in and out images.
                     int row = firstPage.FindIndex(x => x.VisitCust.TransactionId == last.TransactionId);

@@ -13,6 +13,7 @@ using ObdeNix.ALPR.UserControls.Models.Setting;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.ALPR.UserControls.Views.Setting;
+using Tests.Jobs.History;
 using Tests.Jobs.Plates;
 using Tests.Jobs.Settings;
 using Tests.Program;
@@ -101,6 +102,8 @@ namespace Tests.Jobs.Settings2
                         ProgramFixture.Pump(() => false, 200);
                         SettingsKit.Click(SettingsKit.Find<Control>(content, "step1LoadConfigButton"));
                         Assert.True(ProgramFixture.Pump(() => SettingsKit.Find<Control>(content, "configListLabel").Text.EndsWith("(1)"), 10000));
+                        // The config's name is painted in the list, and a section's in the next grid.
+                        Assert.True(HistoryJobTests.CellTextHeight(HistoryJobTests.Field<DataGridView>(content, "_configuratesDataGridView"), 0, 1) > 0);
                         typeof(SyncSettingUserControl).GetMethod("HandleSelectConfig", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(content, new object[] { "7" });
                         var grid = content.Controls.Find("step3Panel", true).Single().Controls.OfType<DataGridView>().Single();
                         Assert.True(ProgramFixture.Pump(() => grid.DataSource != null, 10000));
@@ -109,6 +112,7 @@ namespace Tests.Jobs.Settings2
                         Assert.Equal(new[] { "storage", "action_notify" }, rows.Keys.ToArray());
                         Assert.False(rows["storage"]);
                         Assert.True(rows["action_notify"]);
+                        Assert.True(HistoryJobTests.CellTextHeight(grid, 0, 1) > 0);
 
                         // Applying ends the program; the exit password (answered wrongly) keeps it
                         // running for the tests that follow.

@@ -66,5 +66,15 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.DataGridViews
 
             }
         }
+
+        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        {
+            base.OnDataBindingComplete(e);
+            // Bound rows get the height of their text, padding and the cell's 3 px of border and
+            // text margin here; Mono does not apply AutoSizeRowsMode to them.
+            foreach (DataGridViewRow row in Rows)
+                foreach (DataGridViewCell cell in row.Cells)
+                    row.Height = System.Math.Max(row.Height, TextRenderer.MeasureText(System.Convert.ToString(cell.FormattedValue), cell.InheritedStyle.Font).Height + cell.InheritedStyle.Padding.Vertical + 3);
+        }
     }
 }
