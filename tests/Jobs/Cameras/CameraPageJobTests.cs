@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -17,6 +18,7 @@ using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.ALPR;
 using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.ALPR.UserControls.Views.Setting;
+using Tests.Jobs.Plates;
 using Tests.Jobs.Settings;
 using Tests.Program;
 using Xunit;
@@ -209,12 +211,17 @@ namespace Tests.Jobs.Cameras
         {
             var folder = Path.Combine(Path.GetTempPath(), "cam-zone-" + Guid.NewGuid().ToString("N"));
             var camera = AddFileCamera(folder);
+            // A 64x48 picture: the preview fits it to its 4:3 shape.
+            PlateVisitTests.SaveImage(Path.Combine(folder, "1.jpg"), Color.Black);
             try
             {
                 OnCameraPage(camera.Id, (dialog, page) =>
                 {
                     WaitForPreview(dialog, page);
                     var draw = Field<VAShapeDrawControl>(page, "_vashapeDrawControl");
+                    // The drawing layer lies over the fitted picture, inside the preview.
+                    Assert.True(draw.Parent.ClientRectangle.Contains(draw.Bounds), draw.Bounds + " in " + draw.Parent.ClientSize);
+                    Assert.InRange(draw.Width * 3 - draw.Height * 4, -10, 10);
 
                     // A rectangle: its button, then a drag on the preview; saved at once.
                     var rectangleButton = Field<VAShapeButton>(page, "_vaRectangleButton");
@@ -225,6 +232,15 @@ namespace Tests.Jobs.Cameras
                     Mouse(draw, "OnMouseUp", draw.Width / 2, draw.Height / 4);
                     Assert.False(rectangleButton.IsActived);
                     Assert.Single(Saved(camera.Id).VASetting.VaShapes);
+                    // A screenshot of the preview shows the zone's right edge.
+                    ProgramFixture.Pump(() => false, 300);
+                    using (var shot = new Bitmap(draw.Parent.Width, draw.Parent.Height))
+                    {
+                        using (var g = Graphics.FromImage(shot))
+                            g.CopyFromScreen(draw.Parent.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                        var edge = Enumerable.Range(-1, 3).Select(d => shot.GetPixel(draw.Left + draw.Width / 2 + d, draw.Top + draw.Height / 8));
+                        Assert.Contains(edge, c => c.G > 150 && c.R < 100 && c.B < 100);
+                    }
 
                     // A polygon: three clicks and a double click.
                     SettingsKit.Click(Field<VAShapeButton>(page, "_vaPolygonButton"));

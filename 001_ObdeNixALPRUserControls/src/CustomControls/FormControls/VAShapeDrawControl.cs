@@ -1,3 +1,4 @@
+using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.Common.Internationalization;
@@ -121,6 +122,10 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
             UpdateReadyState();
         }
 
+        /// <summary>
+        /// Comes on the engine's thread; the layer is laid on the UI thread, after the channel has
+        /// fitted its picture.
+        /// </summary>
         public void CameraStatusChanged(int cameraId, bool isConnected)
         {
             if (cameraId != CameraId)
@@ -128,7 +133,7 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
                 return;
             }
             _isCameraConnected = isConnected;
-            UpdateReadyState();
+            Global.BeginInvokerSafe(_viewUserControl, UpdateReadyState);
         }
 
         /// <summary>

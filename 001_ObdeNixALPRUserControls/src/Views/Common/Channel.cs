@@ -1127,7 +1127,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
 
         void CameraConnected()
         {
-            UpdateWhenSizeChangedProc();
+            UpdateWhenSizeChanged();
             ShowChannelMessage(StringResources.Find("CAMERA_CONNECTED"), 2000, false);
             _viewUserControl.OnViewEvent(VIEW_EVENT_TYPE_ENUM.CAMERA_CONNECTED, _cameraId);
         }
