@@ -43,15 +43,22 @@ namespace Tests.Program
             Assert.True(playback.Actived);
 
             // Settings is a modal dialog over the current screen; once it is closed the mode comes back.
-            bool settingShown = false;
-            SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<SettingUserControl>(f) != null, f =>
+            // Opened again, on the same page, it shows its Apply button again.
+            for (int i = 0; i < 2; i++)
             {
-                settingShown = Global.ViewMode == VIEW_MODE_ENUM.SETTING;
-                ((IDialog)f).Close();
-            });
-            ClickNavItem("Settings");
-            Assert.True(settingShown);
-            Assert.True(ProgramFixture.Pump(() => Global.ViewMode == VIEW_MODE_ENUM.PLAYBACK));
+                bool settingShown = false, applyShown = false;
+                SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<SettingUserControl>(f) != null, f =>
+                {
+                    settingShown = Global.ViewMode == VIEW_MODE_ENUM.SETTING;
+                    var apply = (Control)typeof(DialogForm).GetField("_applyButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    applyShown = ProgramFixture.Pump(() => apply.Visible, 1000);
+                    ((IDialog)f).Close();
+                });
+                ClickNavItem("Settings");
+                Assert.True(settingShown);
+                Assert.True(applyShown, "opening " + (i + 1));
+                Assert.True(ProgramFixture.Pump(() => Global.ViewMode == VIEW_MODE_ENUM.PLAYBACK));
+            }
 
             ClickNavItem("Live view");
             Assert.True(ProgramFixture.Pump(() => _program.MainForm.MainContent is IALPRViewUserControl));

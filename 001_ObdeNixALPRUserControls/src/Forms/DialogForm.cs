@@ -74,14 +74,15 @@ namespace ObdeNix.ALPR.UserControls.Forms
         }
 
         /// <summary>
-        /// Hosts content that an earlier dialog showed; that dialog gives the content up and is
-        /// disposed.
+        /// Hosts content that an earlier dialog showed; that dialog gives the content up, with the
+        /// Apply button as the content left it, and is disposed.
         /// </summary>
         public DialogForm(IDialogContentUserControl content, DialogForm backupDialogForm, string saveButtonText, bool closeButtonVisible = true, bool isMaximizable = false)
             : this(content, saveButtonText, closeButtonVisible, isMaximizable)
         {
             if (backupDialogForm != null && backupDialogForm != this)
             {
+                SetVisibleApplyButton(backupDialogForm._isApplyButtonVisible);
                 if (backupDialogForm.IsShowing)
                 {
                     backupDialogForm.CloseDialog();
