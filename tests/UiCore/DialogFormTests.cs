@@ -118,5 +118,21 @@ namespace Tests.UiCore
                 Assert.Equal(1, content.ClosingCount);
             }
         }
+
+        /// <summary>
+        /// Mono's Application.Exit disposes each window without its closed event: a dialog behind
+        /// the one that applied a downloaded configuration is then no longer showing, so that one's
+        /// closing does not show it again (B-33).
+        /// </summary>
+        [Fact]
+        public void ADialogDisposedWhileShowingIsNoLongerShowing()
+        {
+            var content = new TestContent();
+            var dialog = new DialogForm(content, "SAVE", true, false);
+            dialog.Show();
+            Pump(() => content.OpeningCount > 0);
+            dialog.Dispose();
+            Assert.False(dialog.IsShowing);
+        }
     }
 }

@@ -504,6 +504,15 @@ namespace ObdeNix.ALPR.UserControls.Forms
             base.OnFormClosed(e);
         }
 
+        /// <summary>
+        /// A dialog disposed without its closed event (Mono's Application.Exit) is closed too.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            IsShowing = false;
+            base.Dispose(disposing);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
