@@ -40,6 +40,7 @@ namespace Tests.Jobs.Live
                 CameraListUserControl cameraList = LiveCameras.Field<CameraListUserControl>(alprView, "_cameraListUserControl");
                 HierarchyControl tree = LiveCameras.Field<HierarchyControl>(cameraList, "_cameraHierarchyControl");
                 TextBox searchBox = LiveCameras.Field<TextBox>(cameraList, "searchTextBox");
+                Assert.Equal("Enter text to search", ((CustomTextBox)searchBox).PlaceHolder);
                 searchBox.Text = " " + front.CameraName.ToUpper() + " ";
                 LiveCameras.Call(cameraList, "SearchTextBox_KeyDown", searchBox, new KeyEventArgs(Keys.Enter));
                 Assert.True(tree.FindHierarchyItemByTag(front.Id).Visible);

@@ -57,6 +57,8 @@ namespace Tests.Jobs.Plates
             var pictures = item.Controls.OfType<PictureBox>().Select(p => p.Image.Size).ToList();
             Assert.Contains(new Size(64, 36), pictures);
             Assert.Contains(new Size(20, 24), pictures);
+            // The sidebar's title counts the results.
+            Assert.Contains(PlateVisitTests.All((Control)Global.mainForm), c => System.Text.RegularExpressions.Regex.IsMatch(c.Text, @"^Face recognition \(\d+\)$"));
         }
     }
 }

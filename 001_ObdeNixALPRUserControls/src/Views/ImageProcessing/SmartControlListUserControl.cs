@@ -236,7 +236,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ImageProcessing
 				return;
 			}
 
-			if (CustomMessageBox.ConfirmYesNoStringFormat("DELETE_SMART_CONTROL_CONFIRM", model.Name))
+			if (CustomMessageBox.ConfirmYesNoStringFormat(StringResources.Find("DELETE_SMART_CONTROL_CONFIRM"), model.Name))
 			{
 				// The stored device is removed before the row goes, so the grid only loses rows
 				// whose removal was requested.
