@@ -265,6 +265,47 @@ namespace Tests.Jobs.Cameras
             }
         }
 
+        /// <summary>
+        /// B-15: the camera page's ONVIF search dialog searches when it opens; its Search
+        /// button stops the search or starts another, and the dialog stays open.
+        /// </summary>
+        [Fact]
+        public void OnvifSearchDialogStaysOpenWhileItsButtonSearchesAndStops()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "cam-search-" + Guid.NewGuid().ToString("N"));
+            var camera = AddFileCamera(folder);
+            var texts = new List<string>();
+            bool open = false;
+            try
+            {
+                OnCameraPage(camera.Id, (dialog, page) =>
+                {
+                    SettingsKit.WhenShown(f => SettingsKit.Find<SearchOnvifCameraUserControl>(f) != null, f =>
+                    {
+                        var search = (DialogForm)f;
+                        ProgramFixture.Pump(() => false, 800);
+                        for (int i = 0; i < 2; i++)
+                        {
+                            search.SaveClick();
+                            ProgramFixture.Pump(() => false, 300);
+                            texts.Add(Field<Button>(search, "_saveButton").Text);
+                        }
+                        open = search.IsShowing && search.Visible;
+                        ((ObdeNix.ALPR.UserControls.Interfaces.IDialog)search).Close();
+                    });
+                    page.GetType().GetMethod("SearchOnvifCameraButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
+                });
+                Assert.True(open);
+                // The button's texts come from the string table.
+                Assert.Empty(texts.Intersect(new[] { "SEARCH", "SEARCHING" }));
+            }
+            finally
+            {
+                CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
+                Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void UpdateOnvifReReadsTheDevicesProfilesIntoTheResolutionListAndCameraCfg()
         {

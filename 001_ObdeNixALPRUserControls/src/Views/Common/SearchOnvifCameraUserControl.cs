@@ -337,14 +337,14 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
             if (_inSearching)
             {
                 // A click while searching stops listening to results; otherwise it starts a fresh
-                // search. Returning true in both cases keeps the dialog open.
+                // search. Returning false in both cases keeps the dialog open.
                 CancelSearch();
             }
             else
             {
                 SearchButtonClicked();
             }
-            return true;
+            return false;
         }
 
         #endregion
