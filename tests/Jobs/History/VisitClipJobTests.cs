@@ -20,6 +20,7 @@ using ObdeNix.ALPR.UserControls.ViewModels.VisitCustomer;
 using ObdeNix.ALPR.UserControls.Views.VisitCustomer;
 using ObdeNix.ALPR.WebServer.Helpers;
 using ObdeNix.Common.Base;
+using Tests.Jobs.Playback;
 using Tests.Jobs.Plates;
 using Tests.Jobs.Settings;
 using Tests.Program;
@@ -30,7 +31,8 @@ namespace Tests.Jobs.History
     /// <summary>
     /// B-53: a plate visit on a recording camera with motion record on gets its check-in clip
     /// (exported by the engine from the camera's recording), and the visit history's play button
-    /// hands that clip to the desktop's opener.
+    /// hands that clip to the desktop's opener; so does its statistics button (B-54) with the
+    /// dashboard's address.
     /// </summary>
     [Collection("Program")]
     public class VisitClipJobTests : IDisposable
@@ -123,6 +125,12 @@ namespace Tests.Jobs.History
                     Assert.False(HistoryJobTests.Field<Button>(history, "playCheckOutVideoButton").Visible);
                     HistoryJobTests.Call(history, "PlayCheckInVideoButton_Click", play, EventArgs.Empty);
                     Assert.True(ProgramFixture.Pump(() => File.Exists(opened) && File.ReadAllText(opened).Contains(clip), 5000), "the opener was not started with " + clip);
+
+                    // B-54: the statistics button opens the web server's dashboard in the browser.
+                    PlaybackJobTests.StartWebServerOnFreePort();
+                    string dashboard = APIAndServerSettingViewModel.Instance.GetWebServerHomeUrl().TrimEnd('/') + "/dashboard";
+                    HistoryJobTests.Call(history, "StatisticalButton_Click", history, EventArgs.Empty);
+                    Assert.True(ProgramFixture.Pump(() => File.ReadAllText(opened).Contains(dashboard), 5000), "the opener was not started with " + dashboard);
                 });
             }
             finally

@@ -698,7 +698,7 @@ namespace ObdeNix.ALPR.UserControls.Views.VisitCustomer
             }
 
             var path = WebServerHelper.GetAbsoluteFilePath(recordVideoFile);
-            Process.Start(path);
+            Process.Start("explorer.exe", "\"" + path + "\"");
         }
 
         private void PlayCheckInVideoButton_Click(object sender, EventArgs e)
@@ -931,10 +931,8 @@ namespace ObdeNix.ALPR.UserControls.Views.VisitCustomer
                 }
 
                 // Trailing slashes are trimmed before appending, so both "base" and "base/" become
-                // "base/dashboard". Shell execute opens it in the default browser.
-                Process.Start(
-                    new ProcessStartInfo(webServerHomeUrl.TrimEnd(new char[] { '/' }) + "/dashboard")
-                    { UseShellExecute = true });
+                // "base/dashboard". Explorer opens it in the default browser.
+                Process.Start("explorer.exe", "\"" + webServerHomeUrl.TrimEnd(new char[] { '/' }) + "/dashboard\"");
             }
             catch (Exception exception)
             {
