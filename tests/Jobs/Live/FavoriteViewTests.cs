@@ -67,7 +67,7 @@ namespace Tests.Jobs.Live
                 Camera lobby = cameras.Add("lobby");
                 List<string> errors = new List<string>();
                 CustomLayoutModel layout = DesignLayout(errors);
-                Assert.Equal(new[] { "LAYOUT_OUTOF_MAXSIZE_SUPPORT" }, errors);
+                Assert.Equal(new[] { "A layout can have at most 10 rows and 10 columns." }, errors);
                 Assert.NotNull(layout);
                 Assert.Equal(6, layout.LayoutItems.Count);
                 LayoutInfo merged = layout.LayoutItems.Single(x => x.Row == 0 && x.Column == 0);
