@@ -74,14 +74,15 @@ namespace ObdeNix.ALPR.UserControls.Forms
         }
 
         /// <summary>
-        /// Hosts content that an earlier dialog showed; that dialog gives the content up and is
-        /// disposed.
+        /// Hosts content that an earlier dialog showed; that dialog gives the content up, with the
+        /// Apply button as the content left it, and is disposed.
         /// </summary>
         public DialogForm(IDialogContentUserControl content, DialogForm backupDialogForm, string saveButtonText, bool closeButtonVisible = true, bool isMaximizable = false)
             : this(content, saveButtonText, closeButtonVisible, isMaximizable)
         {
             if (backupDialogForm != null && backupDialogForm != this)
             {
+                SetVisibleApplyButton(backupDialogForm._isApplyButtonVisible);
                 if (backupDialogForm.IsShowing)
                 {
                     backupDialogForm.CloseDialog();
@@ -501,6 +502,15 @@ namespace ObdeNix.ALPR.UserControls.Forms
         {
             IsShowing = false;
             base.OnFormClosed(e);
+        }
+
+        /// <summary>
+        /// A dialog disposed without its closed event (Mono's Application.Exit) is closed too.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            IsShowing = false;
+            base.Dispose(disposing);
         }
 
         protected override void OnPaint(PaintEventArgs e)

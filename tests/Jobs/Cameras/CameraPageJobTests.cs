@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -20,6 +21,7 @@ using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.ALPR;
 using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.ALPR.UserControls.Views.Setting;
+using Tests.Jobs.Plates;
 using Tests.Jobs.Settings;
 using Tests.Program;
 using Xunit;
@@ -213,12 +215,17 @@ namespace Tests.Jobs.Cameras
         {
             var folder = Path.Combine(Path.GetTempPath(), "cam-zone-" + Guid.NewGuid().ToString("N"));
             var camera = AddFileCamera(folder);
+            // A 64x48 picture: the preview fits it to its 4:3 shape.
+            PlateVisitTests.SaveImage(Path.Combine(folder, "1.jpg"), Color.Black);
             try
             {
                 OnCameraPage(camera.Id, (dialog, page) =>
                 {
                     WaitForPreview(dialog, page);
                     var draw = Field<VAShapeDrawControl>(page, "_vashapeDrawControl");
+                    // The drawing layer lies over the fitted picture, inside the preview.
+                    Assert.True(draw.Parent.ClientRectangle.Contains(draw.Bounds), draw.Bounds + " in " + draw.Parent.ClientSize);
+                    Assert.InRange(draw.Width * 3 - draw.Height * 4, -10, 10);
 
                     // A rectangle: its button, then a drag on the preview; saved at once.
                     var rectangleButton = Field<VAShapeButton>(page, "_vaRectangleButton");
@@ -229,6 +236,15 @@ namespace Tests.Jobs.Cameras
                     Mouse(draw, "OnMouseUp", draw.Width / 2, draw.Height / 4);
                     Assert.False(rectangleButton.IsActived);
                     Assert.Single(Saved(camera.Id).VASetting.VaShapes);
+                    // A screenshot of the preview shows the zone's right edge.
+                    ProgramFixture.Pump(() => false, 300);
+                    using (var shot = new Bitmap(draw.Parent.Width, draw.Parent.Height))
+                    {
+                        using (var g = Graphics.FromImage(shot))
+                            g.CopyFromScreen(draw.Parent.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                        var edge = Enumerable.Range(-1, 3).Select(d => shot.GetPixel(draw.Left + draw.Width / 2 + d, draw.Top + draw.Height / 8));
+                        Assert.Contains(edge, c => c.G > 150 && c.R < 100 && c.B < 100);
+                    }
 
                     // A polygon: three clicks and a double click.
                     SettingsKit.Click(Field<VAShapeButton>(page, "_vaPolygonButton"));
@@ -245,6 +261,47 @@ namespace Tests.Jobs.Cameras
                 Assert.Equal(3, shapes[1].Points.Count);
                 Assert.Equal(50, shapes[1].Points[0].XPercent, 0);
                 Assert.Equal(2, GlobalProvider.cameraProvider.GetVASetting(camera.Id).VaShapes.Count);
+            }
+            finally
+            {
+                CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// B-15: the camera page's ONVIF search dialog searches when it opens; its Search
+        /// button stops the search or starts another, and the dialog stays open.
+        /// </summary>
+        [Fact]
+        public void OnvifSearchDialogStaysOpenWhileItsButtonSearchesAndStops()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "cam-search-" + Guid.NewGuid().ToString("N"));
+            var camera = AddFileCamera(folder);
+            var texts = new List<string>();
+            bool open = false;
+            try
+            {
+                OnCameraPage(camera.Id, (dialog, page) =>
+                {
+                    SettingsKit.WhenShown(f => SettingsKit.Find<SearchOnvifCameraUserControl>(f) != null, f =>
+                    {
+                        var search = (DialogForm)f;
+                        ProgramFixture.Pump(() => false, 800);
+                        for (int i = 0; i < 2; i++)
+                        {
+                            search.SaveClick();
+                            ProgramFixture.Pump(() => false, 300);
+                            texts.Add(Field<Button>(search, "_saveButton").Text);
+                        }
+                        open = search.IsShowing && search.Visible;
+                        ((ObdeNix.ALPR.UserControls.Interfaces.IDialog)search).Close();
+                    });
+                    page.GetType().GetMethod("SearchOnvifCameraButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, null);
+                });
+                Assert.True(open);
+                // The button's texts come from the string table.
+                Assert.Empty(texts.Intersect(new[] { "SEARCH", "SEARCHING" }));
             }
             finally
             {
