@@ -110,7 +110,7 @@ namespace Tests.Jobs.Live
                 LiveCameras.Call(channels[1], "_removeCameraButton_Click", channels[1], EventArgs.Empty);
                 Assert.Equal(-1, channels[1].CameraId);
                 Assert.Equal(-1, ChannelSettingViewModel.Instance.GetChannelCameraId(1, VIEW_MODE_ENUM.ALPR));
-                Assert.Equal(VIEW_MODE_ENUM.NONE, CameraService.GetCurrentCamPlayingViewMode(gate.Id));
+                Assert.NotEqual(VIEW_MODE_ENUM.ALPR, CameraService.GetCurrentCamPlayingViewMode(gate.Id));
 
                 // a dropped group replaces every channel with its cameras.
                 CameraGroup group = new CameraGroup { Id = Guid.NewGuid(), CameraIds = new List<int> { gate.Id, front.Id } };

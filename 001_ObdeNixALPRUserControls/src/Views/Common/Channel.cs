@@ -1124,7 +1124,8 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
             _oldWidth = res.Width;
             _oldHeight = res.Height;
             
-            UpdateWhenSizeChangedProc(res);
+            // The report comes on the engine's thread; the panel is laid out on the UI thread.
+            Global.BeginInvoker(this, () => UpdateWhenSizeChangedProc(res));
         }
 
         void CameraConnected()
