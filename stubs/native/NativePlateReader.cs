@@ -133,27 +133,21 @@ internal static partial class NativeModule
         {
             return;
         }
-        DateTime now = DateTime.Now;
-        LicensePlateRecognitionResult result = new LicensePlateRecognitionResult
-        {
-            cameraId = cameraId,
-            fullImgPath = image,
-            plateImgPath = image,
-            time = now,
-            timeSeconds = (ulong)new DateTimeOffset(now).ToUnixTimeMilliseconds(),
-            detectedSessionId = sessionId,
-            licensePlateNumber = licensePlate ?? "",
-            notFoundPlate = string.IsNullOrEmpty(licensePlate),
-            confidence = confidence,
-            useOtherServerVA = true,
-            numOfCandidateResult = 1,
-            analyzeResults = new List<AnalyzeResultCS> { new AnalyzeResultCS { licensePlate = licensePlate, confidence = confidence } }
-        };
+        LicensePlateRecognitionResult result = NewPlateResult(cameraId, image, sessionId);
+        result.licensePlateNumber = licensePlate ?? "";
+        result.notFoundPlate = string.IsNullOrEmpty(licensePlate);
+        result.confidence = confidence;
+        result.useOtherServerVA = true;
+        result.numOfCandidateResult = 1;
+        result.analyzeResults.Add(new AnalyzeResultCS { licensePlate = licensePlate, confidence = confidence });
         DebugLog(cameraId, "plate " + licensePlate + " from another VA server, session " + sessionId);
         SendMessage(CS_MSG_ENUM.NEW_LICENSE_PLATE_DETECTED, result, null, cameraId, channel.MessageViewMode);
     }
 
-    internal static LicensePlateRecognitionResult ReadPlate(int cameraId, string imagePath)
+    /// <summary>
+    /// The image's result at this time in the detection session, with no plate filled in yet.
+    /// </summary>
+    private static LicensePlateRecognitionResult NewPlateResult(int cameraId, string imagePath, int sessionId)
     {
         DateTime now = DateTime.Now;
         LicensePlateRecognitionResult result = new LicensePlateRecognitionResult();
@@ -162,8 +156,14 @@ internal static partial class NativeModule
         result.plateImgPath = imagePath;
         result.time = now;
         result.timeSeconds = (ulong)new DateTimeOffset(now).ToUnixTimeMilliseconds();
-        result.detectedSessionId = Interlocked.Increment(ref detectionSessionId);
+        result.detectedSessionId = sessionId;
         result.analyzeResults = new List<AnalyzeResultCS>();
+        return result;
+    }
+
+    internal static LicensePlateRecognitionResult ReadPlate(int cameraId, string imagePath)
+    {
+        LicensePlateRecognitionResult result = NewPlateResult(cameraId, imagePath, Interlocked.Increment(ref detectionSessionId));
 
         string textPath = Path.ChangeExtension(imagePath, ".txt");
         string[] lines = File.Exists(textPath) ? File.ReadAllLines(textPath) : new string[0];

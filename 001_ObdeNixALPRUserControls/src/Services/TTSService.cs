@@ -344,13 +344,14 @@ namespace ObdeNix.ALPR.UserControls.Services
             {
                 var token = info.AuthType >= 2 ? Login(info) : null;
                 var fields = new Dictionary<string, object>();
+                var values = info.SendText ? new JObject { ["text"] = data } : JObject.Parse(string.IsNullOrWhiteSpace(data) ? "{}" : data);
                 if (info.SendText)
                 {
                     fields["text"] = data;
                 }
-                else if (!string.IsNullOrWhiteSpace(data))
+                else
                 {
-                    foreach (var property in JObject.Parse(data).Properties())
+                    foreach (var property in values.Properties())
                     {
                         fields[property.Name] = property.Value;
                     }
@@ -359,7 +360,6 @@ namespace ObdeNix.ALPR.UserControls.Services
                 // A body value "{data}" sends the data itself and "{data.name}" the value of that
                 // name in it, at any depth (the text when only text is sent); any other value is
                 // sent as it stands.
-                var values = info.SendText ? new JObject { ["text"] = data } : JObject.Parse(string.IsNullOrWhiteSpace(data) ? "{}" : data);
                 foreach (var param in info.Bodys.Where(x => x.IsActive))
                 {
                     var placeholder = Regex.Match(param.Value ?? string.Empty, @"^\{data(?:\.(\w+))?\}$");

@@ -73,8 +73,12 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.DataGridViews
             // Bound rows get the height of their text, padding and the cell's 3 px of border and
             // text margin here; Mono does not apply AutoSizeRowsMode to them.
             foreach (DataGridViewRow row in Rows)
+            {
+                int height = row.Height;
                 foreach (DataGridViewCell cell in row.Cells)
-                    row.Height = System.Math.Max(row.Height, TextRenderer.MeasureText(System.Convert.ToString(cell.FormattedValue), cell.InheritedStyle.Font).Height + cell.InheritedStyle.Padding.Vertical + 3);
+                    height = System.Math.Max(height, TextRenderer.MeasureText(System.Convert.ToString(cell.FormattedValue), cell.InheritedStyle.Font).Height + cell.InheritedStyle.Padding.Vertical + 3);
+                row.Height = height;
+            }
         }
     }
 }

@@ -798,9 +798,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                         }
 
                         // A bookmark keeps one folder per camera, each with its own time records.
-                        foreach (var cameraDir in isDeleteBookmark ? subDir.GetDirectories() : new DirectoryInfo[0])
+                        if (isDeleteBookmark)
                         {
-                            RecordCameraViewModel.Instance.DeleteTimeRecord(cameraDir.FullName, dirDateTime.Year);
+                            foreach (var cameraDir in subDir.GetDirectories())
+                            {
+                                RecordCameraViewModel.Instance.DeleteTimeRecord(cameraDir.FullName, dirDateTime.Year);
+                            }
                         }
 
                         subDir.Delete(true);
