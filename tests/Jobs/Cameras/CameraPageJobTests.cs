@@ -23,6 +23,7 @@ using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.ALPR.UserControls.Views.Setting;
 using Tests.Jobs.Plates;
 using Tests.Jobs.Settings;
+using Tests.Jobs.Live;
 using Tests.Program;
 using Xunit;
 
@@ -38,11 +39,6 @@ namespace Tests.Jobs.Cameras
     {
         public CameraPageJobTests(ProgramFixture program)
         {
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>
@@ -61,54 +57,13 @@ namespace Tests.Jobs.Cameras
         }
 
         /// <summary>
-        /// Opens the settings dialog as the main window does, goes to the camera page, selects
-        /// the camera and runs body inside the dialog; the dialog is closed afterwards if the body
-        /// left it open.
-        /// </summary>
-        private static void OnCameraPage(int cameraId, Action<DialogForm, CameraSettingUserControl> body)
-        {
-            Exception error = null;
-            SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<SettingUserControl>(f) != null, f =>
-            {
-                var dialog = (DialogForm)f;
-                try
-                {
-                    var settings = SettingsKit.Find<SettingUserControl>(f);
-                    Field<HierarchyControl>(settings, "_settingPageHierarchyControl").SetSelectedItem((object)(int)SETTING_PAGE_ENUM.CAMERA);
-                    CameraSettingUserControl page = null;
-                    Assert.True(ProgramFixture.Pump(() => (page = SettingsKit.Find<CameraSettingUserControl>(settings)) != null, 5000));
-                    Field<CustomTreeViewUserControl>(page, "_cameraTreeView").TreeView.SetSelectedItem((object)cameraId);
-                    body(dialog, page);
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-                finally
-                {
-                    if (dialog.IsShowing)
-                    {
-                        ((ObdeNix.ALPR.UserControls.Interfaces.IDialog)dialog).Close();
-                    }
-                }
-            });
-            SettingViewModel.Instance.Open();
-            ProgramFixture.Pump(() => Global.ViewMode != VIEW_MODE_ENUM.SETTING, 5000);
-            SettingsKit.TakeNotifications();
-            if (error != null)
-            {
-                ExceptionDispatchInfo.Capture(error).Throw();
-            }
-        }
-
-        /// <summary>
         /// The preview has connected the camera (the drawing layer lies over it) and the dialog's
         /// Save button, held off while a camera connects, is enabled again.
         /// </summary>
         private static void WaitForPreview(DialogForm dialog, CameraSettingUserControl page)
         {
-            var draw = Field<VAShapeDrawControl>(page, "_vashapeDrawControl");
-            Assert.True(ProgramFixture.Pump(() => draw.Visible && draw.Width > 0 && Field<Button>(dialog, "_saveButton").Enabled, 10000));
+            var draw = LiveCameras.Field<VAShapeDrawControl>(page, "_vashapeDrawControl");
+            Assert.True(ProgramFixture.Pump(() => draw.Visible && draw.Width > 0 && LiveCameras.Field<Button>(dialog, "_saveButton").Enabled, 10000));
         }
 
         private static Camera AddFileCamera(string folder)
@@ -126,7 +81,7 @@ namespace Tests.Jobs.Cameras
             var camera = AddFileCamera(folder);
             try
             {
-                OnCameraPage(camera.Id, (dialog, page) =>
+                SettingsKit.OnCameraPage(camera.Id, (dialog, page) =>
                 {
                     WaitForPreview(dialog, page);
 
@@ -156,7 +111,7 @@ namespace Tests.Jobs.Cameras
                         SettingsKit.Find<CheckBox>(direction, "priorityEnterCheckbox").Checked = false;
                         ((DialogForm)f).SaveClick();
                     });
-                    SettingsKit.Click(Field<Control>(page, "_settingDirectionIconButton"));
+                    SettingsKit.Click(LiveCameras.Field<Control>(page, "_settingDirectionIconButton"));
 
                     // the tuning icon is shown only with a Japanese licence; its dialog is
                     // reached through the icon's click. Min/max results and the plate size.
@@ -219,16 +174,16 @@ namespace Tests.Jobs.Cameras
             PlateVisitTests.SaveImage(Path.Combine(folder, "1.jpg"), Color.Black);
             try
             {
-                OnCameraPage(camera.Id, (dialog, page) =>
+                SettingsKit.OnCameraPage(camera.Id, (dialog, page) =>
                 {
                     WaitForPreview(dialog, page);
-                    var draw = Field<VAShapeDrawControl>(page, "_vashapeDrawControl");
+                    var draw = LiveCameras.Field<VAShapeDrawControl>(page, "_vashapeDrawControl");
                     // The drawing layer lies over the fitted picture, inside the preview.
                     Assert.True(draw.Parent.ClientRectangle.Contains(draw.Bounds), draw.Bounds + " in " + draw.Parent.ClientSize);
                     Assert.InRange(draw.Width * 3 - draw.Height * 4, -10, 10);
 
                     // A rectangle: its button, then a drag on the preview; saved at once.
-                    var rectangleButton = Field<VAShapeButton>(page, "_vaRectangleButton");
+                    var rectangleButton = LiveCameras.Field<VAShapeButton>(page, "_vaRectangleButton");
                     SettingsKit.Click(rectangleButton);
                     Assert.True(rectangleButton.IsActived);
                     Mouse(draw, "OnMouseDown", 0, 0);
@@ -247,7 +202,7 @@ namespace Tests.Jobs.Cameras
                     }
 
                     // A polygon: three clicks and a double click.
-                    SettingsKit.Click(Field<VAShapeButton>(page, "_vaPolygonButton"));
+                    SettingsKit.Click(LiveCameras.Field<VAShapeButton>(page, "_vaPolygonButton"));
                     Mouse(draw, "OnMouseDown", draw.Width / 2, draw.Height / 2);
                     Mouse(draw, "OnMouseDown", draw.Width - 1, draw.Height / 2);
                     Mouse(draw, "OnMouseDown", draw.Width - 1, draw.Height - 1);
@@ -282,7 +237,7 @@ namespace Tests.Jobs.Cameras
             bool open = false;
             try
             {
-                OnCameraPage(camera.Id, (dialog, page) =>
+                SettingsKit.OnCameraPage(camera.Id, (dialog, page) =>
                 {
                     SettingsKit.WhenShown(f => SettingsKit.Find<SearchOnvifCameraUserControl>(f) != null, f =>
                     {
@@ -292,7 +247,7 @@ namespace Tests.Jobs.Cameras
                         {
                             search.SaveClick();
                             ProgramFixture.Pump(() => false, 300);
-                            texts.Add(Field<Button>(search, "_saveButton").Text);
+                            texts.Add(LiveCameras.Field<Button>(search, "_saveButton").Text);
                         }
                         open = search.IsShowing && search.Visible;
                         ((ObdeNix.ALPR.UserControls.Interfaces.IDialog)search).Close();
@@ -332,7 +287,7 @@ namespace Tests.Jobs.Cameras
 
                 // The device now offers another stream first.
                 profiles = new[] { "third", "first", "second" };
-                OnCameraPage(camera.Id, (dialog, page) =>
+                SettingsKit.OnCameraPage(camera.Id, (dialog, page) =>
                 {
                     var update = SettingsKit.Find<Control>(page, "updateOnvifCameraButton");
                     Assert.True(ProgramFixture.Pump(() => update.Visible, 5000));
@@ -403,7 +358,7 @@ namespace Tests.Jobs.Cameras
             var camera = AddFileCamera(folder);
             try
             {
-                OnCameraPage(camera.Id, (dialog, page) =>
+                SettingsKit.OnCameraPage(camera.Id, (dialog, page) =>
                 {
                     // Apply in add mode opens the search dialog, which searches at once; act gets
                     // the dialog and its list once the search has completed.
@@ -415,9 +370,9 @@ namespace Tests.Jobs.Cameras
                             try
                             {
                                 var content = SettingsKit.Find<SearchOnvifCameraUserControl>(f);
-                                ProgramFixture.Pump(() => Field<bool>(content, "_inSearching"), 2000);
-                                Assert.True(ProgramFixture.Pump(() => !Field<bool>(content, "_inSearching"), 10000));
-                                act((DialogForm)f, content, Field<List<ObdeNix.ALPR.UserControls.Models.Common.SearchOnvifCameraInfo>>(content, "_foundCameras"));
+                                ProgramFixture.Pump(() => LiveCameras.Field<bool>(content, "_inSearching"), 2000);
+                                Assert.True(ProgramFixture.Pump(() => !LiveCameras.Field<bool>(content, "_inSearching"), 10000));
+                                act((DialogForm)f, content, LiveCameras.Field<List<ObdeNix.ALPR.UserControls.Models.Common.SearchOnvifCameraInfo>>(content, "_foundCameras"));
                             }
                             catch (Exception ex)
                             {

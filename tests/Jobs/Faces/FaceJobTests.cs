@@ -24,6 +24,7 @@ using ObdeNix.ALPR.UserControls.Views.ImageProcessing;
 using ObdeNix.ALPR.UserControls.Views.VisitCustomer;
 using Tests.Jobs.History;
 using Tests.Jobs.Plates;
+using Tests.Jobs.Live;
 using Tests.Program;
 using Xunit;
 
@@ -142,20 +143,20 @@ namespace Tests.Jobs.Faces
 
             // The history opens on the image-processing tab; the customer code filter finds the
             // twelve unknown faces, ten on the first page and two on the second.
-            runner.Step(() => true, () => Click(Field<Control>(Global.mainForm, "_historyButton")));
+            runner.Step(() => true, () => Click(LiveCameras.Field<Control>(Global.mainForm, "_historyButton")));
             runner.Step(() => (history = OpenContent<VisitCustHistoryUserControl>()) != null, () =>
             {
                 grid = Find<DataGridView>(history, g => true);
-                pagination = Field<CustomPagination>(history, "_pagination");
-                Field<CustomTextBox>(history, "customerCodeTextBox").Text = "unk-faces";
-                Click(Field<Control>(history, "searchButton"));
+                pagination = LiveCameras.Field<CustomPagination>(history, "_pagination");
+                LiveCameras.Field<CustomTextBox>(history, "customerCodeTextBox").Text = "unk-faces";
+                Click(LiveCameras.Field<Control>(history, "searchButton"));
             });
             runner.Step(() => pagination.TotalItem == 12 && grid.Rows.Count == 10, () =>
             {
                 pages.Add(grid.Rows.Count);
                 // The camera and zone of a record, two lines, are painted.
                 Assert.True(HistoryJobTests.CellTextHeight(grid, 0, 3) > grid.Font.Height);
-                Raise(Field<Control>(pagination, "nextPaginationButton"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Raise(LiveCameras.Field<Control>(pagination, "nextPaginationButton"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             });
             runner.Step(() => grid.Rows.Count == 2, () =>
             {
@@ -169,7 +170,7 @@ namespace Tests.Jobs.Faces
             // faces the server keeps for it are loaded next to the face of the record.
             runner.Step(() => (register = OpenContent<RegisterNewFaceUserControl>()) != null && Tiles(register).Count == 2, () =>
             {
-                var code = Field<CustomAutoCompleteTextBox>(register, "customerCodeTextBox");
+                var code = LiveCameras.Field<CustomAutoCompleteTextBox>(register, "customerCodeTextBox");
                 code.Focus();
                 code.Text = "C-FA";
                 Raise(code, "OnKeyDown", new KeyEventArgs(Keys.A));
@@ -189,14 +190,14 @@ namespace Tests.Jobs.Faces
             {
                 var pickerGrid = Find<DataGridView>(picker, g => true);
                 var items = (List<ImageProcessingHistoryEx>)pickerGrid.DataSource;
-                pickerTotal = Field<CustomPagination>(picker, "_pagination").TotalItem;
+                pickerTotal = LiveCameras.Field<CustomPagination>(picker, "_pagination").TotalItem;
                 Assert.DoesNotContain(items, r => r.ImageProcessingModel.FaceImg == rows[0].FaceImg);
                 int index = items.FindIndex(r => r.ImageProcessingModel.Id == rows[5].Id);
                 pickerGrid.CurrentCell = pickerGrid.Rows[index].Cells[0];
                 Raise(pickerGrid, "OnCellClick", new DataGridViewCellEventArgs(0, index));
                 Assert.Single(picker.SelectedRows);
                 // The other button picks a picture on disk instead; the server crops its face.
-                Click(Field<Control>(picker.FindForm(), "_applyButton"));
+                Click(LiveCameras.Field<Control>(picker.FindForm(), "_applyButton"));
             });
             runner.Step(() => FileDialog() != null, () =>
             {
@@ -210,19 +211,19 @@ namespace Tests.Jobs.Faces
             });
             // The three new faces are uploaded with a progress dialog; its OK closes both dialogs.
             runner.Step(() => OpenContent<RegisterFaceProgressUserControl>() is RegisterFaceProgressUserControl progress
-                && ((Control)Field<Control>(progress, "progressBar")) is ProgressBar bar && bar.Value == bar.Maximum && bar.Maximum > 0
+                && ((Control)LiveCameras.Field<Control>(progress, "progressBar")) is ProgressBar bar && bar.Value == bar.Maximum && bar.Maximum > 0
                 && SaveButton(progress.FindForm()).Enabled, () =>
             {
                 var progress = OpenContent<RegisterFaceProgressUserControl>();
-                progressMessage = Field<Label>(progress, "messageLabel").Text;
+                progressMessage = LiveCameras.Field<Label>(progress, "messageLabel").Text;
                 ((DialogForm)progress.FindForm()).SaveClick();
             });
             // The register dialog relabels the record's track; the history then finds it under
             // the customer's code.
             runner.Step(() => OpenContent<RegisterNewFaceUserControl>() == null, () =>
             {
-                Field<CustomTextBox>(history, "customerCodeTextBox").Text = "C-FACE-01";
-                Click(Field<Control>(history, "searchButton"));
+                LiveCameras.Field<CustomTextBox>(history, "customerCodeTextBox").Text = "C-FACE-01";
+                Click(LiveCameras.Field<Control>(history, "searchButton"));
             });
             runner.Step(() => pagination.TotalItem == 1, () => ((DialogForm)history.FindForm()).SaveClick());
             runner.Step(() => OpenContent<VisitCustHistoryUserControl>() == null, () => { });
@@ -428,7 +429,7 @@ namespace Tests.Jobs.Faces
 
         private static List<Control> Tiles(RegisterNewFaceUserControl register)
         {
-            return Field<FlowLayoutPanel>(register, "faceListContainerPanel").Controls.Cast<Control>().Where(c => c is Panel).ToList();
+            return LiveCameras.Field<FlowLayoutPanel>(register, "faceListContainerPanel").Controls.Cast<Control>().Where(c => c is Panel).ToList();
         }
 
         private static bool Loaded(Control tile)
@@ -438,7 +439,7 @@ namespace Tests.Jobs.Faces
 
         private static Button SaveButton(Form dialog)
         {
-            return Field<Button>(dialog, "_saveButton");
+            return LiveCameras.Field<Button>(dialog, "_saveButton");
         }
 
         private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
@@ -460,11 +461,6 @@ namespace Tests.Jobs.Faces
                 }
             }
             return null;
-        }
-
-        private static T Field<T>(object owner, string name) where T : class
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         private static void Invoke(object owner, string method, params object[] args)

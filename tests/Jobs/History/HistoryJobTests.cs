@@ -23,6 +23,7 @@ using ObdeNix.ALPR.UserControls.Views.Playback;
 using Tests.Jobs.Playback;
 using Tests.Jobs.Plates;
 using Tests.Jobs.Settings;
+using Tests.Jobs.Live;
 using Tests.Program;
 using Xunit;
 
@@ -71,7 +72,7 @@ namespace Tests.Jobs.History
                 HistoryJobTests.Call(export, "pickFromButton_Click", export, EventArgs.Empty);
                 playback.PBTimeLineUserControl.SetCurrentPlaybackSec(minuteStart + 59);
                 HistoryJobTests.Call(export, "pickToButon_Click", export, EventArgs.Empty);
-                HistoryJobTests.Call(HistoryJobTests.Field<object>(export, "_exportLocationsControl"), "UpdateFolderPath", output);
+                HistoryJobTests.Call(LiveCameras.Field<object>(export, "_exportLocationsControl"), "UpdateFolderPath", output);
 
                 HistoryJobTests.Call(export, "exportButton_Click", export, EventArgs.Empty);
                 var minute = RecordedCamera.Record.TimeStart;
@@ -97,7 +98,7 @@ namespace Tests.Jobs.History
         private static string ExportLog(PlaybackExportUserControl export)
         {
             var text = new System.Text.StringBuilder();
-            foreach (Control item in HistoryJobTests.Field<Control>(export, "logContainerPanel").Controls)
+            foreach (Control item in LiveCameras.Field<Control>(export, "logContainerPanel").Controls)
                 foreach (Control label in item.Controls)
                     text.Append(label.Text).Append(" | ");
             return text.ToString();
@@ -193,11 +194,6 @@ namespace Tests.Jobs.History
             }
         }
 
-        internal static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
         /// <summary>
         /// A screenshot of the grid: the height of the text painted in the cell (the rows of pixels
         /// that differ from the cell's background), 0 when none shows.
@@ -253,7 +249,7 @@ namespace Tests.Jobs.History
                     // switches to the visit history.
                     var header = SettingsKit.Find<CustomHistoryTabHeader>(dialog);
                     Assert.NotNull(header);
-                    SettingsKit.Click(Field<Control>(header, "visitHistoryTabItem").Controls.OfType<Label>().First());
+                    SettingsKit.Click(LiveCameras.Field<Control>(header, "visitHistoryTabItem").Controls.OfType<Label>().First());
                     Assert.Equal(CustomHistoryTabHeader.TabItemEnum.VISIT_HISTORY, header.ActivateTabItem);
 
                     var plateBox = SettingsKit.Find<Control>(history, "licensePlateTextBox");
@@ -277,11 +273,11 @@ namespace Tests.Jobs.History
                     grid.ClearSelection();
                     grid.Rows[row].Selected = true;
                     Assert.True(firstPage[row].VisitCust.HasOut);
-                    Assert.Equal(firstPage[row].VisitCust.InFullImgPath, Field<SlideBox>(history, "fullImg1Pic").ImagePath);
-                    Assert.Equal(firstPage[row].VisitCust.OutFullImgPath, Field<SlideBox>(history, "fullImg2Pic").ImagePath);
-                    Assert.NotNull(Field<PictureBox>(history, "imagePic").Image);
-                    Assert.False(Field<Button>(history, "playCheckInVideoButton").Visible);
-                    Assert.True(Field<Label>(history, "noVideoInDescLabel").Visible);
+                    Assert.Equal(firstPage[row].VisitCust.InFullImgPath, LiveCameras.Field<SlideBox>(history, "fullImg1Pic").ImagePath);
+                    Assert.Equal(firstPage[row].VisitCust.OutFullImgPath, LiveCameras.Field<SlideBox>(history, "fullImg2Pic").ImagePath);
+                    Assert.NotNull(LiveCameras.Field<PictureBox>(history, "imagePic").Image);
+                    Assert.False(LiveCameras.Field<Button>(history, "playCheckInVideoButton").Visible);
+                    Assert.True(LiveCameras.Field<Label>(history, "noVideoInDescLabel").Visible);
 
                     // The next page holds the last two, numbered on from the first page.
                     Call(pagination, "nextPaginationButton_MouseClick", pagination, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));

@@ -23,6 +23,7 @@ using ObdeNix.Common.Base;
 using Tests.Jobs.Playback;
 using Tests.Jobs.Plates;
 using Tests.Jobs.Settings;
+using Tests.Jobs.Live;
 using Tests.Program;
 using Xunit;
 
@@ -111,7 +112,7 @@ namespace Tests.Jobs.History
                 WithHistoryDialog((dialog, history) =>
                 {
                     var header = SettingsKit.Find<CustomHistoryTabHeader>(dialog);
-                    SettingsKit.Click(HistoryJobTests.Field<Control>(header, "visitHistoryTabItem").Controls.OfType<Label>().First());
+                    SettingsKit.Click(LiveCameras.Field<Control>(header, "visitHistoryTabItem").Controls.OfType<Label>().First());
                     var plateBox = SettingsKit.Find<Control>(history, "licensePlateTextBox");
                     plateBox.Text = "88C12321";
                     HistoryJobTests.Call(plateBox, "OnKeyDown", new KeyEventArgs(Keys.Enter));
@@ -120,9 +121,9 @@ namespace Tests.Jobs.History
                     grid.ClearSelection();
                     grid.Rows[0].Selected = true;
 
-                    var play = HistoryJobTests.Field<Button>(history, "playCheckInVideoButton");
+                    var play = LiveCameras.Field<Button>(history, "playCheckInVideoButton");
                     Assert.True(play.Visible);
-                    Assert.False(HistoryJobTests.Field<Button>(history, "playCheckOutVideoButton").Visible);
+                    Assert.False(LiveCameras.Field<Button>(history, "playCheckOutVideoButton").Visible);
                     HistoryJobTests.Call(history, "PlayCheckInVideoButton_Click", play, EventArgs.Empty);
                     Assert.True(ProgramFixture.Pump(() => File.Exists(opened) && File.ReadAllText(opened).Contains(clip), 5000), "the opener was not started with " + clip);
 
@@ -181,7 +182,7 @@ namespace Tests.Jobs.History
                     f.Close();
                 }
             });
-            SettingsKit.Click(HistoryJobTests.Field<Control>(_program.MainForm, "_historyButton"));
+            SettingsKit.Click(LiveCameras.Field<Control>(_program.MainForm, "_historyButton"));
             Assert.True(shown, "the history dialog was not shown");
             if (failure != null)
             {

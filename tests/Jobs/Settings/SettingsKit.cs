@@ -4,16 +4,25 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using ObdeNix.ALPR.UserControls.Base;
+using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
 using ObdeNix.ALPR.UserControls.Forms;
+using ObdeNix.ALPR.UserControls.ViewModels.Setting;
+using ObdeNix.ALPR.UserControls.Views.Setting;
+using Tests.Jobs.Live;
+using Tests.Program;
+using Xunit;
 
 namespace Tests.Jobs.Settings
 {
     /// <summary>
     /// What the settings job tests share: answering the modal dialogs the program opens, reading
-    /// its notifications, finding designer controls by name, a free port and an ONVIF device.
+    /// its notifications, finding designer controls by name, the camera page of the settings
+    /// dialog, a free port and an ONVIF device.
     /// </summary>
     internal static class SettingsKit
     {
@@ -43,6 +52,50 @@ namespace Tests.Jobs.Settings
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Opens the settings dialog as the main window does, goes to the camera page, selects
+        /// the camera when one is given and runs body inside the dialog; the dialog is closed
+        /// afterwards if the body left it open.
+        /// </summary>
+        public static void OnCameraPage(int? cameraId, Action<DialogForm, CameraSettingUserControl> body)
+        {
+            Exception error = null;
+            WhenShown(f => f is DialogForm && Find<SettingUserControl>(f) != null, f =>
+            {
+                var dialog = (DialogForm)f;
+                try
+                {
+                    var settings = Find<SettingUserControl>(f);
+                    LiveCameras.Field<HierarchyControl>(settings, "_settingPageHierarchyControl").SetSelectedItem((object)(int)SETTING_PAGE_ENUM.CAMERA);
+                    CameraSettingUserControl page = null;
+                    Assert.True(ProgramFixture.Pump(() => (page = Find<CameraSettingUserControl>(settings)) != null, 5000));
+                    if (cameraId != null)
+                    {
+                        LiveCameras.Field<CustomTreeViewUserControl>(page, "_cameraTreeView").TreeView.SetSelectedItem((object)cameraId.Value);
+                    }
+                    body(dialog, page);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                finally
+                {
+                    if (dialog.IsShowing)
+                    {
+                        ((ObdeNix.ALPR.UserControls.Interfaces.IDialog)dialog).Close();
+                    }
+                }
+            });
+            SettingViewModel.Instance.Open();
+            ProgramFixture.Pump(() => Global.ViewMode != VIEW_MODE_ENUM.SETTING, 5000);
+            TakeNotifications();
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
         }
 
         /// <summary>

@@ -7,6 +7,7 @@ using ObdeNix.ALPR.UserControls.Models;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.VisitCustomer;
 using ObdeNix.ALPR.WebServer.Helpers;
+using Tests.Jobs.Live;
 using Tests.Program;
 using Xunit;
 
@@ -23,11 +24,6 @@ namespace Tests.Jobs.Settings
         public StorageJobTests(ProgramFixture program)
         {
             _program = program;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         [Fact]
@@ -50,11 +46,11 @@ namespace Tests.Jobs.Settings
             {
                 setting.EnableAutoDeleteHistory = false;
                 dialog.FormOpening();
-                Field<CheckBox>(dialog, "enableAutoDeleteCheckbox").Checked = true;
-                Field<Control>(dialog, "autoDeleteTimeTextBox").Text = "2";
-                Field<CheckBox>(dialog, "removeHistoryCheckbox").Checked = false;
-                Field<CheckBox>(dialog, "removeImageCheckbox").Checked = true;
-                Field<CheckBox>(dialog, "removeVideoCheckbox").Checked = false;
+                LiveCameras.Field<CheckBox>(dialog, "enableAutoDeleteCheckbox").Checked = true;
+                LiveCameras.Field<Control>(dialog, "autoDeleteTimeTextBox").Text = "2";
+                LiveCameras.Field<CheckBox>(dialog, "removeHistoryCheckbox").Checked = false;
+                LiveCameras.Field<CheckBox>(dialog, "removeImageCheckbox").Checked = true;
+                LiveCameras.Field<CheckBox>(dialog, "removeVideoCheckbox").Checked = false;
                 Assert.True(dialog.SaveClicked());
 
                 var saved = LocalConfigurationHelper.LoadConfigurationData<AppSetting>(LocalConfigurationHelper.AppConfigFileName, true);

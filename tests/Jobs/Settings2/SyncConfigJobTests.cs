@@ -16,6 +16,7 @@ using ObdeNix.ALPR.UserControls.Views.Setting;
 using Tests.Jobs.History;
 using Tests.Jobs.Plates;
 using Tests.Jobs.Settings;
+using Tests.Jobs.Live;
 using Tests.Program;
 using Xunit;
 
@@ -103,7 +104,7 @@ namespace Tests.Jobs.Settings2
                         SettingsKit.Click(SettingsKit.Find<Control>(content, "step1LoadConfigButton"));
                         Assert.True(ProgramFixture.Pump(() => SettingsKit.Find<Control>(content, "configListLabel").Text.EndsWith("(1)"), 10000));
                         // The config's name is painted in the list, and a section's in the next grid.
-                        Assert.True(HistoryJobTests.CellTextHeight(HistoryJobTests.Field<DataGridView>(content, "_configuratesDataGridView"), 0, 1) > 0);
+                        Assert.True(HistoryJobTests.CellTextHeight(LiveCameras.Field<DataGridView>(content, "_configuratesDataGridView"), 0, 1) > 0);
                         typeof(SyncSettingUserControl).GetMethod("HandleSelectConfig", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(content, new object[] { "7" });
                         var grid = content.Controls.Find("step3Panel", true).Single().Controls.OfType<DataGridView>().Single();
                         Assert.True(ProgramFixture.Pump(() => grid.DataSource != null, 10000));

@@ -66,74 +66,47 @@ namespace Tests.Jobs.Vms
             {
                 Camera north = cameras.Add("north");
                 Camera south = cameras.Add("south");
-                Exception error = null;
                 bool deleted = false;
-                SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<SettingUserControl>(f) != null, f =>
+                SettingsKit.OnCameraPage(null, (dialog, page) =>
                 {
-                    var dialog = (DialogForm)f;
-                    try
-                    {
-                        var settings = SettingsKit.Find<SettingUserControl>(f);
-                        LiveCameras.Field<HierarchyControl>(settings, "_settingPageHierarchyControl").SetSelectedItem((object)(int)SETTING_PAGE_ENUM.CAMERA);
-                        CameraSettingUserControl page = null;
-                        Assert.True(ProgramFixture.Pump(() => (page = SettingsKit.Find<CameraSettingUserControl>(settings)) != null));
-                        var lists = LiveCameras.Field<CustomTreeViewUserControl>(page, "_cameraTreeView");
-                        HierarchyControl groups = lists.TreeView2;
+                    var lists = LiveCameras.Field<CustomTreeViewUserControl>(page, "_cameraTreeView");
+                    HierarchyControl groups = lists.TreeView2;
 
-                        // The group tab, clicked where its title was painted.
-                        Rectangle? tab = null;
-                        Assert.True(ProgramFixture.Pump(() => (tab = LiveCameras.Field<Rectangle?>(lists, "_title2Rect")) != null));
-                        LiveCameras.Call(lists, "TitleLabel_MouseClick", lists, new MouseEventArgs(MouseButtons.Left, 1, tab.Value.X + tab.Value.Width / 2, tab.Value.Y + tab.Value.Height / 2, 0));
-                        Assert.Equal(1, lists.ActivedIndex);
+                    // The group tab, clicked where its title was painted.
+                    Rectangle? tab = null;
+                    Assert.True(ProgramFixture.Pump(() => (tab = LiveCameras.Field<Rectangle?>(lists, "_title2Rect")) != null));
+                    LiveCameras.Call(lists, "TitleLabel_MouseClick", lists, new MouseEventArgs(MouseButtons.Left, 1, tab.Value.X + tab.Value.Width / 2, tab.Value.Y + tab.Value.Height / 2, 0));
+                    Assert.Equal(1, lists.ActivedIndex);
 
-                        // "+": a group of the north camera.
-                        AnswerGroupDialog(" Entrances ", north.Id);
-                        LeftClick(lists.AddButton);
-                        Assert.True(ProgramFixture.Pump(() => groups.Items.Any(x => x.Text == "Entrances")));
-                        CameraGroup group = Saved().Single(x => x.GroupName == "Entrances");
-                        Assert.Equal(new[] { north.Id }, group.CameraIds);
-                        HierarchyItem item = groups.FindHierarchyItemByTag(group.Id.ToString());
-                        Assert.Equal(new[] { north.CameraName }, item.GetSubItems().Select(x => x.Text));
+                    // "+": a group of the north camera.
+                    AnswerGroupDialog(" Entrances ", north.Id);
+                    LeftClick(lists.AddButton);
+                    Assert.True(ProgramFixture.Pump(() => groups.Items.Any(x => x.Text == "Entrances")));
+                    CameraGroup group = Saved().Single(x => x.GroupName == "Entrances");
+                    Assert.Equal(new[] { north.Id }, group.CameraIds);
+                    HierarchyItem item = groups.FindHierarchyItemByTag(group.Id.ToString());
+                    Assert.Equal(new[] { north.CameraName }, item.GetSubItems().Select(x => x.Text));
 
-                        // Right-click, Edit: renamed, the south camera instead of the north.
-                        LiveCameras.Call(page, "TreeView2_ShowContextMenuStrip", item, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
-                        var menu = LiveCameras.Field<ContextMenuStrip>(page, "_cameraGroupContextMenu");
-                        AnswerGroupDialog("Gates", south.Id);
-                        menu.Items[0].PerformClick();
-                        menu.Close();
-                        Assert.True(ProgramFixture.Pump(() => groups.Items.Any(x => x.Text == "Gates")));
-                        CameraGroup edited = Saved().Single(x => x.Id == group.Id);
-                        Assert.Equal("Gates", edited.GroupName);
-                        Assert.Equal(new[] { south.Id }, edited.CameraIds);
-                        Assert.Equal(new[] { south.CameraName }, groups.FindHierarchyItemByTag(group.Id.ToString()).GetSubItems().Select(x => x.Text));
+                    // Right-click, Edit: renamed, the south camera instead of the north.
+                    LiveCameras.Call(page, "TreeView2_ShowContextMenuStrip", item, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                    var menu = LiveCameras.Field<ContextMenuStrip>(page, "_cameraGroupContextMenu");
+                    AnswerGroupDialog("Gates", south.Id);
+                    menu.Items[0].PerformClick();
+                    menu.Close();
+                    Assert.True(ProgramFixture.Pump(() => groups.Items.Any(x => x.Text == "Gates")));
+                    CameraGroup edited = Saved().Single(x => x.Id == group.Id);
+                    Assert.Equal("Gates", edited.GroupName);
+                    Assert.Equal(new[] { south.Id }, edited.CameraIds);
+                    Assert.Equal(new[] { south.CameraName }, groups.FindHierarchyItemByTag(group.Id.ToString()).GetSubItems().Select(x => x.Text));
 
-                        // "−" on the selected group, confirmed.
-                        groups.SetSelectedItem((object)group.Id.ToString());
-                        SettingsKit.AnswerMessageBox(DialogResult.Yes);
-                        LeftClick(lists.RemoveButton);
-                        Assert.DoesNotContain(Saved(), x => x.Id == group.Id);
-                        Assert.Null(groups.FindHierarchyItemByTag(group.Id.ToString()));
-                        deleted = true;
-                    }
-                    catch (Exception ex)
-                    {
-                        error = ex;
-                    }
-                    finally
-                    {
-                        if (dialog.IsShowing)
-                        {
-                            ((ObdeNix.ALPR.UserControls.Interfaces.IDialog)dialog).Close();
-                        }
-                    }
+                    // "−" on the selected group, confirmed.
+                    groups.SetSelectedItem((object)group.Id.ToString());
+                    SettingsKit.AnswerMessageBox(DialogResult.Yes);
+                    LeftClick(lists.RemoveButton);
+                    Assert.DoesNotContain(Saved(), x => x.Id == group.Id);
+                    Assert.Null(groups.FindHierarchyItemByTag(group.Id.ToString()));
+                    deleted = true;
                 });
-                SettingViewModel.Instance.Open();
-                ProgramFixture.Pump(() => Global.ViewMode != VIEW_MODE_ENUM.SETTING, 5000);
-                SettingsKit.TakeNotifications();
-                if (error != null)
-                {
-                    ExceptionDispatchInfo.Capture(error).Throw();
-                }
                 Assert.True(deleted);
             }
         }
