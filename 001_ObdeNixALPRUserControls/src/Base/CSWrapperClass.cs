@@ -9,6 +9,7 @@ using ObdeNix.ALPR.UserControls.ViewModels.ALPR;
 using ObdeNix.ALPR.UserControls.ViewModels.ImageProcessing;
 using ObdeNix.ALPR.UserControls.ViewModels.Playback;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
+using ObdeNix.ALPR.UserControls.ViewModels.VisitCustomer;
 using ObdeNix.ALPR.WebServer.Helpers;
 
 namespace ObdeNix.ALPR.UserControls.Base
@@ -140,8 +141,9 @@ namespace ObdeNix.ALPR.UserControls.Base
         /// An image-processing detection of the engine: the detection's "key=value" lines (zone
         /// id, behaviour number, track, time in Unix milliseconds, face image, and the subject's
         /// code, name and confidence when one was recognised) and the image. The frame and the
-        /// face are stored beside the plate images, the track's history record saved, and the
-        /// result shown with both images in the live view's face panel.
+        /// face are stored beside the plate images, the track's history record saved (with its clip
+        /// on a motion record camera), and the result shown with both images in the live view's
+        /// face panel.
         /// </summary>
         private static void AddImageProcessingResult(string detection, string imagePath, int cameraId, int viewMode)
         {
@@ -182,7 +184,13 @@ namespace ObdeNix.ALPR.UserControls.Base
             string faceImgPath = StorageRecordSettingViewModel.Instance.StorageLocalImageProc(fields.TryGetValue("face", out string face) ? face : imagePath, cameraId, key + "f", false);
             string fullShortPath = WebServerHelper.GetShortLocalImagePath(fullImgPath);
             string faceShortPath = WebServerHelper.GetShortLocalImagePath(faceImgPath);
-            ImageProcessingHistoryViewModel.Instance.Save(result, faceShortPath, fullShortPath);
+            var record = ImageProcessingHistoryViewModel.Instance.Save(result, faceShortPath, fullShortPath);
+            // The track's clip is made from its first detection without one; a track holding a
+            // clip, or having one made, keeps it.
+            if (record != null && string.IsNullOrEmpty(record.RecordVideoPath) && !GlobalProvider.cameraProvider.GetIsExporting(record.TrackId))
+            {
+                VisitCustomerViewModel.ExportMotionRecord(cameraId, result.DetectTime, record.TrackId, true, recordFile => ImageProcessingHistoryViewModel.Instance.UpdateRecordFileByTrackId(record.TrackId, recordFile));
+            }
             var imgs = new Tuple<Image, Image, string, string, string>(Image.FromFile(fullImgPath), Image.FromFile(faceImgPath), fullShortPath, faceShortPath, imagePath);
             RaiseCatchEvent(CS_MSG_ENUM.MSG_ADD_FACE_RECOGNITION_RESULT, result, imgs, cameraId, viewMode);
         }

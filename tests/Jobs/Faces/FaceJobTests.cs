@@ -100,7 +100,7 @@ namespace Tests.Jobs.Faces
             // the cameras set up), named after a subject at no confidence, so unknown.
             string run = Guid.NewGuid().ToString("N");
             var tracks = Enumerable.Range(0, 12).Select(i => "unk-" + run + "-" + i).ToList();
-            var camera = FaceResultJobTests.PlayFaceCamera(Path.Combine(_dir, "face-cam"), tracks.Select(t => "track=" + t + "\nsubject=unk-faces\nconf=0\n").ToArray());
+            var camera = FaceResultJobTests.PlayFaceCamera(Path.Combine(_dir, "face-cam"), null, tracks.Select(t => "track=" + t + "\nsubject=unk-faces\nconf=0\n").ToArray());
             try
             {
                 Assert.True(ProgramFixture.Pump(() => ImageProcessingHistoryViewModel.Instance.SearchByTrackId(tracks[11]) != null, 15000));

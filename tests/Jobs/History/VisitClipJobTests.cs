@@ -61,22 +61,7 @@ namespace Tests.Jobs.History
         [Fact]
         public void AVisitOnAMotionRecordCameraGetsItsClipAndTheHistoryPlaysIt()
         {
-            // An opener that notes what it is asked to open, found before any other on the PATH.
-            SettingsKit.UseProgramStandIns();
-            string openerDir = Path.Combine(_dir, "opener");
-            string opened = Path.Combine(_dir, "opened.txt");
-            Directory.CreateDirectory(openerDir);
-            File.WriteAllText(Path.Combine(openerDir, "xdg-open"), "#!/bin/bash\necho \"$*\" >> '" + opened + "'\n");
-            Process.Start(new ProcessStartInfo("chmod", "+x xdg-open") { WorkingDirectory = openerDir, UseShellExecute = false }).WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", openerDir + Path.PathSeparator + path);
-
-            var storage = StorageRecordSettingViewModel.Instance.Setting;
-            bool recordLocal = storage.IsRecordLocalStorage;
-            List<string> recordPartitions = storage.StorageLocalRecordDataPartitions;
-            storage.IsRecordLocalStorage = true;
-            storage.StorageLocalRecordDataPartitions = new List<string> { _dir };
-
+            Action restore = RecordWithOpener(_dir, out string opened);
             string source = Path.Combine(_dir, "cam");
             Directory.CreateDirectory(source);
             var camera = new Camera { CameraName = "clip-cam", CameraType = CAMERA_TYPE_ENUM.FILE, IpDomain = source };
@@ -109,7 +94,7 @@ namespace Tests.Jobs.History
                 Assert.Matches(@"\nseconds [1-6]\n", text);
                 view.RemoveCamera(camera.Id);
 
-                WithHistoryDialog((dialog, history) =>
+                WithHistoryDialog(_program.MainForm, (dialog, history) =>
                 {
                     var header = SettingsKit.Find<CustomHistoryTabHeader>(dialog);
                     SettingsKit.Click(LiveCameras.Field<Control>(header, "visitHistoryTabItem").Controls.OfType<Label>().First());
@@ -136,13 +121,39 @@ namespace Tests.Jobs.History
             }
             finally
             {
-                Environment.SetEnvironmentVariable("PATH", path);
                 view.RemoveCamera(camera.Id);
                 CameraSettingViewModel.Instance.DeleteCamera(camera.Id);
-                storage.IsRecordLocalStorage = recordLocal;
-                storage.StorageLocalRecordDataPartitions = recordPartitions;
+                restore();
                 ProgramFixture.Pump(() => false, 300);
             }
+        }
+
+        /// <summary>
+        /// Records to the local partition dir, with an opener that notes what it is asked to open
+        /// in the file opened, found before any other on the PATH; the returned action undoes both.
+        /// </summary>
+        internal static Action RecordWithOpener(string dir, out string opened)
+        {
+            SettingsKit.UseProgramStandIns();
+            string openerDir = Path.Combine(dir, "opener");
+            opened = Path.Combine(dir, "opened.txt");
+            Directory.CreateDirectory(openerDir);
+            File.WriteAllText(Path.Combine(openerDir, "xdg-open"), "#!/bin/bash\necho \"$*\" >> '" + opened + "'\n");
+            Process.Start(new ProcessStartInfo("chmod", "+x xdg-open") { WorkingDirectory = openerDir, UseShellExecute = false }).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", openerDir + Path.PathSeparator + path);
+
+            var storage = StorageRecordSettingViewModel.Instance.Setting;
+            bool recordLocal = storage.IsRecordLocalStorage;
+            List<string> recordPartitions = storage.StorageLocalRecordDataPartitions;
+            storage.IsRecordLocalStorage = true;
+            storage.StorageLocalRecordDataPartitions = new List<string> { dir };
+            return () =>
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                storage.IsRecordLocalStorage = recordLocal;
+                storage.StorageLocalRecordDataPartitions = recordPartitions;
+            };
         }
 
         private static VisitCustomerModel FindVisit(string plate)
@@ -162,7 +173,7 @@ namespace Tests.Jobs.History
         /// Opens the history from the main window's History button and runs the check inside the
         /// modal dialog, which is closed afterwards.
         /// </summary>
-        private void WithHistoryDialog(Action<DialogForm, VisitCustHistoryUserControl> check)
+        internal static void WithHistoryDialog(Form mainForm, Action<DialogForm, VisitCustHistoryUserControl> check)
         {
             Exception failure = null;
             bool shown = false;
@@ -182,7 +193,7 @@ namespace Tests.Jobs.History
                     f.Close();
                 }
             });
-            SettingsKit.Click(LiveCameras.Field<Control>(_program.MainForm, "_historyButton"));
+            SettingsKit.Click(LiveCameras.Field<Control>(mainForm, "_historyButton"));
             Assert.True(shown, "the history dialog was not shown");
             if (failure != null)
             {

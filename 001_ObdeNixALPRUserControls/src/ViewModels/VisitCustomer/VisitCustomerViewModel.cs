@@ -235,25 +235,51 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.VisitCustomer
         }
 
         /// <summary>
-        /// With motion record on for the camera (and MOTION_RECORD licensed), the engine exports the
-        /// camera's recording from the detection (timeSeconds, milliseconds since 1970) for the
-        /// camera's motion record time as the clip of the visit's check-in or check-out, and the
-        /// clip's short path is stored in the visit. A background thread waits until those seconds
-        /// are recorded.
+        /// The clip of the visit's check-in or check-out (see ExportMotionRecord), its short path
+        /// stored in the visit.
         /// </summary>
         public void MotionRecord(int camId, string licensePlate, ulong timeSeconds, string transactionId, bool notFoundPlate, float confidence)
         {
-            var camera = CameraSettingViewModel.Instance.FindCameraById(camId);
             var visitCust = FindVisitCustomerByTransactionId(transactionId);
-            if (camera == null || visitCust == null || !camera.VASetting.EnableMotionRecord ||
-                !Global.LicenseKeyInfo.LicenseKeyInfo.HasALPRFeatureSupport(LicenseKey.Core.ALPR_FEATURE_SUPPORT_ENUM.MOTION_RECORD))
+            if (visitCust == null)
             {
                 return;
             }
 
             var inDirection = !visitCust.HasOut;
-            var timeStart = DateTimeOffset.FromUnixTimeMilliseconds((long)timeSeconds).LocalDateTime;
+            ExportMotionRecord(camId, DateTimeOffset.FromUnixTimeMilliseconds((long)timeSeconds).LocalDateTime, transactionId, inDirection, recordFileName =>
+            {
+                visitCust = FindVisitCustomerByTransactionId(transactionId);
+                if (inDirection)
+                {
+                    visitCust.InRecordFileName = recordFileName;
+                }
+                else
+                {
+                    visitCust.OutRecordFileName = recordFileName;
+                }
+                new VisitCustomerRepository().UpdateByTransactionId(visitCust);
+            });
+        }
+
+        /// <summary>
+        /// With motion record on for the camera (and MOTION_RECORD licensed), the engine exports the
+        /// camera's recording from the detection time for the camera's motion record time to the
+        /// record file of exportId (a visit's transaction or an image-processing track) and
+        /// direction, and the clip's short path is handed to exported. A background thread waits
+        /// until those seconds are recorded; exportId counts as exporting from the start.
+        /// </summary>
+        public static void ExportMotionRecord(int camId, DateTime timeStart, string exportId, bool inDirection, Action<string> exported)
+        {
+            var camera = CameraSettingViewModel.Instance.FindCameraById(camId);
+            if (camera == null || !camera.VASetting.EnableMotionRecord ||
+                !Global.LicenseKeyInfo.LicenseKeyInfo.HasALPRFeatureSupport(LicenseKey.Core.ALPR_FEATURE_SUPPORT_ENUM.MOTION_RECORD))
+            {
+                return;
+            }
+
             var timeEnd = timeStart.AddSeconds(camera.VASetting.MotionRecordTime);
+            GlobalProvider.cameraProvider.SetIsExporting(exportId, true);
             new BackgroundThread(() =>
             {
                 try
@@ -276,37 +302,29 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.VisitCustomer
 
                     var exportInfo = new ExportVideoInfoCS
                     {
-                        ExportId = transactionId,
+                        ExportId = exportId,
                         ExportPathList = exportPaths,
-                        OutputVideoPath = StorageRecordSettingViewModel.Instance.GetRecordFilePath(transactionId, camId, inDirection),
+                        OutputVideoPath = StorageRecordSettingViewModel.Instance.GetRecordFilePath(exportId, camId, inDirection),
                         TimeStartSeconds = (int)timeStart.TimeOfDay.TotalSeconds,
                         TimeEndSeconds = (int)timeEnd.TimeOfDay.TotalSeconds,
                         TimeEndDay = timeEnd.Day
                     };
-                    GlobalProvider.cameraProvider.SetIsExporting(transactionId, true);
                     var result = CameraWrapper.ExportVideo(camId, exportInfo);
-                    GlobalProvider.cameraProvider.SetIsExporting(transactionId, false);
                     if (!result.IsSuccess)
                     {
-                        Global.WriteLog("Motion record " + transactionId + " fail: " + result.ErrMessage);
+                        Global.WriteLog("Motion record " + exportId + " fail: " + result.ErrMessage);
                         return;
                     }
 
-                    visitCust = FindVisitCustomerByTransactionId(transactionId);
-                    var recordFileName = WebServerHelper.GetShortLocalVideoPath(exportInfo.OutputVideoPath);
-                    if (inDirection)
-                    {
-                        visitCust.InRecordFileName = recordFileName;
-                    }
-                    else
-                    {
-                        visitCust.OutRecordFileName = recordFileName;
-                    }
-                    new VisitCustomerRepository().UpdateByTransactionId(visitCust);
+                    exported(WebServerHelper.GetShortLocalVideoPath(exportInfo.OutputVideoPath));
                 }
                 catch (Exception ex)
                 {
                     Global.WriteLog(ex);
+                }
+                finally
+                {
+                    GlobalProvider.cameraProvider.SetIsExporting(exportId, false);
                 }
             }).Start();
         }
