@@ -30,17 +30,22 @@ namespace ObdeNix.ALPR.UserControls.Controllers
         /// </summary>
         public override void TriggerContact(int contactIndex, int turnOffTimeSec)
         {
-            if (Status == SMART_CONTROL_STATUS_ENUM.NONE)
+            bool start;
+            lock (_lockCS)
             {
-                lock (_lockCS)
+                start = _status == SMART_CONTROL_STATUS_ENUM.NONE;
+                if (start)
                 {
                     _status = SMART_CONTROL_STATUS_ENUM.CONNECTING;
                 }
-                Run(contactIndex, turnOffTimeSec);
+                else
+                {
+                    UpdateContactStatus(contactIndex, turnOffTimeSec);
+                }
             }
-            else
+            if (start)
             {
-                UpdateContactStatus(contactIndex, turnOffTimeSec);
+                Run(contactIndex, turnOffTimeSec);
             }
         }
 
@@ -57,6 +62,7 @@ namespace ObdeNix.ALPR.UserControls.Controllers
                     _contactStatus[contactIndex].Status = SMART_CONTROL_CONTACT_STATUS_ENUM.NONE;
                     _contactStatus[contactIndex].AutoTurnOffTimeSec = turnOffTimeSec;
                     _contactStatus[contactIndex].ContactIndex = contactIndex;
+                    _contactStatus[contactIndex].CountErrorSeconds = 0;
                 }
                 else
                 {
@@ -91,8 +97,8 @@ namespace ObdeNix.ALPR.UserControls.Controllers
                                 contact.Value.Status == SMART_CONTROL_CONTACT_STATUS_ENUM.OFF)
                             {
                                 // Failures count one per tick, so a contact gives up after about
-                                // 20 seconds of failed attempts. Turning it on later does not
-                                // reset the count.
+                                // 20 seconds of failed attempts. Triggering it again resets the
+                                // count.
                                 if (contact.Value.CountErrorSeconds < 20)
                                 {
                                     if (contactStatus == null)
@@ -112,15 +118,15 @@ namespace ObdeNix.ALPR.UserControls.Controllers
                                 contactStatus.Add(contact.Value);
                             }
                         }
-                    }
-                    // The loop ends when no contact needs work. The next TriggerContact then sees
-                    // NONE and starts a fresh thread.
-                    if (contactStatus == null)
-                    {
-                        lock (_lockCS)
+                        // The loop ends when no contact needs work. The next TriggerContact then sees
+                        // NONE and starts a fresh thread.
+                        if (contactStatus == null)
                         {
                             _status = SMART_CONTROL_STATUS_ENUM.NONE;
                         }
+                    }
+                    if (contactStatus == null)
+                    {
                         break;
                     }
                     foreach (var contact in contactStatus)
@@ -132,10 +138,12 @@ namespace ObdeNix.ALPR.UserControls.Controllers
                             contact.CloseTimeSeconds--;
                             if (contact.CloseTimeSeconds <= 0)
                             {
-                                // The result is ignored and the contact stays ON. With
-                                // CloseTimeSeconds at zero or below it drops out of the work list
-                                // and is never retried.
-                                TurnOffContact(contact);
+                                // The contact stays ON. A failed attempt sets one second back so
+                                // the next tick retries it.
+                                if (!TurnOffContact(contact))
+                                {
+                                    contact.CloseTimeSeconds = 1;
+                                }
                             }
                         }
                         else
@@ -212,7 +220,7 @@ namespace ObdeNix.ALPR.UserControls.Controllers
             {
                 return false;
             }
-            return (contactStatus.ContactIndex == 1 ? status.StartsWith("ON") : status.EndsWith("ON"));
+            return (contactStatus.ContactIndex == 1 ? status.StartsWith("OFF") : status.EndsWith("OFF"));
 
         }
 
