@@ -234,10 +234,10 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.DataGridViews
         }
 
         /// <summary>
-        /// Shared across all cells and keyed only by row index. Paint creates an entry and
+        /// Kept per cell instance and keyed by row index. Paint creates an entry and
         /// overwrites it on every paint.
         /// </summary>
-        private static Dictionary<int, MouseOverInfo> mouseOverInfoDict = new Dictionary<int, MouseOverInfo>();
+        private Dictionary<int, MouseOverInfo> mouseOverInfoDict = new Dictionary<int, MouseOverInfo>();
         public bool IsMouseEnter = false;
 
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
