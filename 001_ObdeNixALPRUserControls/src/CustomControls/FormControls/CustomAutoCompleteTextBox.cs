@@ -29,6 +29,7 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
         private int _selectedIndex = -1;
         private object _dataSource;
         private MyTimer _timer;
+        private int _searchVersion = 0;
         public int SelectedIndex { get { return _selectedIndex; } set {
                 _selectedIndex = value;
                 DisplayText();
@@ -111,6 +112,8 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
                 ));
                 if (string.IsNullOrWhiteSpace(key))
                 {
+                    // A search still running for an earlier key is outdated now.
+                    System.Threading.Interlocked.Increment(ref _searchVersion);
                     this.Invoke(new Action(() =>
                     {
                         if (LoadingIcon != null)
@@ -120,8 +123,8 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
                     }));
                     return;
                 }
-                // Fire and forget: the async void method returns at its first await, so this try
-                // block does not catch errors from the search itself.
+                // Fire and forget: the async void method returns at its first await and catches
+                // errors from the search itself.
                 SearchDataAsync(key.Trim());
             }catch
             {
@@ -131,20 +134,40 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
 
         private async void SearchDataAsync(string key)
         {
-            var searchResults = await SearchData(key);
-            this.Invoke(new Action(() => {
-                _dataSource = searchResults;
-                // Results are only shown if the box still has focus, because the user may have
-                // left while the search was running.
-                if (_dataSource != null && (_dataSource as IList).Count>0 && this.Focused)
+            int version = System.Threading.Interlocked.Increment(ref _searchVersion);
+            try
+            {
+                List<ComboboxItem<object>> searchResults;
+                try
                 {
-                    ShowDropDown();
+                    searchResults = await SearchData(key);
                 }
-                if (LoadingIcon != null)
+                catch
                 {
-                    LoadingIcon.IsLoading = false;
+                    searchResults = null;
                 }
-            }));
+                this.Invoke(new Action(() => {
+                    if (version != _searchVersion)
+                    {
+                        return;
+                    }
+                    _dataSource = searchResults;
+                    _selectedIndex = -1;
+                    // Results are only shown if the box still has focus, because the user may have
+                    // left while the search was running.
+                    if (_dataSource != null && (_dataSource as IList).Count>0 && this.Focused)
+                    {
+                        ShowDropDown();
+                    }
+                    if (LoadingIcon != null)
+                    {
+                        LoadingIcon.IsLoading = false;
+                    }
+                }));
+            }
+            catch
+            {
+            }
         }
 
         private Task<List<ComboboxItem<object>>> SearchData(string key)
@@ -307,7 +330,7 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
                 return null;
             }
             var l = _dataSource as IList;
-            if (SelectedIndex >= l.Count)
+            if (l == null || SelectedIndex >= l.Count)
             {
                 return null;
             }
