@@ -382,6 +382,10 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
                 // Nếu có tùy chọn -- chọn tất cả -- hoặc bỏ chọn tất cả
                 if (IsMultiple && sender != null)
                 {
+                    if (SelectedItems == null)
+                    {
+                        SelectedItems = new ArrayList();
+                    }
                     if (sender.ToString() == true.ToString())
                     {
                         // chọn tất cả
