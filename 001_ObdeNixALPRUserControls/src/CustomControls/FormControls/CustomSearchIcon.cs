@@ -32,6 +32,7 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
 
         public CustomSearchIcon()
         {
+            this.Image = Resources.sidebar_search_icon;
             
         }
 
@@ -57,8 +58,8 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
             {
                 ImageAnimator.StopAnimate(animatedImage, OnFrameChanged);
                 currentlyAnimating = false;
-                // The static image is only set once loading has been switched off; before that
-                // this.Image may be null, and the not-loading paint path draws this.Image.
+                // The static image is set again once loading has been switched off; loading clears
+                // this.Image, and the not-loading paint path draws this.Image.
                 this.Image = Resources.sidebar_search_icon;
             }
         }
