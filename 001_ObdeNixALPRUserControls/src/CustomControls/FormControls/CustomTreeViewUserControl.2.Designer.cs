@@ -172,7 +172,15 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
             titleLabel.Invalidate();
             if (_title2 != null)
             {
+                if (_initialized && TreeView2 != null)
+                    mainContentPanel.Controls.Remove(TreeView2);
                 InitTreeView2();
+                if (_initialized)
+                {
+                    mainContentPanel.Controls.Add(TreeView2);
+                    if (_activedIndex == 1)
+                        TreeView2.BringToFront();
+                }
             }
         }
 
