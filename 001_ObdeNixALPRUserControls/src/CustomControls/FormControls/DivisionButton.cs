@@ -23,13 +23,13 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
                 // Pens.WhiteSmoke is a shared system pen and the initial value, so it must not be
                 // disposed; any other pen given here becomes owned by this control and is disposed
                 // when replaced.
-                if (_borderColor != null && _borderColor != Pens.WhiteSmoke)
+                if (_borderColor != null && _borderColor != Pens.WhiteSmoke && _borderColor != value)
                 {
                     _borderColor.Dispose();
                 }
              
-                // The old pen is disposed before the new one is stored, so assigning the same
-                // non-system pen twice leaves a disposed pen in use.
+                // The old pen is disposed before the new one is stored, unless the same pen is
+                // assigned again.
                 _borderColor = value;
                 Invalidate();                
             }
