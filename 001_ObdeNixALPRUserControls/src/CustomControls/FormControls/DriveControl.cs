@@ -115,11 +115,11 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
 
             private void CustomProgressBar_Paint(object sender, PaintEventArgs e)
             {
-                var rect = e.ClipRectangle;
+                var rect = this.ClientRectangle;
 
                 // The fill is the used fraction of the width, less 2 for the 1px inset on each
-                // side; like the height, it is taken from the clip rectangle's width, so it
-                // matches only when the whole bar is repainted.
+                // side; like the height, it is taken from the whole bar, so it matches for any
+                // repainted area.
                 rect.Width = (int)((float)rect.Width * (value / 100)) - 2;
 
                 // The themed track is drawn first and the fill over it; without visual styles only
