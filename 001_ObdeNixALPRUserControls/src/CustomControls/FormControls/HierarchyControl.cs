@@ -753,7 +753,7 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
 					return parentItem;
 				else
 				{
-					HierarchyItem found = SearchParentItem(parentItem, i.GetSubItems(), searchItem);
+					HierarchyItem found = SearchParentItem(i, i.GetSubItems(), searchItem);
 					if (found != null)
 						return found;
 				}
