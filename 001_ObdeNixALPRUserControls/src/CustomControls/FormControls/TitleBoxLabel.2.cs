@@ -221,11 +221,6 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
 
                 IsCollapse = !IsCollapse;
                 Invalidate();
-                var handle = SizeStateChanged;
-                if (handle != null)
-                {
-                    handle(this, IsCollapse);
-                }
             }
         }
         /// <summary>
