@@ -86,17 +86,19 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
         }
         /// <summary>
         /// The images passed in on the previous call are disposed before the new ones are stored,
-        /// so this control owns whatever it is given. A null argument leaves that PictureBox still
-        /// showing the image that was just disposed.
+        /// so this control owns whatever it is given. A null argument leaves that PictureBox
+        /// empty.
         /// </summary>
         public void DisplayImage(Image fullImg, Image plateImg)
         {
             if (_fullImage != null)
             {
+                carImage.Image = null;
                 _fullImage.Dispose();
             }
             if (_plateImage != null)
             {
+                plateImage.Image = null;
                 _plateImage.Dispose();
             }
             if (fullImg != null)
