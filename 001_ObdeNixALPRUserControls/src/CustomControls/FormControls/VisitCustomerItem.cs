@@ -119,9 +119,17 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
             {
                 carImage.Image = fullImg;
             }
+            else
+            {
+                carImage.Image = null;
+            }
             if (plateImg != null)
             {
                 plateImage.Image = plateImg;
+            }
+            else
+            {
+                plateImage.Image = null;
             }
 
             this._fullImage = fullImg;
@@ -149,6 +157,11 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
             {
                 this.plateImage.Image.Dispose();
             }
+
+            this.carImage.Image = null;
+            this.plateImage.Image = null;
+            this._fullImage = null;
+            this._plateImage = null;
         }
 
         private void UpdateWhenLangChanged()
