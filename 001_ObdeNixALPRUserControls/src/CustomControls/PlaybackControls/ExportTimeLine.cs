@@ -323,8 +323,8 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.PlaybackControls
             {
                 //date time
                 var currentTime = new DateTime(timeRecord.TimeRecordDb.TimeStart.Year, timeRecord.TimeRecordDb.TimeStart.Month, timeRecord.TimeRecordDb.TimeStart.Day, timeRecord.TimeRecordDb.TimeStart.Hour, timeRecord.TimeRecordDb.TimeStart.Minute, 0);
-                // The day value is taken from TimeStart, not TimeEnd.
-                var endTime = new DateTime(timeRecord.TimeRecordDb.TimeEnd.Year, timeRecord.TimeRecordDb.TimeEnd.Month, timeRecord.TimeRecordDb.TimeStart.Day, timeRecord.TimeRecordDb.TimeEnd.Hour, timeRecord.TimeRecordDb.TimeEnd.Minute, 0);
+                // The day value is taken from TimeEnd.
+                var endTime = new DateTime(timeRecord.TimeRecordDb.TimeEnd.Year, timeRecord.TimeRecordDb.TimeEnd.Month, timeRecord.TimeRecordDb.TimeEnd.Day, timeRecord.TimeRecordDb.TimeEnd.Hour, timeRecord.TimeRecordDb.TimeEnd.Minute, 0);
 
                 //Add all exported directory
                 while (currentTime <= endTime)
