@@ -19,13 +19,18 @@ namespace ObdeNix.ALPR.UserControls.Models.Parking
             AccessControls = new List<AccessControlModel>();
             foreach (AccessControlModel accessControlModel in p.AccessControls)
             {
-                // References are copied, not clones, so edits to an item affect both lists.
-                AccessControls.Add(accessControlModel);
+                // Items are cloned, so edits to an item affect only this list.
+                AccessControlModel accessControlCopy = new AccessControlModel();
+                accessControlCopy.CopyFrom(accessControlModel);
+                accessControlCopy.CopyInfoFromDevice(accessControlModel);
+                AccessControls.Add(accessControlCopy);
             }
             IOControls = new List<SmartControlModel>();
             foreach (SmartControlModel smartControlModel in p.IOControls)
             {
-                IOControls.Add(smartControlModel);
+                SmartControlModel smartControlCopy = new SmartControlModel();
+                smartControlCopy.CopyFrom(smartControlModel);
+                IOControls.Add(smartControlCopy);
             }
         }
 
