@@ -91,11 +91,9 @@ namespace ObdeNix.ALPR.UserControls.Models
             APIUrl = storageSetting.APIUrl;
             StorageLocalRecordDataMinCapacity = storageSetting.StorageLocalRecordDataMinCapacity;
             IsRecordLocalStorage = storageSetting.IsRecordLocalStorage;
-            // The partition lists are assigned by reference, so both objects then share them. An
-            // edit through one shows in the other, and IsChanged between the two finds no
-            // difference in the lists.
-            StorageLocalImageDataPartitions = storageSetting.StorageLocalImageDataPartitions;
-            StorageLocalRecordDataPartitions = storageSetting.StorageLocalRecordDataPartitions;
+            // The partition lists are copied, so each object keeps its own lists.
+            StorageLocalImageDataPartitions = storageSetting.StorageLocalImageDataPartitions == null ? null : new List<string>(storageSetting.StorageLocalImageDataPartitions);
+            StorageLocalRecordDataPartitions = storageSetting.StorageLocalRecordDataPartitions == null ? null : new List<string>(storageSetting.StorageLocalRecordDataPartitions);
             StorageNetWorkAddress = storageSetting.StorageNetWorkAddress;
             StorageNetWorkUsername = storageSetting.StorageNetWorkUsername;
             StorageNetWorkPassword = storageSetting.StorageNetWorkPassword;
