@@ -731,7 +731,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.ALPR
         /// </summary>
         public bool IsNeedResendCheckInAPI(LicensePlateRecognitionResult result, LicensePlateRecognitionResultEx prevResult)
         {
-            if ( result.jpLP == null && prevResult.Result.jpLP == null )
+            if ( result.jpLP == null || prevResult.Result.jpLP == null )
             {
                 return result.confidence > prevResult.Result.confidence;
             }
