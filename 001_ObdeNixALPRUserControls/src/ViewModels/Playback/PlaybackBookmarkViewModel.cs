@@ -208,7 +208,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Playback
         /// </summary>
         private bool DeleteLocalBookmarkById(Guid id)
         {
-            PlaybackBookmarkModel bookmark = FindBookmarkById(id);
+            PlaybackBookmarkModel bookmark = _localBookmarks.Find(x => x.Id == id);
 
             DeleteTimeRecordDataByBookmark(bookmark);
 
@@ -276,15 +276,14 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Playback
         }
 
         /// <summary>
-        /// Looks up through Bookmarks, which is the local list only when no server is selected;
-        /// this is the state SaveBookmark and the API call rely on.
+        /// Looks up the local list directly, whichever server is selected.
         /// </summary>
         private bool SaveLocalBookmark(PlaybackBookmarkModel bookmarkModel)
         {
             if (!Global.IsVMS)
                 return true;
 
-            var item = Bookmarks.Find(x => x.Id == bookmarkModel.Id);
+            var item = _localBookmarks.Find(x => x.Id == bookmarkModel.Id);
             if (item != null)
             {
                 item.CopyFrom(bookmarkModel);
