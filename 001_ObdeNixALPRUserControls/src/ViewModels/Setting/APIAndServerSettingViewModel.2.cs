@@ -182,7 +182,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 {
                     // API URL: 'http://192.168.1.2/api/callback?lane=1[1]'
                     int posIndex = item.LastIndexOf("[");
-                    string key = item.Substring(posIndex + 1);
+                    string key = item.Substring(posIndex + 1).Trim();
                     key = ("-" + key.Substring(0, key.Length - 1).Replace(" ", "") + "-");
                     string url = item.Substring(0, posIndex).Trim();
 
