@@ -32,11 +32,13 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             lock (lockCS)
             {
                 // A channel index and view mode pair maps to at most one record, so an existing
-                // record is updated in place.
+                // record is updated and moved to the end, where the save treats it as newest.
                 var config = _channelLocalSettings.Find(x => x.ChannelIndex == channelIndex && x.ViewMode == (int)viewMode);
                 if (config != null)
                 {
                     config.CameraId = cameraId;
+                    _channelLocalSettings.Remove(config);
+                    _channelLocalSettings.Add(config);
                     SaveChannelSetting();
                 }
                 else
