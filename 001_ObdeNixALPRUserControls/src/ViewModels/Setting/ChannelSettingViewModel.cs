@@ -48,6 +48,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 if (curChannelCamera != null)
                 {
                     curChannelCamera.CameraId = cameraId;
+                    _channelLocalSettings.Remove(curChannelCamera);
+                    _channelLocalSettings.Add(curChannelCamera);
 
                     SaveChannelSetting();
                 }
