@@ -69,8 +69,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
 
         /// <summary>
         /// Adds the default admin and guest only when no user has their id, so calling it again
-        /// adds nobody. InsertUser gives each a fresh id, so the preset id is kept only when it
-        /// equals the next id, e.g. the admin gets 1 on an empty list and then the guest gets 2.
+        /// adds nobody. Each keeps its preset id, even when higher ids already exist.
         /// </summary>
         public void CreateDefaultUsers()
         {
@@ -85,9 +84,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                  Password = "admin"
                              };
 
-                // InsertUser checks the logged-in user's create permission, so this throws if that
+                // InsertDefaultUser checks the logged-in user's create permission, so this throws if that
                 // user lacks it.
-                InsertUser(admin);
+                InsertDefaultUser(admin);
             }
 
             if (Setting.Users.Find(x => x.Id == defaultGuestId) == null)
@@ -101,8 +100,22 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                  Password = "guest"
                              };
 
-                InsertUser(guest);
+                InsertDefaultUser(guest);
             }
+        }
+
+        private void InsertDefaultUser(User user)
+        {
+            if (!LoginViewModel.Instance.CurrentUserLogin.HasPermission(USER_PERMISSION_ENUM.ALLOW_CREATE_USER_IN_SETTING_PAGE))
+                throw new Exception(StringResources.Find("NOT_CREATE_PERMISSION"));
+
+            UserAndSecuritySetting newSetting = new UserAndSecuritySetting();
+
+            newSetting.CopyFrom(Setting);
+
+            newSetting.Users.Add(user);
+
+            SaveSetting(newSetting);
         }
 
         public User GetAdmin()
