@@ -12,6 +12,7 @@ using ObdeNix.ALPR.UserControls.Views.Common;
 using ObdeNix.ALPR.UserControls.Views.Setting;
 using ObdeNix.Common.Helpers;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
@@ -225,6 +226,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
         }
 
         private object _lockCS = new object();
+        private readonly HashSet<string> _notRecognizedTransactionIds = new HashSet<string>();
         private int _curGeneralPTZCameraId = -1;
         /// <summary>
         /// Handles only LICENSE_PLATE_RECOGNITION_RESULT messages; any other message, or a param
@@ -439,9 +441,9 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
             var visitCustomerModel = VisitCustomerViewModel.Instance
                 .UpdateVisitCustomerByTransactionId(prevVisitTransaction.TransactionId, recognitionResult);
 
-            // The same rule used when the visit was created picks the tab, so the update reaches
-            // the list that holds the entry, as long as the plate and direction agree.
-            if (IsAddToNotRecognizedTab(recognitionResult))
+            // The tab chosen when the visit was created is remembered, so the update reaches
+            // the list that holds the entry.
+            if (_notRecognizedTransactionIds.Contains(prevVisitTransaction.TransactionId.ToString()))
             {
                 _notRecognizedUserControl.UpdateVisitCustomerFromSideBar(prevVisitTransaction.TransactionId, recognitionResult, visitCustomerModel,
                 imgs.Item1, imgs.Item2);
@@ -507,6 +509,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
 
             if (IsAddToNotRecognizedTab(recognitionResult))
             {
+                _notRecognizedTransactionIds.Add(visitCustInfo.TransactionId.ToString());
                 _notRecognizedUserControl.AddVisitCustomerToSidebarAsync(recognitionResult, visitCustInfo, imgs.Item1, imgs.Item2);
             }
             else
