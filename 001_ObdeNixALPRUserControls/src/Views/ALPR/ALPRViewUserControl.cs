@@ -1129,14 +1129,17 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
         /// </summary>
         private void WaitLeaveLock()
         {
-            while (_isLocking)
+            while (true)
             {
+                lock (_lockCS)
+                {
+                    if (!_isLocking)
+                    {
+                        _isLocking = true;
+                        return;
+                    }
+                }
                 Thread.Sleep(10);
-            }
-
-            lock (_lockCS)
-            {
-                _isLocking = true;
             }
         }
 
