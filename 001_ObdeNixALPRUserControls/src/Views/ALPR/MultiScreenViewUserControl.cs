@@ -208,14 +208,18 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
                 multiScreenViewDialog.FormClosing += delegate
                 {
                     ALPRViewModel.Instance.RemoveMultiScreenView(multiScreenView);
-                    FavoriteViewViewModel.Instance.UpdateFavoriteViewScreen(favoriteView.Id, null);
+                    if (multiScreenView.FavoriteView != null)
+                        FavoriteViewViewModel.Instance.UpdateFavoriteViewScreen(multiScreenView.FavoriteView.Id, null);
                     multiScreenView.Release();
                     multiScreenViewDialog.Dispose();
                 };
             }
             else
             {
+                if (addableView.FavoriteView != null)
+                    FavoriteViewViewModel.Instance.UpdateFavoriteViewScreen(addableView.FavoriteView.Id, null);
                 addableView.UpdateFavoriteView(favoriteView);
+                FavoriteViewViewModel.Instance.UpdateFavoriteViewScreen(favoriteView.Id, screen.DeviceName);
             }
         }
 
@@ -238,12 +242,16 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
                 multiScreenViewDialog.FormClosing += delegate
                 {
                     ALPRViewModel.Instance.RemoveMultiScreenView(multiScreenView);
+                    if (multiScreenView.FavoriteView != null)
+                        FavoriteViewViewModel.Instance.UpdateFavoriteViewScreen(multiScreenView.FavoriteView.Id, null);
                     multiScreenView.Release();
                     multiScreenViewDialog.Dispose();
                 };
             }
             else
             {
+                if (addableView.FavoriteView != null)
+                    FavoriteViewViewModel.Instance.UpdateFavoriteViewScreen(addableView.FavoriteView.Id, null);
                 addableView.UpdateCameras(cameras);
             }
         }
