@@ -43,8 +43,10 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
 
             if (!canExpand)
             {
-                (this.Controls[0] as VisitCustomerItem).Clear();
+                Control evictedItem = this.Controls[0];
+                (evictedItem as VisitCustomerItem).Clear();
                 this.Controls.RemoveAt(0);
+                evictedItem.Dispose();
             }
 
             VisitCustomerItem visitCustomerItem = new VisitCustomerItem(recognitionResult, visitCustInfo);
