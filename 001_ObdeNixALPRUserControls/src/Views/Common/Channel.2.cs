@@ -1321,7 +1321,9 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
         /// </summary>
         private void DisposeRecursive(ControlCollection controls, bool isRecursive = false)
         {
-            foreach (Control control in controls)
+            Control[] items = new Control[controls.Count];
+            controls.CopyTo(items, 0);
+            foreach (Control control in items)
             {
                 if (isRecursive && control.Controls.Count > 0)
                 {
@@ -1361,6 +1363,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                     this.Controls.Clear();                    
                 }
                 disposed = true;
+                base.Dispose(_disposing);
             }
         }
 
