@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using ObdeNix.ALPR.UserControls.ViewModels.Common;
@@ -607,6 +608,10 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                 if (CameraId != -1)
                 {
                     RemoveCamera();
+                    if (_viewUserControl.HasCamera(camera.Id))
+                    {
+                        _viewUserControl.RemoveCamera(camera.Id);
+                    }
                     Global.AsyncThread(this, () => {
                         SetCameraId(camera.Id);
                         _viewUserControl.OnViewEvent(VIEW_EVENT_TYPE_ENUM.ADD_CAMERA, new ChannelCameraEventArgs(this, camera));
@@ -1372,6 +1377,16 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                 }
             }
 
+            foreach (Label lableLine in _vaShapeLines)
+            {
+                Font ownFont = lableLine.GetType() == typeof(Label) ? lableLine.Font : null;
+                lableLine.Dispose();
+                if (ownFont != null)
+                {
+                    ownFont.Dispose();
+                }
+            }
+
             _vaShapeLines.Clear();
         }
 
@@ -1656,7 +1671,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
         private bool disposed = false;
         void DisposeRecursive(Control.ControlCollection controls, bool isRecursive = false)
         {
-            foreach (Control control in controls)
+            foreach (Control control in controls.Cast<Control>().ToList())
             {
                 if(isRecursive && control.Controls.Count > 0)
                 {
@@ -1695,6 +1710,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                     Controls.Clear();
                 }
                 disposed = true;
+                base.Dispose(_disposing);
             }
         }
 
