@@ -448,9 +448,9 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                 {
                     minRow = row;
                 }
-                if (row > maxRow)
+                if (row + mainPanel.GetRowSpan(control) - 1 > maxRow)
                 {
-                    maxRow = row;
+                    maxRow = row + mainPanel.GetRowSpan(control) - 1;
                 }
 
                 var column = mainPanel.GetColumn(control);
@@ -458,9 +458,9 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                 {
                     minColumn = column;
                 }
-                if (column > maxColumn)
+                if (column + mainPanel.GetColumnSpan(control) - 1 > maxColumn)
                 {
-                    maxColumn = column;
+                    maxColumn = column + mainPanel.GetColumnSpan(control) - 1;
                 }
             }
 
