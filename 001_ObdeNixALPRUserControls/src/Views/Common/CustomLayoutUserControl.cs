@@ -470,7 +470,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
         #region MergeMenuItem
         /// <summary>
         /// Enables Merge only when at least two panels, but not all of them, are selected and
-        /// together they cover every cell of the box spanned by their top-left positions. As a side
+        /// together they cover every cell of the box spanned by their cells, spans included. As a side
         /// effect it picks the selected panel at the box's top-left corner as _startMergePanel,
         /// which the Merge handler relies on; Merge is reachable only through this check.
         /// </summary>
@@ -488,11 +488,11 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
             {
                 var row = mainPanel.GetRow(control);
                 if (row < minRow) minRow = row;
-                if (row > maxRow) maxRow = row;
+                if (row + mainPanel.GetRowSpan(control) - 1 > maxRow) maxRow = row + mainPanel.GetRowSpan(control) - 1;
 
                 var column = mainPanel.GetColumn(control);
                 if (column < minColumn) minColumn = column;
-                if (column > maxColumn) maxColumn = column;
+                if (column + mainPanel.GetColumnSpan(control) - 1 > maxColumn) maxColumn = column + mainPanel.GetColumnSpan(control) - 1;
             }
 
             for (var r = minRow; r <= maxRow; r++)
