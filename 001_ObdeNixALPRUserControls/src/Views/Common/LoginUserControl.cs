@@ -119,10 +119,16 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                     // that the attempt is in progress.
                     _dialog.SetSaveButtonText(StringResources.Find("LOGIN") + "...");
                     _dialog.SetEnableButton(DIALOG_BUTTON_ENUM.SAVE,false);
-                    var isSuccess = _loginApi(username, password);
-                    _dialog.SetEnableButton(DIALOG_BUTTON_ENUM.SAVE, true); 
-                    _dialog.SetSaveButtonText(StringResources.Find("LOGIN"));
-                    return isSuccess;
+                    try
+                    {
+                        var isSuccess = _loginApi(username, password);
+                        return isSuccess;
+                    }
+                    finally
+                    {
+                        _dialog.SetEnableButton(DIALOG_BUTTON_ENUM.SAVE, true); 
+                        _dialog.SetSaveButtonText(StringResources.Find("LOGIN"));
+                    }
                 }
                 else
                 { 
