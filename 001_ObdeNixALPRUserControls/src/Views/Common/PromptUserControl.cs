@@ -156,7 +156,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
 
             // Constructors that take no size leave both fields at -1, so no resize happens. The
             // box keeps 70 pixels of width spare, so a 400-wide dialog gives a 330-wide box.
-            if (_dialogWidth != -1 && _dialogHeight != -1)
+            if (_dialogWidth > 0 && _dialogHeight > 0)
             {
                 _dialog.UpdateSize(_dialogWidth, _dialogHeight);
                 passwordTextBox.Width = _dialogWidth-70;
