@@ -144,8 +144,9 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
             }
             else
             {
-                // A hidden item keeps its default height and is only made invisible.
+                // A hidden item gets the same height and is made invisible.
                 // ShowSideBarItem(ISideBarUserControl) later just flips Visible back.
+                sideBarControlItem.ItemContainerPanel.Height = (sideBarControlItem.SideBarUserControl.IsCollapse ? 0 : sideBarControlItem.SideBarUserControl.GetContentHeight()) + sideBarControlItem.TitleBox.Height;
                 sideBarControlItem.ItemContainerPanel.Visible = false;
             }
 
@@ -200,7 +201,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
             // recomputes it from GetContentHeight.
             foreach (var sideBarControlItem in _sideBarControls)
             {
-                if (sideBarControlItem.IsVisible == false)
+                if (sideBarControlItem.IsVisible == false || sideBarControlItem.ItemContainerPanel == null)
                     continue;
 
                 foreach (var item in sideBarControlItem.ItemContainerPanel.Controls)
@@ -311,8 +312,9 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
             {
                 if (sideBarControlItem.SideBarUserControl == sideBarUserControl)
                 {
-                    // This assumes the item is already built. Before that, TitleBox is null.
-                    sideBarControlItem.TitleBox.Text = title;
+                    // Before the item is built, TitleBox is null and the title is taken from the control when built.
+                    if (sideBarControlItem.TitleBox != null)
+                        sideBarControlItem.TitleBox.Text = title;
                     break;
                 }
             }
