@@ -162,7 +162,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
         {
             // Old tiles are disposed before they are removed. Controls.Clear alone only detaches
             // them.
-            foreach (var item in _mainContentPanel.Controls)
+            foreach (var item in _mainContentPanel.Controls.Cast<Control>().ToList())
             {
                 ((IDisposable)item).Dispose();
             }
@@ -1344,10 +1344,14 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
         }
         /// <summary>
         /// Disposing components also releases the main panel, which was created with it. The
-        /// handler added to CSWrapperClass.CatchEvent is not removed here.
+        /// handler added to CSWrapperClass.CatchEvent is removed here.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                CSWrapperClass.CatchEvent -= CSWrapperClass_CatchEvent;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
