@@ -199,7 +199,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
             // Old channel controls are disposed before the panel is cleared, and Channels is
             // emptied along with it. UnActiveChannel then runs with an empty list, which raises
             // CHANNEL_UNACTIVED.
-            foreach (var c in this._mainContentPanel.Controls)
+            foreach (var c in this._mainContentPanel.Controls.Cast<Control>().ToList())
             {
                 ((Control)c).Dispose();
             }
@@ -1017,14 +1017,20 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                     _mainContentPanel.ColumnStyles[11].Width = 8.333333f;
                     break;
 
-                // Custom layouts are restored to equal percent shares, 100 / TotalRow and 100 /
-                // TotalColumn.
+                // Custom layouts are restored to the sizes they were built with: the parking header
+                // and fixed rows get their pixel heights, other rows 100 / TotalRow, and columns
+                // 100 / TotalColumn.
                 case DIVISION_ENUM.NONE:
                     if (FavoriteView != null && FavoriteView.Layout != null)
                     {
                         for (int i = 0; i < FavoriteView.Layout.TotalRow; i++)
                         {
-                            _mainContentPanel.RowStyles[i].Height = (100f / FavoriteView.Layout.TotalRow);
+                            if (FavoriteView.IsParking && i == 0)
+                                _mainContentPanel.RowStyles[i].Height = 40;
+                            else if (FavoriteView.IsParking && FavoriteView.RowHeights != null && FavoriteView.RowHeights.ContainsKey(i))
+                                _mainContentPanel.RowStyles[i].Height = FavoriteView.RowHeights[i];
+                            else
+                                _mainContentPanel.RowStyles[i].Height = (100f / FavoriteView.Layout.TotalRow);
                         }
                         for (int i = 0; i < FavoriteView.Layout.TotalColumn; i++)
                         {
@@ -1465,13 +1471,13 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
             var channelControl = this.FindParkingChannelByParkingId(parkingId);
             if (channelControl == null)
                 return;
-            // Position, spans and list index must be read before the control is disposed and
+            // Position, spans and channel index must be read before the control is disposed and
             // removed from the panel, because afterwards the panel no longer knows them.
             var col = _mainContentPanel.GetColumn(channelControl);
             var row = _mainContentPanel.GetRow(channelControl);
             var colSpan = _mainContentPanel.GetColumnSpan(channelControl);
             var rowSpan = _mainContentPanel.GetRowSpan(channelControl);
-            var channelIndex = Channels.FindIndex(x => x == channelControl);
+            var channelIndex = channelControl.ChannelIndex;
             var cameraId = channelControl.CameraId;
             if (channelControl.CameraId != -1)
                 channelControl.CameraId = -1;
@@ -1505,6 +1511,8 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                CSWrapperClass.CatchEvent -= CSWrapperClass_CatchEvent;
             if (disposing && components != null)
             {
                 components.Dispose();
