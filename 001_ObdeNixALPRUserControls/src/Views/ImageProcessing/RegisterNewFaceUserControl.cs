@@ -102,7 +102,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ImageProcessing
             // Local (non-Guid) faces already picked are read from the panel before it is cleared,
             // so switching customer keeps them and only the stored faces are replaced.
             List<string> ignoreUrls = this.GetIgnoreFaceUrl();
-            foreach (var ctl in faceListContainerPanel.Controls)
+            foreach (var ctl in faceListContainerPanel.Controls.Cast<Control>().ToList())
             {
                 if (ctl is UploadFaceButton)
                 {
@@ -213,22 +213,23 @@ namespace ObdeNix.ALPR.UserControls.Views.ImageProcessing
         }
 
         /// <summary>
-        /// async void: the faces are loaded off the UI wait and the panel rebuilt after. A fast
-        /// second selection can start a second load while the first is still running.
+        /// async void: the faces are loaded off the UI wait and the panel rebuilt after. A load whose
+        /// customer is no longer the selected one is dropped, so a fast second selection wins.
         /// </summary>
         private async void handleCustomerCodeChanged()
         {
-            //Clear image
-            foreach (var ctl in faceListContainerPanel.Controls)
+            //Clear stored faces and the picker; local faces stay so InitializeUploadFace carries them over
+            string subjectId = _selectedSubjectId;
+            foreach (var ctl in faceListContainerPanel.Controls.OfType<UploadFaceButton>().ToList())
             {
-                if (ctl is UploadFaceButton)
+                if (ctl.FaceImage == null || Guid.TryParse(ctl.FaceImage.Split('_')[0], out Guid imageId))
                 {
-                    (ctl as UploadFaceButton).Dispose();
+                    faceListContainerPanel.Controls.Remove(ctl);
+                    ctl.Dispose();
                 }
             }
-            faceListContainerPanel.Controls.Clear();
 
-            // A loading label stands in the cleared panel until the stored faces arrive.
+            // A loading label stands in the panel until the stored faces arrive.
             Label l = new Label();
             l.Text = StringResources.Find("LOADING_DATA");
             l.AutoSize = true;
@@ -237,7 +238,8 @@ namespace ObdeNix.ALPR.UserControls.Views.ImageProcessing
             faceListContainerPanel.Controls.Add(l);
             // Stored faces come back as identifiers; they are listed first, before the
             // carried-over local faces.
-            var faces = await FaceRecognitionService.Instance.GetSubjectFacesAsync(_selectedSubjectId);
+            var faces = await FaceRecognitionService.Instance.GetSubjectFacesAsync(subjectId);
+            if (subjectId != _selectedSubjectId) return;
             InitializeUploadFace(faces);
         }
 
