@@ -1047,14 +1047,16 @@ namespace ObdeNix.ALPR.UserControls.Views.Parking
                 }
 
                 //Find max position
-                if (rowIdx > maxRowIdx)
+                int endRowIdx = rowIdx + ctrModel.RowSpan - 1;
+                int endColIdx = colIdx + ctrModel.ColSpan - 1;
+                if (endRowIdx > maxRowIdx)
                 {
-                    maxRowIdx = rowIdx;
-                    maxColIdx = colIdx;
+                    maxRowIdx = endRowIdx;
+                    maxColIdx = endColIdx;
                 }
-                else if (rowIdx == maxRowIdx && colIdx > maxColIdx)
+                else if (endRowIdx == maxRowIdx && endColIdx > maxColIdx)
                 {
-                    maxColIdx = colIdx;
+                    maxColIdx = endColIdx;
                 }
             }
 
@@ -1291,7 +1293,9 @@ namespace ObdeNix.ALPR.UserControls.Views.Parking
                 return;
             }
 
+            _selectedControl.Tag = controlModel;
             _selectedControl.Controls.Add(control);
+            _selectedControl = control;
 
             // The copy can be pasted only once.
             _copyControlModel = null;
@@ -1352,6 +1356,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Parking
             _rowIndexes.Clear();
             _columnIndexes.Clear();
             _selectedControl = null;
+            _selectedControls.Clear();
             _infoGrid.Controls.Clear();
             _infoGrid.RowStyles.Clear();
             _infoGrid.ColumnStyles.Clear();
