@@ -1093,16 +1093,19 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
                     _client = new WebClient();
                     if (APIAndServerSettingViewModel.Instance.Setting.CreateProxy() != null)
                         _client.Proxy = (IWebProxy)APIAndServerSettingViewModel.Instance.Setting.CreateProxy();
+                    Exception downloadError = null;
+                    ManualResetEventSlim completed = new ManualResetEventSlim(false);
+                    _client.DownloadFileCompleted += (s, e) => { downloadError = e.Error; completed.Set(); };
                     _client.DownloadFileAsync(new Uri(downloadUrl), outputPath);
-                    Thread.Sleep(2000);
-                    // Content-Length is read two seconds after the async download starts, so the
-                    // headers must have arrived by then. int.Parse limits the size to
-                    // int.MaxValue, and a missing header throws, which disposes the client and
-                    // rethrows to the caller.
-                    long fileSize = int.Parse(_client.ResponseHeaders.Get("Content-Length"));
+                    while (_client.ResponseHeaders == null && _client.IsBusy)
+                        Thread.Sleep(100);
+                    // Content-Length is read once the headers have arrived. A missing header
+                    // throws, which disposes the client and rethrows to the caller.
+                    long fileSize = _client.ResponseHeaders == null ? 0 : long.Parse(_client.ResponseHeaders.Get("Content-Length"));
 
                     // This blocks the calling export thread until the WebClient finishes or Cancel
-                    // calls CancelAsync. Either way the loop exits and reports 100.
+                    // calls CancelAsync. The loop then exits and reports 100 unless the download
+                    // failed.
                     while (_client.IsBusy)
                     {
                         FileInfo fi = new FileInfo(outputPath);
@@ -1117,6 +1120,9 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
                         }
                         Thread.Sleep(500);
                     }
+                    completed.Wait();
+                    if (downloadError != null)
+                        throw downloadError;
                     ProgressChanged(100);
                     _client.Dispose();
                 }
