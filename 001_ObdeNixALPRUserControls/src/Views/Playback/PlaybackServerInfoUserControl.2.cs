@@ -141,7 +141,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
         {
             // This assumes DataSource holds a List of ComboboxItem<string>; a value with no match
             // gives -1, which clears the selection.
-            return (localNetworkDriveCombobox.DataSource as System.Collections.Generic.List<Models.ComboboxItem<string>>).FindIndex(x => x.Value == name);
+            return (localNetworkDriveCombobox.DataSource as System.Collections.Generic.List<Models.ComboboxItem<string>>).FindIndex(x => x.Value == name || (x.Value != null && name != null && x.Value.TrimEnd(':') == name.TrimEnd(':')));
         }
 
 
