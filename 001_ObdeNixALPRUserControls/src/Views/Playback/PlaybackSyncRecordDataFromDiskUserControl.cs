@@ -233,6 +233,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
                 // With no files found, 0/0 takes the "done" branch of the progress update, so no
                 // division by zero occurs.
                 UpdateSyncingProgress(0, 0);
+                SyncDone();
                 return;
             }
 
