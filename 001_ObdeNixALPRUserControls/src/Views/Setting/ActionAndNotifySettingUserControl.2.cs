@@ -133,16 +133,15 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
 
         private ActionAndNotifySetting GetInfoFromControls()
         {
-            // MailPort falls back to 465 when the port text does not parse, which also covers the
-            // placeholder text left in the box.
+            // MailPort falls back to 465 when the port text does not parse or is empty.
             return new ActionAndNotifySetting
             {
-                MailServer = this.mailServerAddressTextBox.Text.Trim(),
-                MailPort = Utils.ParseInt(this.mailServerPortTextBox.Text, 465),
-                MailUserName = this.mailUserNameTextBox.Text,
-                MailPassword = this.mailPasswordTextBox.Text,
-                MailFrom = this.mailFromTextBox.Text,
-                MailSenderName = this.mailSenderNameTextBox.Text,
+                MailServer = this.mailServerAddressTextBox.GetText().Trim(),
+                MailPort = Utils.ParseInt(this.mailServerPortTextBox.GetText(), 465),
+                MailUserName = this.mailUserNameTextBox.GetText(),
+                MailPassword = this.mailPasswordTextBox.GetText(),
+                MailFrom = this.mailFromTextBox.GetText(),
+                MailSenderName = this.mailSenderNameTextBox.GetText(),
 
                 CheckInEmails = ActionAndNotifySettingViewModel.Instance.ConvertStringToEmails(this.checkInEmailListTextBox.Text.Trim()),
                 CheckInEmailCustomerTypes = this.GetSelectedCustomerTypesStringFormat(this.checkInEmailCustomerTypeCombobox),
@@ -350,13 +349,12 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
                 // Default language
                 SpeakLanguageCombobox_SelectedIndexChanged(null, EventArgs.Empty);
 
-                mailFromTextBox.SetPlaceHolder();
-                mailSenderNameTextBox.SetPlaceHolder();
-                mailUserNameTextBox.SetPlaceHolder();
-                mailPasswordTextBox.SetPlaceHolder();
-
-                mailServerAddressTextBox.SetPlaceHolder();
-                mailServerPortTextBox.SetPlaceHolder();
+                foreach (var box in new[] { mailFromTextBox, mailSenderNameTextBox, mailUserNameTextBox, mailPasswordTextBox, mailServerAddressTextBox, mailServerPortTextBox })
+                {
+                    // A stored value is kept; only an empty box shows its placeholder.
+                    if (box.Text.Length == 0)
+                        box.SetPlaceHolder();
+                }
 
                 this.isInit = true;
             }
