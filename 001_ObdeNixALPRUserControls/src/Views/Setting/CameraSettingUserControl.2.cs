@@ -1077,7 +1077,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
             // them.
             if (this._settingUseVAFromAnotherServerUserControl != null && this._settingUseVAFromAnotherServerUserControl.AnotherServerVASetting != null)
                 cam.VASetting.anotherServerVASetting.CopyFrom(this._settingUseVAFromAnotherServerUserControl.AnotherServerVASetting);
-            else if (this._selectedCameraId != -1)
+            else if (this._selectedCameraId != -1 && this._inAddCameraMode == false)
             {
                 Camera dbCam = CameraSettingViewModel.Instance.FindCameraById(this._selectedCameraId);
                 if (dbCam != null)
