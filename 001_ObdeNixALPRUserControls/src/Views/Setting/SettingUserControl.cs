@@ -292,7 +292,10 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
             // The active page saves first, then every other kept page that has SaveChangedOnClose.
             if (userControlOpened != null && userControlOpened is ISettingFooterToolbarAction settingContentUserControl)
             {
-                settingContentUserControl.SaveClicked();
+                if (!settingContentUserControl.SaveClicked())
+                {
+                    return false;
+                }
             }
 
             foreach (Control control in this.mainContentPanel.Controls)
