@@ -225,7 +225,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting {
         private void ShowErrorMessage(string errorMsg) {
             // remove unnecessary url for user
             string baseUrlRemove1 = ApiUrl.Substring(8, ApiUrl.Length - 18);
-            CustomMessageBox.Error(errorMsg.Replace(ApiUrl, "").Replace(baseUrlRemove1, ""));
+            CustomMessageBox.Error((errorMsg ?? string.Empty).Replace(ApiUrl, "").Replace(baseUrlRemove1, ""));
         }
 
         /// <summary>
