@@ -26,13 +26,14 @@ namespace ObdeNix.ALPR.UserControls.Views.VisitCustomer
             // With autoStart on, playback begins as soon as URL is assigned, without a Play call.
             axWindowsMediaPlayer1.settings.autoStart = true;
             // Loading is deferred to the player's Enter event, so nothing is fetched until the
-            // control receives focus. The URL is assigned again on every later Enter.
+            // control receives focus. The URL is assigned only on the first Enter.
             axWindowsMediaPlayer1.Enter += AxWindowsMediaPlayer1_Enter;
             _title = title;
         }
 
         private void AxWindowsMediaPlayer1_Enter(object sender, EventArgs e)
         {
+            axWindowsMediaPlayer1.Enter -= AxWindowsMediaPlayer1_Enter;
             axWindowsMediaPlayer1.URL = WebServerHelper.GetAbsoluteFilePath(_videoFileName);
         }
 
