@@ -220,7 +220,7 @@ namespace ObdeNix.ALPR.UserControls.Views.VisitCustomer
             // first search is not narrowed by them.
             cameraCombobox.SelectedItems = cameras;
             
-            var resultIndex = directionCombobox.SelectedIndex;
+            var resultIndex = resultCombobox.SelectedIndex;
             // The result list gets a callback and the current percent. When the percent value in
             // that list changes, the callback stores it for the next search.
             resultCombobox.DataSource = VisitCustomerViewModel.Instance.GetDirectedResults(HandleNotFoundPlateConfValueChanged, _notFoundPlateConfPercent);
@@ -1009,8 +1009,9 @@ namespace ObdeNix.ALPR.UserControls.Views.VisitCustomer
         {
             fullImg2Pic.ImagePath = null;
             plateImg2Pic.ImagePath = null;
-            // All slots except the full image are cleared before the face image is loaded, so
-            // nothing from the previously selected row remains.
+            // All slots are cleared before the full and face images are loaded, so nothing from
+            // the previously selected row remains.
+            fullImg1Pic.ImagePath = null;
             plateImg1Pic.ImagePath = null;
 
             if (imageProcessing.ImageProcessingModel.FullImg != null)
