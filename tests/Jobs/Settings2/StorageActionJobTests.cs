@@ -240,6 +240,8 @@ namespace Tests.Jobs.Settings2
             var viewModel = ActionAndNotifySettingViewModel.Instance;
             var old = new ActionAndNotifySetting();
             old.CopyFrom(viewModel.Setting);
+            viewModel.Setting.MailUserName = "gate-user";
+            viewModel.Setting.MailSenderName = "";
             var page = new ActionAndNotifySettingUserControl();
             using (var server = new PlateApiListener())
             {
@@ -257,6 +259,9 @@ namespace Tests.Jobs.Settings2
                     Assert.True(page.SaveClicked(), SettingsKit.TakeNotifications());
                     var saved = LocalConfigurationHelper.LoadConfigurationData<ActionAndNotifySetting>(LocalConfigurationHelper.ActionAndNotifyConfigFileName, true);
                     Assert.Equal("smtp.gate.test", saved.MailServer);
+                    // A stored mail value stays, and an empty box does not store its placeholder.
+                    Assert.Equal("gate-user", saved.MailUserName);
+                    Assert.Equal("", saved.MailSenderName);
                     Assert.Equal("a@gate.test,b@gate.test", saved.CheckInEmails);
                     Assert.True(saved.EnableSpeakFromAnotherServer);
 

@@ -173,12 +173,12 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
         {
             ActionAndNotifySetting setting = new ActionAndNotifySetting();
 
-            setting.MailServer = mailServerAddressTextBox.Text.Trim();
-            setting.MailPort = Utils.ParseInt(mailServerPortTextBox.Text, 465);
-            setting.MailUserName = mailUserNameTextBox.Text;
-            setting.MailPassword = mailPasswordTextBox.Text;
-            setting.MailFrom = mailFromTextBox.Text;
-            setting.MailSenderName = mailSenderNameTextBox.Text;
+            setting.MailServer = mailServerAddressTextBox.GetText().Trim();
+            setting.MailPort = Utils.ParseInt(mailServerPortTextBox.GetText(), 465);
+            setting.MailUserName = mailUserNameTextBox.GetText();
+            setting.MailPassword = mailPasswordTextBox.GetText();
+            setting.MailFrom = mailFromTextBox.GetText();
+            setting.MailSenderName = mailSenderNameTextBox.GetText();
 
             setting.CheckInEmails = ActionAndNotifySettingViewModel.Instance.ConvertStringToEmails(checkInEmailListTextBox.Text.Trim());
             setting.CheckInEmailCustomerTypes = GetSelectedCustomerTypesStringFormat(checkInEmailCustomerTypeCombobox);
@@ -429,12 +429,12 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
             {
                 testSpeakContentTextBox.Text = ".";
                 SpeakLanguageCombobox_SelectedIndexChanged(null, EventArgs.Empty);
-                mailFromTextBox.SetPlaceHolder();
-                mailSenderNameTextBox.SetPlaceHolder();
-                mailUserNameTextBox.SetPlaceHolder();
-                mailPasswordTextBox.SetPlaceHolder();
-                mailServerAddressTextBox.SetPlaceHolder();
-                mailServerPortTextBox.SetPlaceHolder();
+                foreach (var box in new[] { mailFromTextBox, mailSenderNameTextBox, mailUserNameTextBox, mailPasswordTextBox, mailServerAddressTextBox, mailServerPortTextBox })
+                {
+                    // A stored value is kept; only an empty box shows its placeholder.
+                    if (box.Text.Length == 0)
+                        box.SetPlaceHolder();
+                }
                 isInit = true;
             }           
 
