@@ -151,7 +151,7 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            ControlPaint.DrawBorder(e.Graphics, e.ClipRectangle, StyleManager.CurrentStyle.ControlBorderColor.Color, ButtonBorderStyle.Solid);
+            ControlPaint.DrawBorder(e.Graphics, ClientRectangle, StyleManager.CurrentStyle.ControlBorderColor.Color, ButtonBorderStyle.Solid);
         }
 
         protected override void OnSizeChanged(EventArgs e)

@@ -175,10 +175,9 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
             //draw default
             e.Graphics.Clear(BackColor);
 
-            // The frame is measured from e.ClipRectangle, not from Width and Height, so it matches
-            // the control only when the whole client area is repainted; the -1 keeps the right and
-            // bottom edges inside the bitmap.
-            e.Graphics.DrawRectangle(BorderColor, e.ClipRectangle.Left + BorderPadding, e.ClipRectangle.Top + BorderPadding, e.ClipRectangle.Width - BorderPadding * 2 - 1, e.ClipRectangle.Height - BorderPadding * 2 - 1);
+            // The frame is measured from the whole client area, so it matches the control for any
+            // repainted area; the -1 keeps the right and bottom edges inside the bitmap.
+            e.Graphics.DrawRectangle(BorderColor, ClientRectangle.Left + BorderPadding, ClientRectangle.Top + BorderPadding, ClientRectangle.Width - BorderPadding * 2 - 1, ClientRectangle.Height - BorderPadding * 2 - 1);
 
             // Centres use Width - 1 so the line sits on the middle pixel; with Width 101 the
             // centre column is 50.
@@ -186,8 +185,8 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
             float rowCenter = (Height - 1) / 2f;
             // Ends of lines stop at the inner frame edge; with Height 100 and padding 4, bottom is
             // 95.
-            int bottom = e.ClipRectangle.Height - BorderPadding - 1;
-            int right = e.ClipRectangle.Width - BorderPadding - 1;
+            int bottom = ClientRectangle.Height - BorderPadding - 1;
+            int right = ClientRectangle.Width - BorderPadding - 1;
 
             switch (Division)
             {

@@ -240,9 +240,9 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
             if (this.Selected == true)
             {
 
-                // The outline is sized from e.ClipRectangle. The -1 keeps the right and bottom pen
+                // The outline is sized from the client area. The -1 keeps the right and bottom pen
                 // strokes inside the painted area.
-                using (GraphicsPath path = RoundedRect(new Rectangle(e.ClipRectangle.Left, e.ClipRectangle.Top, (this.IconSize > 0 ? this.IconSize - 1 : e.ClipRectangle.Width - 1), (this.IconSize > 0 ? this.IconSize - 1 : e.ClipRectangle.Height - 1)), 3))
+                using (GraphicsPath path = RoundedRect(new Rectangle(ClientRectangle.Left, ClientRectangle.Top, (this.IconSize > 0 ? this.IconSize - 1 : ClientRectangle.Width - 1), (this.IconSize > 0 ? this.IconSize - 1 : ClientRectangle.Height - 1)), 3))
                 {
                     e.Graphics.DrawPath(Pens.LightCoral, path);
                 }
@@ -255,8 +255,8 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
                 {
                     // The outline is widened to cover the MarginIcon shift. For example, IconSize
                     // 24 and MarginIcon 2 give a 27x27 outline starting 2 px right.
-                    using (GraphicsPath path = RoundedRect(new Rectangle(e.ClipRectangle.Left + MarginIcon, e.ClipRectangle.Top,
-                        (this.IconSize > 0 ? this.IconSize - 1 : e.ClipRectangle.Width - 1) + MarginIcon * 2, (this.IconSize > 0 ? this.IconSize - 1 : e.ClipRectangle.Height - 1)+ MarginIcon * 2), 3
+                    using (GraphicsPath path = RoundedRect(new Rectangle(ClientRectangle.Left + MarginIcon, ClientRectangle.Top,
+                        (this.IconSize > 0 ? this.IconSize - 1 : ClientRectangle.Width - 1) + MarginIcon * 2, (this.IconSize > 0 ? this.IconSize - 1 : ClientRectangle.Height - 1)+ MarginIcon * 2), 3
                         ))
                     {
                         e.Graphics.DrawPath(Pens.LightGreen, path);

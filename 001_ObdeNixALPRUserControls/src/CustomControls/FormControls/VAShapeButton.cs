@@ -81,13 +81,13 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
                 case VA_SHAPE_TYPE_ENUM.Polygon:
                     Brush polygonBrush = new SolidBrush(!Enabled ? Color.Gray : !IsActived ? Color.Blue : Color.Green);
 
-                    // The positions mix fixed pixels with sizes from e.ClipRectangle rather than
-                    // Width and Height, and the last point repeats the first.
+                    // The positions mix fixed pixels with sizes from the client area, and the last
+                    // point repeats the first.
                     Point[] points = {
                         new Point(18, 2),
-                        new Point(e.ClipRectangle.Width-10, 10),
-                        new Point(e.ClipRectangle.Width/2+12, e.ClipRectangle.Height-10),
-                        new Point(10, e.ClipRectangle.Height-3),
+                        new Point(ClientRectangle.Width-10, 10),
+                        new Point(ClientRectangle.Width/2+12, ClientRectangle.Height-10),
+                        new Point(10, ClientRectangle.Height-3),
                         new Point(18, 2)
                     };
                     e.Graphics.FillPolygon(polygonBrush, points);
@@ -96,13 +96,13 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
                 case VA_SHAPE_TYPE_ENUM.Vector:
                     SolidBrush vectorBrush = new SolidBrush(!Enabled ? Color.Gray : !IsActived ? Color.Blue : Color.Green);
                     Pen pen2 = new Pen(vectorBrush.Color, 2);
-                    e.Graphics.DrawLine(pen2, padding, e.ClipRectangle.Height / 2 - 1, e.ClipRectangle.Width - padding*2, e.ClipRectangle.Height / 2 - 1);
-                    e.Graphics.DrawLine(pen2, e.ClipRectangle.Width / 2 + 3, 2, e.ClipRectangle.Width / 2 - 7, e.ClipRectangle.Height - padding);
+                    e.Graphics.DrawLine(pen2, padding, ClientRectangle.Height / 2 - 1, ClientRectangle.Width - padding*2, ClientRectangle.Height / 2 - 1);
+                    e.Graphics.DrawLine(pen2, ClientRectangle.Width / 2 + 3, 2, ClientRectangle.Width / 2 - 7, ClientRectangle.Height - padding);
                     // Arrowhead at the right end; at 40 x 20 its corners are (28, 3), (35, 8) and
                     // (28, 14).
-                    Point p1 = new Point(e.ClipRectangle.Width - 12, e.ClipRectangle.Height / 2 - 7);
-                    Point p2 = new Point(e.ClipRectangle.Width-5, e.ClipRectangle.Height / 2 - 2);
-                    Point p3 = new Point(e.ClipRectangle.Width - 12, e.ClipRectangle.Height / 2 + 4);
+                    Point p1 = new Point(ClientRectangle.Width - 12, ClientRectangle.Height / 2 - 7);
+                    Point p2 = new Point(ClientRectangle.Width-5, ClientRectangle.Height / 2 - 2);
+                    Point p3 = new Point(ClientRectangle.Width - 12, ClientRectangle.Height / 2 + 4);
                     Point[] points2 = {
                         p1,p2, p3
                     };
