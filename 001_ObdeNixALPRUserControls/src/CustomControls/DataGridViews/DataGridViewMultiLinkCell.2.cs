@@ -36,10 +36,9 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.DataGridViews
         public bool IsMouseEnter = false;
 
         /// <summary>
-        /// Keyed by row index and shared by every cell of this type in every grid, so two grids
-        /// with the same row index overwrite each other's link positions.
+        /// Kept per cell instance and keyed by row index.
         /// </summary>
-        private static Dictionary<int, MouseOverInfo> mouseOverInfoDict = new Dictionary<int, MouseOverInfo>();
+        private Dictionary<int, MouseOverInfo> mouseOverInfoDict = new Dictionary<int, MouseOverInfo>();
 
         /// <summary>
         /// Single links are distinct bits so they can be combined; EDIT_REMOVE is 2|4 = 6,
