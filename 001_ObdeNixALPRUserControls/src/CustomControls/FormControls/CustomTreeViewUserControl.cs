@@ -210,9 +210,17 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
 
             if (_title2 != null)
             {
-                // Each non-null Title2 makes a new TreeView2, replacing the old reference; it is
-                // not added to the content panel here.
+                // Each non-null Title2 makes a new TreeView2; once loaded, it replaces the old one
+                // in the content panel.
+                if (_initialized && TreeView2 != null)
+                    mainContentPanel.Controls.Remove(TreeView2);
                 InitTreeView2();
+                if (_initialized)
+                {
+                    mainContentPanel.Controls.Add(TreeView2);
+                    if (_activedIndex == 1)
+                        TreeView2.BringToFront();
+                }
             }
         }
 

@@ -202,7 +202,6 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
 
                 IsCollapse = !IsCollapse;
                 this.Invalidate();
-                SizeStateChanged?.Invoke(this, IsCollapse);
             }
         }
 
