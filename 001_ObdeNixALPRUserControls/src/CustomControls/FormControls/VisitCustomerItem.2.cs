@@ -113,8 +113,8 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
             _plateImage = plateImg;
         }
         /// <summary>
-        /// This disposes the tracked images and whatever the PictureBoxes hold. Neither the fields
-        /// nor the PictureBox.Image properties are set to null afterwards.
+        /// This disposes the tracked images and whatever the PictureBoxes hold, then sets the
+        /// fields and the PictureBox.Image properties to null.
         /// </summary>
         public void Clear()
         {
@@ -134,6 +134,10 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
             {
                 plateImage.Image.Dispose();
             }
+            carImage.Image = null;
+            plateImage.Image = null;
+            _fullImage = null;
+            _plateImage = null;
         }
         private void UpdateWhenLangChanged()
         {
