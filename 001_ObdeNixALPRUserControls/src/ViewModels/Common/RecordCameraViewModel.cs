@@ -406,7 +406,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Common
             foreach (TimeRecordModel timeRecord in timeRecords)
             {
                 DateTime startTimeRecord = new DateTime(timeRecord.TimeStart.Year, timeRecord.TimeStart.Month, timeRecord.TimeStart.Day, timeRecord.TimeStart.Hour, timeRecord.TimeStart.Minute, 0);
-                DateTime endTimeRecord = new DateTime(timeRecord.TimeEnd.Year, timeRecord.TimeEnd.Month, timeRecord.TimeStart.Day, timeRecord.TimeEnd.Hour, timeRecord.TimeEnd.Minute, 0);
+                DateTime endTimeRecord = new DateTime(timeRecord.TimeEnd.Year, timeRecord.TimeEnd.Month, timeRecord.TimeEnd.Day, timeRecord.TimeEnd.Hour, timeRecord.TimeEnd.Minute, 0);
                 // Both ends are truncated to the minute and the loop includes both, so
                 // 10:00:30–10:02:10 visits 10:00, 10:01 and 10:02.
                 for (DateTime d = startTimeRecord; d <= endTimeRecord; d = d.AddMinutes(1))
