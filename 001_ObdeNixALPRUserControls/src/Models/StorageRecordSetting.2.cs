@@ -82,8 +82,8 @@ namespace ObdeNix.ALPR.UserControls.Models
             StorageLocalRecordDataMinCapacity = src.StorageLocalRecordDataMinCapacity;
             IsRecordLocalStorage = src.IsRecordLocalStorage;
 
-            StorageLocalImageDataPartitions = src.StorageLocalImageDataPartitions;
-            StorageLocalRecordDataPartitions = src.StorageLocalRecordDataPartitions;
+            StorageLocalImageDataPartitions = src.StorageLocalImageDataPartitions == null ? null : new List<string>(src.StorageLocalImageDataPartitions);
+            StorageLocalRecordDataPartitions = src.StorageLocalRecordDataPartitions == null ? null : new List<string>(src.StorageLocalRecordDataPartitions);
             
             StorageNetWorkAddress = src.StorageNetWorkAddress;
             StorageNetWorkUsername = src.StorageNetWorkUsername;
