@@ -105,6 +105,8 @@ namespace Tests.Jobs.Plates
             };
             camera.VASetting.EnablePlateDetect = true;
             CameraSettingViewModel.Instance.InsertCamera(camera);
+            // The check-out URL is the camera's own, though a space stands before the comma after it.
+            camera.ApiSetting.CheckOutAPIs = _api.Url + "checkout[" + camera.Id + "] ," + _api.Url + "elsewhere[99]";
             var view = ALPRViewModel.Instance.GetViewUserControl();
             var hidden = new Camera { CameraName = "hidden-cam", CameraType = CAMERA_TYPE_ENUM.FILE, IpDomain = Path.Combine(_dir, "hidden"), IsEnableSendCameraApi = true, ApiSetting = new APIAndServerSetting { CheckInAPIs = _api.Url + "hidden", MinConfidenceCheckInAPI = 50 } };
             try

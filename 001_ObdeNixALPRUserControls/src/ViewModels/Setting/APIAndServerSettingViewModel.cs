@@ -225,7 +225,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 if (url.Contains("[") && url.Trim().EndsWith("]"))
                 {
                     var index = url.LastIndexOf("[");
-                    var cameraId = url.Substring(index + 1);
+                    var cameraId = url.Substring(index + 1).Trim();
                     cameraId = "-" + cameraId.Substring(0, cameraId.Length - 1).Replace(" ", "") + "-";
                     var url1 = url.Substring(0, index).Trim();
                     if (ObdeNix.Common.Helpers.Utils.IsUrl(url1))
