@@ -40,6 +40,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
         /// through WaitLeaveLock and the finally blocks in CSWrapperClass_CatchEvent.
         /// </summary>
         private object _lockCS = new object();
+        private readonly HashSet<string> _notRecognizedTransactionIds = new HashSet<string>();
         private bool _isLocking = false;
 
         /// <summary>
@@ -420,6 +421,7 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
 
             if (IsAddToNotRecognizedTab(recognitionResult))
             {
+                _notRecognizedTransactionIds.Add(visitCustInfo.TransactionId);
                 _notRecognizedUserControl.AddVisitCustomerToSidebarAsync(recognitionResult, visitCustInfo, imgs.Item1, imgs.Item2);
             }
             else
@@ -493,7 +495,9 @@ namespace ObdeNix.ALPR.UserControls.Views.ALPR
 
             VisitCustomerViewModel.Instance.UpdateVisitCustomerByTransaction(visitCustInfo, recognitionResult);
 
-            if (IsAddToNotRecognizedTab(recognitionResult))
+            // The tab chosen when the visit was created is remembered, so the update reaches the
+            // list that holds the entry.
+            if (_notRecognizedTransactionIds.Contains(prevResult.TransactionId))
             {
                 _notRecognizedUserControl.UpdateVisitCustomerFromSideBar(
                     prevResult.TransactionId, 
