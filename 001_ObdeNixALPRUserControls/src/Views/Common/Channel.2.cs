@@ -1147,7 +1147,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
 
         private void ClearVAShapes()
         {
-            // Labels are removed from the panel, not disposed. The list is emptied either way.
+            // Labels are removed from the panel and disposed. The list is emptied either way.
             if (_vaShapeLines != null && _vaShapeLines.Count>0)
             {
                 if (_cameraPanel != null)
@@ -1156,6 +1156,10 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                     {
                         _cameraPanel.Controls.Remove(line);
                     }
+                }
+                foreach (VAShapeLineLable line in _vaShapeLines)
+                {
+                    line.Dispose();
                 }
                 _vaShapeLines.Clear();
             }
