@@ -146,18 +146,18 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
             pbServerAddressTextBox.Text = _playbackServer.ServerWebAddress;
             pbUsernameTextBox.Text = _playbackServer.Username;
             pbPasswordTextBox.Text = _playbackServer.Password;
-            // If no list entry matches the stored drive name exactly, this is -1 and no drive is
-            // selected.
+            // If no list entry matches the stored drive name, this is -1 and no drive is selected.
             localNetworkDriveCombobox.SelectedIndex = FindNetworkDriveIndex(_playbackServer.LocalDriveName);
             useProxyCheckBox.Checked = _playbackServer.UseProxy;
         }
         /// <summary>
-        /// Returns -1 when no item's Value equals the name. DataSource must be a
+        /// Returns -1 when no item's Value equals the name; a stored "X:" also matches the value
+        /// "X". DataSource must be a
         /// List&lt;ComboboxItem&lt;string&gt;&gt;, or the cast yields null and FindIndex throws.
         /// </summary>
         private int FindNetworkDriveIndex(string name)
         {
-            return (localNetworkDriveCombobox.DataSource as List<ComboboxItem<string>>).FindIndex(x => x.Value == name);
+            return (localNetworkDriveCombobox.DataSource as List<ComboboxItem<string>>).FindIndex(x => x.Value == name || (x.Value != null && name != null && x.Value.TrimEnd(':') == name.TrimEnd(':')));
         }
         #endregion
 
