@@ -1662,13 +1662,13 @@ namespace ObdeNix.ALPR.UserControls.Views.Setting
 			cam.VASetting.UseLocalVA = useLocalVARadioButton.Checked;
 			cam.VASetting.CameraVAFTPUserName = cameraVAFTPUserNameTextBox.Text.Trim();
 
-			// A result from the another-server dialog wins. Otherwise the stored camera's setting
-			// is copied, and VAIndex is carried over only in that case.
+			// A result from the another-server dialog wins. Otherwise an edited camera keeps its
+			// stored setting and VAIndex; a new camera takes neither from the camera selected before.
 			if (_settingUseVAFromAnotherServerUserControl != null && _settingUseVAFromAnotherServerUserControl.AnotherServerVASetting != null)
 			{
 				cam.VASetting.anotherServerVASetting.CopyFrom(_settingUseVAFromAnotherServerUserControl.AnotherServerVASetting);
 			}
-			else if (_selectedCameraId != -1)
+			else if (_selectedCameraId != -1 && !_inAddCameraMode)
 			{
 				Camera bc = CameraSettingViewModel.Instance.FindCameraById(_selectedCameraId);
 				if (bc != null)
