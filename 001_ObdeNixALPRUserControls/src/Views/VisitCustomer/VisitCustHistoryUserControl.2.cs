@@ -814,7 +814,7 @@ namespace ObdeNix.ALPR.UserControls.Views.VisitCustomer
             // state. The customer types below follow the same rule.
             cameraCombobox.SelectedItems = cameraComboboxItems;
 
-            tempSelectedIndex = directionCombobox.SelectedIndex;
+            tempSelectedIndex = resultCombobox.SelectedIndex;
             resultCombobox.DataSource = ViewModels.VisitCustomer.VisitCustomerViewModel.Instance.GetDirectedResults();
             resultCombobox.SelectedIndex = tempSelectedIndex == -1 ? 0 : tempSelectedIndex;
 
