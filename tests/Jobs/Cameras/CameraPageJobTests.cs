@@ -15,6 +15,7 @@ using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.CustomControls.DataGridViews;
 using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
 using ObdeNix.ALPR.UserControls.Forms;
+using ObdeNix.Common.Internationalization;
 using ObdeNix.ALPR.UserControls.Helpers;
 using ObdeNix.ALPR.UserControls.Models;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
@@ -134,6 +135,15 @@ namespace Tests.Jobs.Cameras
                     var before = Saved(camera.Id);
                     Assert.Equal(157, before.VASetting.CameraPosition);
                     Assert.True(string.IsNullOrEmpty(before.ApiSetting.CheckInAPIs));
+
+                    // A camera without a name is refused, and the dialog stays open with the edits.
+                    var name = LiveCameras.Field<CustomValidTextBox>(page, "cameraNameTextBox");
+                    string cameraName = name.Text;
+                    name.Text = "";
+                    dialog.SaveClick();
+                    Assert.True(dialog.IsShowing);
+                    Assert.Contains(StringResources.Find("PLEASE_ENTER_CAM_NAME"), SettingsKit.TakeNotifications());
+                    name.Text = cameraName;
 
                     dialog.SaveClick();
                     Assert.False(dialog.IsShowing);

@@ -112,6 +112,12 @@ namespace Tests.Jobs.Live
                 Assert.Equal(-1, ChannelSettingViewModel.Instance.GetChannelCameraId(1, VIEW_MODE_ENUM.ALPR));
                 Assert.NotEqual(VIEW_MODE_ENUM.ALPR, CameraService.GetCurrentCamPlayingViewMode(gate.Id));
 
+                // A camera dropped on a channel that shows another leaves the channel it was in.
+                Drop(channels[1], gate);
+                Drop(channels[1], front);
+                Assert.True(ProgramFixture.Pump(() => channels[1].CameraId == front.Id));
+                Assert.Equal(-1, channels[0].CameraId);
+
                 // a dropped group replaces every channel with its cameras.
                 CameraGroup group = new CameraGroup { Id = Guid.NewGuid(), CameraIds = new List<int> { gate.Id, front.Id } };
                 group.LoadCameras();

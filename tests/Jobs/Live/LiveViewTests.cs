@@ -41,9 +41,13 @@ namespace Tests.Jobs.Live
                 EventHandler<VIEW_EVENT_TYPE_ENUM> onViewEvent = (sender, e) => viewEvents.Add(new KeyValuePair<object, VIEW_EVENT_TYPE_ENUM>(sender, e));
                 view.ViewEvent += onViewEvent;
 
-                // The main window's division button hands its choice to the live view.
+                // The main window's division button hands its choice to the live view, which
+                // disposes every channel of the old division.
+                LiveCameras.Call(_program.MainForm, "UpdateDivision", DIVISION_ENUM.DIVISION_9);
+                List<Channel> oldChannels = new List<Channel>(view.Channels);
                 LiveCameras.Call(_program.MainForm, "UpdateDivision", DIVISION_ENUM.DIVISION_4);
                 Assert.Equal(4, view.Channels.Count);
+                Assert.All(oldChannels, channel => Assert.True(channel.IsDisposed));
                 Assert.Equal(DIVISION_ENUM.DIVISION_4, LocalConfigurationHelper.LoadConfigurationData<AppSetting>(LocalConfigurationHelper.AppConfigFileName, true).ALPRDivision);
 
                 // As the live view's start does with the saved channel map.
