@@ -122,7 +122,7 @@ namespace Tests.UiCore
         /// <summary>
         /// Mono's Application.Exit disposes each window without its closed event: a dialog behind
         /// the one that applied a downloaded configuration is then no longer showing, so that one's
-        /// closing does not show it again (B-33).
+        /// closing does not show it again.
         /// </summary>
         [Fact]
         public void ADialogDisposedWhileShowingIsNoLongerShowing()

@@ -31,7 +31,7 @@ using Xunit;
 namespace Tests.Jobs.Cameras
 {
     /// <summary>
-    /// Jobs B-17, B-18, B-19, A-25, B-15: the camera page of the settings
+    /// The camera page of the settings
     /// dialog — re-read ONVIF profiles, draw zones on the preview, the per-camera API, direction and
     /// LPR dialogs, and the ONVIF camera search.
     /// </summary>
@@ -86,7 +86,7 @@ namespace Tests.Jobs.Cameras
                 {
                     WaitForPreview(dialog, page);
 
-                    // the check-in API list, images and confidence.
+                    // The check-in API list, images and confidence.
                     SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<ApiListSettingUserControl>(f) != null, f =>
                     {
                         var api = SettingsKit.Find<ApiListSettingUserControl>(f);
@@ -97,7 +97,7 @@ namespace Tests.Jobs.Cameras
                     });
                     SettingsKit.Click(SettingsKit.Find<Control>(page, "cameraApiSettingButton"));
 
-                    // drag the camera icon from x 157 to 184, tilt it two notches, and
+                    // Drag the camera icon from x 157 to 184, tilt it two notches, and
                     // drop "priority enter".
                     SettingsKit.WhenShown(f => f is DialogForm && SettingsKit.Find<SettingDirectionUserControl>(f) != null, f =>
                     {
@@ -114,7 +114,7 @@ namespace Tests.Jobs.Cameras
                     });
                     SettingsKit.Click(LiveCameras.Field<Control>(page, "_settingDirectionIconButton"));
 
-                    // the tuning icon is shown only with a Japanese licence; its dialog is
+                    // The tuning icon is shown only with a Japanese licence; its dialog is
                     // reached through the icon's click. Min/max results and the plate size.
                     var detectPlate = SettingsKit.Find<CheckBoxIcon>(page, "enableDetectPlateCheckBox");
                     var icon = SettingsKit.Find<IconButton>(detectPlate);
@@ -235,7 +235,7 @@ namespace Tests.Jobs.Cameras
         }
 
         /// <summary>
-        /// B-15: the camera page's ONVIF search dialog searches when it opens; its Search
+        /// The camera page's ONVIF search dialog searches when it opens; its Search
         /// button stops the search or starts another, and the dialog stays open.
         /// </summary>
         [Fact]

@@ -31,7 +31,7 @@ using Xunit;
 namespace Tests.Jobs.Faces
 {
     /// <summary>
-    /// Jobs B-52, A-34 and A-35: the image-processing tab of the history (search, paging), the
+    /// The image-processing tab of the history (search, paging), the
     /// register-face dialog opened from a record, with the customer looked up and the stored faces
     /// loaded from the face server, faces picked from the history, the upload of the new faces and
     /// the history records relabelled. The face and customer servers are one listener on the

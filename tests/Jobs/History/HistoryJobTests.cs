@@ -30,7 +30,7 @@ using Xunit;
 namespace Tests.Jobs.History
 {
     /// <summary>
-    /// B-43: with a playback server selected on the playback screen (another instance: this
+    /// With a playback server selected on the playback screen (another instance: this
     /// program's own web server on a free port), the export panel has the server export the
     /// picked range and downloads the MP4 into the chosen folder.
     /// </summary>
@@ -106,7 +106,7 @@ namespace Tests.Jobs.History
     }
 
     /// <summary>
-    /// B-51: the visit history that the main window's History button opens.
+    /// The visit history that the main window's History button opens.
     /// </summary>
     [Collection("Program")]
     public class HistoryJobTests : IDisposable
@@ -223,7 +223,7 @@ namespace Tests.Jobs.History
         }
 
         /// <summary>
-        /// B-51: twelve visits of one plate series; the History button's dialog, on its visit tab,
+        /// Twelve visits of one plate series; the History button's dialog, on its visit tab,
         /// finds them by plate (Enter in the plate box), ten on the first page and two on the
         /// next, and a selected visit shows its check-in and check-out images.
         /// </summary>

@@ -30,9 +30,9 @@ using Xunit;
 namespace Tests.Jobs.History
 {
     /// <summary>
-    /// B-53: a plate visit on a recording camera with motion record on gets its check-in clip
+    /// A plate visit on a recording camera with motion record on gets its check-in clip
     /// (exported by the engine from the camera's recording), and the visit history's play button
-    /// hands that clip to the desktop's opener; so does its statistics button (B-54) with the
+    /// hands that clip to the desktop's opener; so does its statistics button with the
     /// dashboard's address.
     /// </summary>
     [Collection("Program")]
@@ -112,7 +112,7 @@ namespace Tests.Jobs.History
                     HistoryJobTests.Call(history, "PlayCheckInVideoButton_Click", play, EventArgs.Empty);
                     Assert.True(ProgramFixture.Pump(() => File.Exists(opened) && File.ReadAllText(opened).Contains(clip), 5000), "the opener was not started with " + clip);
 
-                    // B-54: the statistics button opens the web server's dashboard in the browser.
+                    // The statistics button opens the web server's dashboard in the browser.
                     PlaybackJobTests.StartWebServerOnFreePort();
                     string dashboard = APIAndServerSettingViewModel.Instance.GetWebServerHomeUrl().TrimEnd('/') + "/dashboard";
                     HistoryJobTests.Call(history, "StatisticalButton_Click", history, EventArgs.Empty);

@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.Jobs.Live
 {
     /// <summary>
-    /// Jobs: searching the camera tree, opening a searched camera on a screen,
+    /// Searching the camera tree, opening a searched camera on a screen,
     /// and the sidebar in full-screen mode.
     /// </summary>
     [Collection("Program")]
@@ -36,7 +36,7 @@ namespace Tests.Jobs.Live
                 ALPRViewModel.Instance.UpdateWhenSettingChanged();
                 ALPRViewUserControl alprView = (ALPRViewUserControl)_program.MainForm.MainContent;
 
-                // Enter in the camera list's search box filters the tree.
+                // Enter in the camera list's search box filters the tree.
                 CameraListUserControl cameraList = LiveCameras.Field<CameraListUserControl>(alprView, "_cameraListUserControl");
                 HierarchyControl tree = LiveCameras.Field<HierarchyControl>(cameraList, "_cameraHierarchyControl");
                 TextBox searchBox = LiveCameras.Field<TextBox>(cameraList, "searchTextBox");
@@ -49,7 +49,7 @@ namespace Tests.Jobs.Live
                 LiveCameras.Call(cameraList, "SearchTextBox_KeyDown", searchBox, new KeyEventArgs(Keys.Enter));
                 Assert.True(tree.FindHierarchyItemByTag(gate.Id).Visible);
 
-                // the main window's search asks for a key, then shows the matching cameras
+                // The main window's search asks for a key, then shows the matching cameras
                 // on the chosen screen.
                 Timer answer = new Timer { Interval = 100 };
                 Exception failure = null;
@@ -84,7 +84,7 @@ namespace Tests.Jobs.Live
                 ((Form)shown.Dialog).Close();
                 Assert.True(ProgramFixture.Pump(() => ALPRViewModel.Instance.GetMultiScreenViewUserControls().Count == 0));
 
-                // full screen hides the sidebar; leaving it brings the sidebar back.
+                // Full screen hides the sidebar; leaving it brings the sidebar back.
                 SplitContainer split = LiveCameras.Field<SplitContainer>(alprView, "mainContentSplit");
                 LiveCameras.Call(_program.MainForm, "SetFullScreen", true);
                 Assert.True(split.Panel1Collapsed);

@@ -18,7 +18,7 @@ using Xunit;
 namespace Tests.Jobs.Live
 {
     /// <summary>
-    /// Jobs: what a user does with the channels of the live view.
+    /// What a user does with the channels of the live view.
     /// </summary>
     [Collection("Program")]
     public class ChannelTests
@@ -57,7 +57,7 @@ namespace Tests.Jobs.Live
                 view.ClearAllCamera();
                 List<Channel> channels = view.Channels;
 
-                // a dropped camera plays in its channel; dropped again elsewhere it moves.
+                // A dropped camera plays in its channel; dropped again elsewhere it moves.
                 Drop(channels[0], front);
                 Assert.Equal(front.Id, channels[0].CameraId);
                 Assert.Equal(VIEW_MODE_ENUM.ALPR, CameraService.GetCurrentCamPlayingViewMode(front.Id));
@@ -68,7 +68,7 @@ namespace Tests.Jobs.Live
                 Assert.Equal(gate.Id, ChannelSettingViewModel.Instance.GetChannelCameraId(0, VIEW_MODE_ENUM.ALPR));
                 Assert.Equal(front.Id, ChannelSettingViewModel.Instance.GetChannelCameraId(1, VIEW_MODE_ENUM.ALPR));
 
-                // dragging channel 1's title onto channel 0 swaps the two cameras, channel 0's
+                // Dragging channel 1's title onto channel 0 swaps the two cameras, channel 0's
                 // onto channel 1 swaps them back; channel.cfg, as the next start reads it, keeps both.
                 foreach (var (target, dragged) in new[] { (0, 1), (1, 0), (0, 1) })
                 {
@@ -82,7 +82,7 @@ namespace Tests.Jobs.Live
                 Assert.Equal(gate.Id, ChannelSettingViewModel.Instance.GetChannelCameraId(1, VIEW_MODE_ENUM.ALPR));
                 Assert.True(CameraService.HasMappingCamera(front.Id) && CameraService.HasMappingCamera(gate.Id));
 
-                // a click makes the channel active and gives the sidebar PTZ box its
+                // A click makes the channel active and gives the sidebar PTZ box its
                 // camera; a double-click shows it alone, another one brings the grid back.
                 Assert.True(ProgramFixture.Pump(() => LiveCameras.Field<IconButton>(channels[0], "_showPTZButton").Visible));
                 LiveCameras.Call(channels[0], "_cameraContainerPanel_MouseClick", channels[0], Left(1));
@@ -97,7 +97,7 @@ namespace Tests.Jobs.Live
                 LiveCameras.Call(channels[0], "Channel_MouseDoubleClick", channels[0], Left(2));
                 Assert.Equal(new[] { 50f, 50f }, grid.RowStyles.Cast<RowStyle>().Select(x => x.Height));
 
-                // the camera has sound, so its speaker button shows; it turns audio on and saves
+                // The camera has sound, so its speaker button shows; it turns audio on and saves
                 // it, and the restarted camera reads it back on.
                 IconButton audioButton = LiveCameras.Field<IconButton>(channels[0], "_enableAudioButton");
                 Assert.True(ProgramFixture.Pump(() => audioButton.Visible && !audioButton.Actived));
@@ -105,7 +105,7 @@ namespace Tests.Jobs.Live
                 Assert.True(LocalConfigurationHelper.LoadConfigurationData<List<Camera>>(LocalConfigurationHelper.CameraConfigFileName).Find(x => x.Id == front.Id).EnableAudio);
                 Assert.True(ProgramFixture.Pump(() => cameras.HasEvent(front.Id, CS_MSG_ENUM.CAMERA_USE_AUDIO, true)));
 
-                // the remove button, once confirmed, stops the camera and frees the channel.
+                // The remove button, once confirmed, stops the camera and frees the channel.
                 LiveCameras.AnswerNextMessageBox(DialogResult.Yes);
                 LiveCameras.Call(channels[1], "_removeCameraButton_Click", channels[1], EventArgs.Empty);
                 Assert.Equal(-1, channels[1].CameraId);
@@ -118,7 +118,7 @@ namespace Tests.Jobs.Live
                 Assert.True(ProgramFixture.Pump(() => channels[1].CameraId == front.Id));
                 Assert.Equal(-1, channels[0].CameraId);
 
-                // a dropped group replaces every channel with its cameras.
+                // A dropped group replaces every channel with its cameras.
                 CameraGroup group = new CameraGroup { Id = Guid.NewGuid(), CameraIds = new List<int> { gate.Id, front.Id } };
                 group.LoadCameras();
                 Drop(channels[3], group);

@@ -17,7 +17,7 @@ using Xunit;
 namespace Tests.Jobs.Live
 {
     /// <summary>
-    /// Job A-24, and the part of jobs that runs without the VMS licence (the
+    /// Custom layouts, and the part of favourite views that runs without the VMS licence (the
     /// favourite-view sidebar only exists with it): a custom layout is designed, kept in a
     /// favourite view inside a group, shown on a screen, and deleted with its group.
     /// </summary>
@@ -80,7 +80,7 @@ namespace Tests.Jobs.Live
                 Assert.True(FavoriteViewViewModel.Instance.AddNewFavoriteView(view));
                 Assert.Equal(DIVISION_ENUM.NONE, view.Division);
 
-                // the view opens in its own window on the screen; the screen is remembered
+                // The view opens in its own window on the screen; the screen is remembered
                 // and a camera dropped in it is kept in the view.
                 MultiScreenViewUserControl.ShowAtScreen(view, Screen.PrimaryScreen);
                 MultiScreenViewUserControl shown = ALPRViewModel.Instance.GetMultiScreenViewUserControls().Single();
@@ -99,7 +99,7 @@ namespace Tests.Jobs.Live
                 Assert.True(ProgramFixture.Pump(() => ALPRViewModel.Instance.GetMultiScreenViewUserControls().Count == 0));
                 Assert.Null(FavoriteViewViewModel.Instance.FindFavoriteViewById(view.Id).ScreenName);
 
-                // deleting the group deletes the view in it.
+                // Deleting the group deletes the view in it.
                 Assert.True(FavoriteViewViewModel.Instance.DeleteFavoriteView(group));
                 saved = LocalConfigurationHelper.LoadConfigurationData<List<FavoriteViewModel>>(LocalConfigurationHelper.FavoriteViewConfigFileName);
                 Assert.DoesNotContain(saved, x => x.Id == group.Id || x.Id == view.Id);

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.Jobs.Live
 {
     /// <summary>
-    /// Jobs: the live view lays out its channels, plays the cameras given to them
+    /// The live view lays out its channels, plays the cameras given to them
     /// and shows each camera's state as the engine reports it through CSWrapperClass.
     /// </summary>
     [Collection("Program")]

@@ -12,7 +12,7 @@ namespace Tests.Jobs.Misc
 {
     /// <summary>
     /// The jobs that run in processes of their own: the start with its arguments up to the licence
-    /// check (B-1), the restart helper and the supervisor (B-6), with the stand-ins of the
+    /// check, the restart helper and the supervisor, with the stand-ins of the
     /// Windows programs they start (stubs/programs).
     /// </summary>
     [Collection("Program")]
@@ -85,7 +85,7 @@ namespace Tests.Jobs.Misc
                     Assert.Equal(0, program.ExitCode);
                 }
 
-                // The arguments were applied and saved before the licence check (B-1) ...
+                // The arguments were applied and saved before the licence check ...
                 string saved = File.ReadAllText(Path.Combine(dir, "Configurations", "app.cfg"));
                 AppSetting setting = JsonConvert.DeserializeObject<AppSetting>(saved.TrimStart().StartsWith("{") ? saved : Crypt.Decrypt(saved));
                 Assert.Equal(LANGUAGE_ENUM.ENGLISH, setting.Language);

@@ -18,8 +18,8 @@ using Xunit;
 namespace Tests.Jobs.Misc
 {
     /// <summary>
-    /// Logs and their cleanup (B-7), the debug window behind the password prompt (B-8, A-29), the
-    /// active-time dialog and PCM playback of spoken text, in the started program.
+    /// Logs and their cleanup, the debug window behind the password prompt, the
+    /// active-time dialog and PCM playback of spoken text, in the started program.
     /// </summary>
     [Collection("Program")]
     public class MiscWindowTests

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests.Jobs.Plates
 {
     /// <summary>
-    /// Jobs: plate detection by another server set in the camera's dialog, and the
+    /// Plate detection by another server set in the camera's dialog, and the
     /// customer-plate lookup, each against a listener on 127.0.0.1.
     /// </summary>
     [Collection("Program")]

@@ -28,7 +28,7 @@ using Xunit;
 namespace Tests.Jobs.Plates
 {
     /// <summary>
-    /// Job A-15: the engine's image processing finds faces in a camera's face zone; each reaches
+    /// The engine's image processing finds faces in a camera's face zone; each reaches
     /// the live view's face sidebar with the frame and the face, and the image-processing history.
     /// </summary>
     [Collection("Program")]

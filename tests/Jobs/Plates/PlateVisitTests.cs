@@ -27,7 +27,7 @@ using Xunit;
 namespace Tests.Jobs.Plates
 {
     /// <summary>
-    /// Job A-14 / B-45 (and issue 9's visit test): a FILE camera with plate detection in the live
+    /// A FILE camera with plate detection in the live
     /// view; the engine stand-in reads an image with its .txt plate and the program makes a visit
     /// of it: check-in, then check-out, saved, images stored, posted to the camera's APIs and
     /// shown in the sidebar.
@@ -160,7 +160,7 @@ namespace Tests.Jobs.Plates
                 Assert.StartsWith("o" + transactionId, Path.GetFileName(WebServerHelper.GetAbsoluteFilePath(closed.OutFullImgPath)));
                 Assert.True(ProgramFixture.Pump(() => item.VisitCust.HasOut, 5000));
 
-                // B-14: a camera added with plate detection checks its plates in without being shown.
+                // A camera added with plate detection checks its plates in without being shown.
                 Directory.CreateDirectory(hidden.IpDomain);
                 hidden.VASetting.EnablePlateDetect = true;
                 CameraSettingViewModel.Instance.InsertCamera(hidden);

@@ -22,8 +22,8 @@ using Xunit;
 namespace Tests.Jobs.Plates
 {
     /// <summary>
-    /// Jobs, A-38 (with the speech server and PCM playback of A-37's action): the zone
-    /// dialogs hosted in the program's DialogForm.
+    /// The zone dialogs hosted in the program's DialogForm, with the speech server and PCM playback
+    /// of the zone's speech action.
     /// </summary>
     [Collection("Program")]
     public class ZoneJobTests

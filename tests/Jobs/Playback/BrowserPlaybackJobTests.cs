@@ -20,7 +20,7 @@ namespace Tests.Jobs.Playback
         }
 
         /// <summary>
-        /// B-49, B-50: a user with the web playback permission signs in on the program's web server
+        /// A user with the web playback permission signs in on the program's web server
         /// (the built-in admin password is refused), lists the recorded camera, its day and record
         /// through the real adapters, opens the run and gets its init and first segment; deleting
         /// the user ends the session.
@@ -103,7 +103,7 @@ namespace Tests.Jobs.Playback
         }
 
         /// <summary>
-        /// B-54: the dashboard address the history screen opens is served by the running web server
+        /// The dashboard address the history screen opens is served by the running web server
         /// with the configured cameras.
         /// </summary>
         [Fact]

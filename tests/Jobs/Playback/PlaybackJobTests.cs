@@ -46,7 +46,7 @@ namespace Tests.Jobs.Playback
         }
 
         /// <summary>
-        /// B-44, B-34, B-35 (issue 10): the camera recorded from the live view opens on the playback
+        /// The camera recorded from the live view opens on the playback
         /// screen; its timeline lists the day's record, the calendar marks the day, a click in the
         /// record plays it and a click outside shows no record.
         /// </summary>
@@ -78,7 +78,7 @@ namespace Tests.Jobs.Playback
                 timeline.SetCurrentPlaybackSec(RecordedCamera.StartSecond + 1);
                 Assert.True(ProgramFixture.Pump(() => CameraWrapper.IsPlaybackRunning(camera.Id)));
 
-                // Issue 16: at 4X the engine's play time moves the marker, and at the end of the
+                // At 4X the engine's play time moves the marker, and at the end of the
                 // minute file the play goes on in the next recorded minute.
                 var speed = (CustomCombobox)typeof(PlaybackUserControl).GetField("speedCombobox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(playback);
                 speed.SelectedIndex = 4;
@@ -102,7 +102,7 @@ namespace Tests.Jobs.Playback
         }
 
         /// <summary>
-        /// B-42: the export panel exports the recorded range of the camera shown in playback,
+        /// The export panel exports the recorded range of the camera shown in playback,
         /// picked from the timeline, to an MP4 in the chosen folder, and logs its success.
         /// </summary>
         [Fact]
@@ -158,7 +158,7 @@ namespace Tests.Jobs.Playback
         }
 
         /// <summary>
-        /// B-36, B-37 with B-47: a playback server added in the settings (another instance: this
+        /// A playback server added in the settings (another instance: this
         /// program's own web server on a free port) lists its cameras, recorded days and records,
         /// and the record paths are read from the mapped drive.
         /// </summary>

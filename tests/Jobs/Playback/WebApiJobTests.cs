@@ -29,7 +29,7 @@ namespace Tests.Jobs.Playback
         }
 
         /// <summary>
-        /// B-48, A-48, B-46 through the program's own web server: another instance sees the app
+        /// Through the program's own web server: another instance sees the app
         /// ready and gets the master setting with the cameras; a stream log client gets its id,
         /// turns camera debugging on, gets the engine's lines about a camera that starts playing,
         /// and its stop ends the stream and the debugging; an uploaded

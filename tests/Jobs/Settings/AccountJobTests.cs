@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.Jobs.Settings
 {
     /// <summary>
-    /// Jobs, B-5, B-28 – B-31: login, users, passwords and the security policy.
+    /// Login, users, passwords and the security policy.
     /// </summary>
     [Collection("Program")]
     public class AccountJobTests

@@ -17,7 +17,7 @@ using Xunit;
 namespace Tests.Jobs.Settings
 {
     /// <summary>
-    /// Jobs B-9 – B-13 and B-4: the app settings page; and the licence check's refusal.
+    /// The app settings page; and the licence check's refusal.
     /// </summary>
     [Collection("Program")]
     public class AppSettingJobTests

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.Jobs.Settings
 {
     /// <summary>
-    /// Jobs B-14, B-16, B-17, B-20: add (ONVIF against a device on 127.0.0.1, FILE), edit and
+    /// Add (ONVIF against a device on 127.0.0.1, FILE), edit and
     /// delete cameras.
     /// </summary>
     [Collection("Program")]

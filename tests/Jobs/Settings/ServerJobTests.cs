@@ -19,7 +19,7 @@ using Xunit;
 namespace Tests.Jobs.Settings
 {
     /// <summary>
-    /// Jobs B-24 and A-49: the API and server settings page and the HTTPS certificate check.
+    /// The API and server settings page and the HTTPS certificate check.
     /// </summary>
     [Collection("Program")]
     public class ServerJobTests

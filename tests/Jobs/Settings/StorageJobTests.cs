@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.Jobs.Settings
 {
     /// <summary>
-    /// Job B-55: history auto-delete, set in the history dialog and run by the worker.
+    /// History auto-delete, set in the history dialog and run by the worker.
     /// </summary>
     [Collection("Program")]
     public class StorageJobTests

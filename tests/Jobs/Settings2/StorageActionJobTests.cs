@@ -28,9 +28,8 @@ using Xunit;
 namespace Tests.Jobs.Settings2
 {
     /// <summary>
-    /// Jobs B-22, B-23 (storage page and the free-space clean-up) and B-25 – B-27, A-33 (action
-    /// and notify page, the speech test and sending to another app, against listeners on
-    /// 127.0.0.1).
+    /// The storage page and the free-space clean-up, and the action and notify page, the speech test
+    /// and sending to another app, against listeners on 127.0.0.1.
     /// </summary>
     [Collection("Program")]
     public class StorageActionJobTests
@@ -248,7 +247,7 @@ namespace Tests.Jobs.Settings2
                 server.ReplyBytes = request => request.Url.AbsolutePath == "/tts" ? new byte[] { 0 } : new byte[0];
                 try
                 {
-                    // B-25: recipients one a line, stored comma separated; no check-out list.
+                    // Recipients one a line, stored comma separated; no check-out list.
                     page.EnterPage();
                     Find<Control>(page, "mailServerAddressTextBox").Text = "smtp.gate.test";
                     Find<Control>(page, "checkInEmailListTextBox").Text = "a@gate.test\nb@gate.test";
@@ -270,7 +269,7 @@ namespace Tests.Jobs.Settings2
                     Assert.False(page.SaveClicked());
                     Assert.Contains("not-an-address", SettingsKit.TakeNotifications());
 
-                    // B-26: the test sentence goes to the speech server of the page.
+                    // The test sentence goes to the speech server of the page.
                     Find<Control>(page, "checkInEmailListTextBox").Text = "a@gate.test";
                     Find<Control>(page, "testSpeakContentTextBox").Text = "Customer Lan just arrived";
                     SettingsKit.Click(Find<Control>(page, "settingButton1"));
@@ -278,7 +277,7 @@ namespace Tests.Jobs.Settings2
                     Assert.NotNull(spoken);
                     Assert.Equal("Customer Lan just arrived", (string)JObject.Parse(spoken)["text"]);
 
-                    // B-27, A-33: another app added in its dialog, tested, and saved with the page.
+                    // Another app added in its dialog, tested, and saved with the page.
                     SettingsKit.WhenShown(f => SettingsKit.Find<SendTTSToOtherServerUserControl>(f) != null, f =>
                     {
                         var item = f.Controls.Find("address", true).Single().Parent;

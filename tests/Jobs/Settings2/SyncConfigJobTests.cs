@@ -23,7 +23,7 @@ using Xunit;
 namespace Tests.Jobs.Settings2
 {
     /// <summary>
-    /// Jobs B-32 and B-33: the settings uploaded to and downloaded from the config service, a
+    /// The settings uploaded to and downloaded from the config service, a
     /// listener on 127.0.0.1 that SyncSettingUserControl.ApiUrl points at.
     /// </summary>
     [Collection("Program")]
@@ -64,7 +64,7 @@ namespace Tests.Jobs.Settings2
                 SyncSettingUserControl.ApiUrl = server.Url + "api";
                 try
                 {
-                    // B-32: the dialog asks for the service login, then for a name, and posts
+                    // The dialog asks for the service login, then for a name, and posts
                     // every section with the bearer token.
                     SettingsKit.WhenShown(f => SettingsKit.Find<LoginUserControl>(f) != null, f =>
                     {
@@ -93,7 +93,7 @@ namespace Tests.Jobs.Settings2
                     Assert.NotNull(sections["user"]);
                     Assert.NotNull(sections["storage"]);
 
-                    // B-33: the list, one config fetched by id, its sections offered with app,
+                    // The list, one config fetched by id, its sections offered with app,
                     // storage and playback unticked; applying writes the ticked ones.
                     var content = new SyncSettingUserControl();
                     var dialog = new DialogForm(content, "BACK", false);

@@ -21,7 +21,7 @@ using Xunit;
 namespace Tests.Jobs.Vms
 {
     /// <summary>
-    /// Jobs B-39 – B-41: the bookmark panel of the playback screen, which only a VMS licence
+    /// The bookmark panel of the playback screen, which only a VMS licence
     /// fills — a minute of the recorded camera bookmarked from the timeline (its footage copied to
     /// the bookmark storage with its time record), found and opened from the list, renamed and
     /// deleted with its footage.
@@ -63,7 +63,7 @@ namespace Tests.Jobs.Vms
                 playback.ViewUserControl.AddCamera(1, second.Id);
                 Assert.True(ProgramFixture.Pump(() => timeline.GetTimeLineTimeRecords().Count > 0));
 
-                // B-39: ADD, from and to (the end of the second camera's minute) picked on the
+                // ADD, from and to (the end of the second camera's minute) picked on the
                 // timeline, a text, save.
                 SettingsKit.Click(SettingsKit.Find<Control>(panel, "addButton"));
                 var info = LiveCameras.Field<PlaybackBookmarkInfoUserControl>(panel, "_playbackBookmarkInfoUserControl");
@@ -87,7 +87,7 @@ namespace Tests.Jobs.Vms
                     Assert.Contains(timeRecords.GetTimeRecords(id, DateTime.Today, DateTime.Today.AddDays(1)), x => x.RecordPath == Path.Combine(kept, id.ToString()));
                 }
 
-                // B-40: found by the search and opened: the camera and the day on the timeline.
+                // Found by the search and opened: the camera and the day on the timeline.
                 playback.ViewUserControl.RemoveCameraFromChannel(camera.Id);
                 SettingsKit.Find<Control>(panel, "searchTextBox").Text = "delivery";
                 LiveCameras.Call(panel, "SearchTextBox_KeyDown", panel, new KeyEventArgs(Keys.Return));
@@ -97,7 +97,7 @@ namespace Tests.Jobs.Vms
                 Assert.True(ProgramFixture.Pump(() => playback.ViewUserControl.HasCamera(camera.Id)));
                 Assert.Equal(DateTime.Today, timeline.PlaybackDate);
 
-                // B-41: renamed from the right-click menu, then deleted with its footage.
+                // Renamed from the right-click menu, then deleted with its footage.
                 LiveCameras.Call(list, "_bookmarkListHierarchyControl_ShowContextMenuStrip", item, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
                 SettingsKit.AnswerDialog<PlaybackBookmarkEditUserControl>("contentTextBox", "Delivery truck");
                 menu.Items[0].PerformClick();

@@ -20,7 +20,7 @@ using Xunit;
 namespace Tests.Jobs.Vms
 {
     /// <summary>
-    /// Job B-21: camera groups on the group tab of the settings dialog's camera page, which only a
+    /// Camera groups on the group tab of the settings dialog's camera page, which only a
     /// VMS licence shows — added with "+", edited from the right-click menu, deleted with "−".
     /// </summary>
     [Trait("Licence", "VMS")]

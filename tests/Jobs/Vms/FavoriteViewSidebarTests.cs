@@ -21,7 +21,7 @@ using Xunit;
 namespace Tests.Jobs.Vms
 {
     /// <summary>
-    /// Jobs through the live view's favourite-view sidebar, which only a VMS licence
+    /// Favourite views through the live view's favourite-view sidebar, which only a VMS licence
     /// builds: groups and views made, edited, searched and deleted from its toolbar, a view opened
     /// in the main grid and kept in sync with its channels, and a view shown on a screen from the
     /// right-click menu and restored there at start-up.
@@ -76,7 +76,7 @@ namespace Tests.Jobs.Vms
                 Assert.True(FavoriteViewViewModel.Instance.AddNewFavoriteView(foreign));
                 try
                 {
-                    // a shared group, and a 9-channel view in it picked from the division box.
+                    // A shared group, and a 9-channel view in it picked from the division box.
                     tree.SetSelectedItem(tree.Items.Single(x => x.Type == (int)FAVORITE_VIEW_TREEVIEW_ITEM_TYPE_ENUM.SHARE));
                     SettingsKit.AnswerDialog<FavoriteViewInfoUserControl>("favoriteNameTextBox", "  Gates ");
                     SettingsKit.Click(SettingsKit.Find<Control>(sidebar, "addFavoriteViewGroupButton"));
@@ -100,7 +100,7 @@ namespace Tests.Jobs.Vms
                     Assert.Equal(DIVISION_ENUM.DIVISION_9, view.Division);
                     Assert.DoesNotContain(All(tree.Items), x => x.Text == foreign.Name);
 
-                    // the new view is selected and shown in the main grid; a camera dropped in
+                    // The new view is selected and shown in the main grid; a camera dropped in
                     // it and removed again is written to the view.
                     Assert.Equal(view.Id, AppSettingViewModel.Instance.Setting.SelectedFavoriteId);
                     Assert.Equal(9, grid.Channels.Count);
@@ -157,7 +157,7 @@ namespace Tests.Jobs.Vms
                 Guid shownInGrid = AppSettingViewModel.Instance.Setting.SelectedFavoriteId;
                 try
                 {
-                    // right-click the view, "Show view at screen", the main screen.
+                    // Right-click the view, "Show view at screen", the main screen.
                     LiveCameras.Call(sidebar, "_hierarchyControl_ShowContextMenuStrip", tree.FindHierarchyItemByTag(view.Id.ToString()), new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
                     var menu = LiveCameras.Field<ContextMenuStrip>(sidebar, "_favoriteContextMenu");
                     ((ToolStripMenuItem)menu.Items[0]).DropDownItems[0].PerformClick();
@@ -167,7 +167,7 @@ namespace Tests.Jobs.Vms
                     Assert.True(ProgramFixture.Pump(() => shown.ViewUserControl != null && shown.ViewUserControl.Channels.Count == 4 && shown.ViewUserControl.Channels[1].CameraId == yard.Id));
                     Assert.Equal(Screen.PrimaryScreen.DeviceName, Saved().Single(x => x.Id == view.Id).ScreenName);
 
-                    // opened in the main grid, the view's window on the other screen closes.
+                    // Opened in the main grid, the view's window on the other screen closes.
                     tree.SetSelectedItem((object)view.Id.ToString());
                     Assert.True(ProgramFixture.Pump(() => ALPRViewModel.Instance.GetMultiScreenViewUserControls().Count == 0));
                     Assert.Null(Saved().Single(x => x.Id == view.Id).ScreenName);
