@@ -85,12 +85,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             {
                 this._cameraSettingUserControl = new CameraSettingUserControl();
             }
-            mainContentUserControl.MainContent = (UserControl)this._cameraSettingUserControl;
+            mainContentUserControl.MainContent = this._cameraSettingUserControl;
         }
 
         public void Clear()
         {
-            this._cameraSettingUserControl = (CameraSettingUserControl)null;
+            this._cameraSettingUserControl = null;
         }
 
         /// <summary>
@@ -110,12 +110,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
 
         public Camera FindCameraById(int cameraId)
         {
-            return this.Cameras.Find((Predicate<Camera>)(x => x.Id == cameraId));
+            return this.Cameras.Find(x => x.Id == cameraId);
         }
 
         public Camera FindCameraByFTPUserName(string ftpUserName)
         {
-            return this.Cameras.Find((Predicate<Camera>)(x => x.VASetting.CameraVAFTPUserName == ftpUserName));
+            return this.Cameras.Find(x => x.VASetting.CameraVAFTPUserName == ftpUserName);
         }
 
         /// <summary>
@@ -124,12 +124,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         /// </summary>
         public Camera FindCameraByAddress(string ipAddress, int onvifPort)
         {
-            return this.Cameras.Find((Predicate<Camera>)(x =>
+            return this.Cameras.Find(x =>
             {
                 if (!(x.IpDomain == ipAddress))
                     return false;
                 return x.OnvifPort == onvifPort;
-            }));
+            });
         }
 
         /// <summary>
@@ -329,7 +329,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             int index = 0;
             while (index < COMMON_COST.maxCameraVASupport)
             {
-                if (this._cameras.Find((Predicate<Camera>)(x => x.VASetting.VAIndex == index)) == null)
+                if (this._cameras.Find(x => x.VASetting.VAIndex == index) == null)
                     return index;
                 int num = index;
                 index = num + 1;
@@ -432,12 +432,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             {
                 foreach (Camera cam in this._cameras)
                 {
-                    if (cam.VASetting.VAIndex != -1 && this._cameras.Find((Predicate<Camera>)(x =>
+                    if (cam.VASetting.VAIndex != -1 && this._cameras.Find(x =>
                     {
                         if (x.Id != cam.Id)
                             return x.VASetting.VAIndex == cam.VASetting.VAIndex;
                         return false;
-                    })) != null)
+                    }) != null)
                     {
                         cam.VASetting.VAIndex = -1;
                         this.SetCameraVAIndex(cam);
@@ -471,7 +471,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             bool result = await onvifUtils.ProcessConnect(onvifParamInfo);
             if (result && onvifParamInfo.ProfileList != null && onvifParamInfo.ProfileList.Count > 0)
             {
-                Global.WriteLog(JsonConvert2.SerializeObject2((object)onvifParamInfo.ProfileList));
+                Global.WriteLog(JsonConvert2.SerializeObject2(onvifParamInfo.ProfileList));
                 if (onvifParamInfo.ProfileList != null && onvifParamInfo.ProfileList.Count >= 1)
                 {
                     // The profile list is stored before the main stream is chosen, because custom
@@ -540,8 +540,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     int width;
                     int height;
                     this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                    float num = (float)width / (float)height;
-                    if (width <= 1980 && width >= 1280 && ((double)num >= 1.65 && (double)num <= 1.85) && this.VideoEncodingSupport(profile))
+                    float num = (float)width / height;
+                    if (width <= 1980 && width >= 1280 && (num >= 1.65 && num <= 1.85) && this.VideoEncodingSupport(profile))
                     {
                         flag = true;
                         camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -562,8 +562,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                         int width;
                         int height;
                         this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                        float num = (float)width / (float)height;
-                        if (width > 1700 && (double)num >= 1.7 && ((double)num <= 1.8 && this.VideoEncodingSupport(profile)))
+                        float num = (float)width / height;
+                        if (width > 1700 && num >= 1.7 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
                         {
                             flag = true;
                             camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -580,7 +580,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 {
                     // Last resort: the first profile with a supported codec, or else the first
                     // profile whatever its codec. So AUTO never fails.
-                    Profile profile1 = (Profile)null;
+                    Profile profile1 = null;
                     foreach (Profile profile2 in profiles)
                     {
                         if (this.VideoEncodingSupport(profile2))
@@ -612,11 +612,11 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     int width;
                     int height;
                     this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                    float num = (float)width / (float)height;
+                    float num = (float)width / height;
                     switch (camera.CameraResolution)
                     {
                         case CAMERA_RESOLUTION_ENUM.R_240:
-                            if (height == 240 && (double)num >= 1.65 && ((double)num <= 1.85 && this.VideoEncodingSupport(profile)))
+                            if (height == 240 && num >= 1.65 && (num <= 1.85 && this.VideoEncodingSupport(profile)))
                             {
                                 flag = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -629,7 +629,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.R_360:
-                            if (height == 360 && (double)num >= 1.65 && ((double)num <= 1.85 && this.VideoEncodingSupport(profile)))
+                            if (height == 360 && num >= 1.65 && (num <= 1.85 && this.VideoEncodingSupport(profile)))
                             {
                                 flag = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -642,7 +642,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.R_480:
-                            if (height == 480 && (double)num >= 1.65 && ((double)num <= 1.85 && this.VideoEncodingSupport(profile)))
+                            if (height == 480 && num >= 1.65 && (num <= 1.85 && this.VideoEncodingSupport(profile)))
                             {
                                 flag = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -655,7 +655,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.HD:
-                            if (height == 720 && (double)num >= 1.7 && ((double)num <= 1.8 && this.VideoEncodingSupport(profile)))
+                            if (height == 720 && num >= 1.7 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
                             {
                                 flag = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -668,7 +668,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.FULL_HD:
-                            if (height == 1080 && (double)num >= 1.7 && ((double)num <= 1.8 && this.VideoEncodingSupport(profile)))
+                            if (height == 1080 && num >= 1.7 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
                             {
                                 flag = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -681,7 +681,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.R_2K:
-                            if (height == 1440 && (double)num >= 1.7 && ((double)num <= 1.8 && this.VideoEncodingSupport(profile)))
+                            if (height == 1440 && num >= 1.7 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
                             {
                                 flag = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -694,7 +694,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.R_4K:
-                            if (height == 2160 && (double)num >= 1.8 && ((double)num <= 1.9 && this.VideoEncodingSupport(profile)))
+                            if (height == 2160 && num >= 1.8 && (num <= 1.9 && this.VideoEncodingSupport(profile)))
                             {
                                 flag = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -707,7 +707,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.R_8K:
-                            if (height == 4320 && (double)num >= 1.7 && ((double)num <= 1.8 && this.VideoEncodingSupport(profile)))
+                            if (height == 4320 && num >= 1.7 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
                             {
                                 flag = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -746,7 +746,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                         switch (camera.CameraResolution)
                         {
                             case CAMERA_RESOLUTION_ENUM.R_240:
-                                if (height == 240 && (double)num >= 1.5 && ((double)num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 240 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
                                     flag = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -759,7 +759,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.R_360:
-                                if (height == 360 && (double)num >= 1.5 && ((double)num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 360 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
                                     flag = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -772,7 +772,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.R_480:
-                                if (height == 480 && (double)num >= 1.5 && ((double)num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 480 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
                                     flag = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -785,7 +785,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.HD:
-                                if (height == 720 && (double)num >= 1.5 && ((double)num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 720 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
                                     flag = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -798,7 +798,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.FULL_HD:
-                                if (height == 1080 && (double)num >= 1.5 && ((double)num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 1080 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
                                     flag = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -811,7 +811,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.R_2K:
-                                if (height == 1440 && (double)num >= 1.5 && ((double)num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 1440 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
                                     flag = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -824,7 +824,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.R_4K:
-                                if (height == 2160 && (double)num >= 1.5 && ((double)num <= 1.9 && this.VideoEncodingSupport(profile)))
+                                if (height == 2160 && num >= 1.5 && (num <= 1.9 && this.VideoEncodingSupport(profile)))
                                 {
                                     flag = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -837,7 +837,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.R_8K:
-                                if (height == 4320 && (double)num >= 1.5 && ((double)num <= 1.8 && this.VideoEncodingSupport(profile)))
+                                if (height == 4320 && num >= 1.5 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
                                 {
                                     flag = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -875,8 +875,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 int width;
                 int height;
                 this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                float num = (float)width / (float)height;
-                if (width <= 720 && (double)num >= 1.65 && ((double)num <= 1.85 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
+                float num = (float)width / height;
+                if (width <= 720 && num >= 1.65 && (num <= 1.85 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
                 {
                     flag = true;
                     camera.SubStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -890,8 +890,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     int width;
                     int height;
                     this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                    float num = (float)width / (float)height;
-                    if (width <= 1280 && (double)num >= 1.65 && ((double)num <= 1.85 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
+                    float num = (float)width / height;
+                    if (width <= 1280 && num >= 1.65 && (num <= 1.85 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
                     {
                         flag = true;
                         camera.SubStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -906,8 +906,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     int width;
                     int height;
                     this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                    float num = (float)width / (float)height;
-                    if (width <= 1480 && (double)num >= 1.7 && ((double)num <= 1.8 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
+                    float num = (float)width / height;
+                    if (width <= 1480 && num >= 1.7 && (num <= 1.8 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
                     {
                         flag = true;
                         camera.SubStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
@@ -949,7 +949,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
           CAMERA_RESOLUTION_ENUM cameraResolution,
           List<OnvifProfile> onvifProfiles)
         {
-            return this.GetCameraResolutions(onvifProfiles).Find((Predicate<ComboboxItem<CAMERA_RESOLUTION_ENUM>>)(x => x.Value == cameraResolution)).Text;
+            return this.GetCameraResolutions(onvifProfiles).Find(x => x.Value == cameraResolution).Text;
         }
 
         /// <summary>
@@ -1098,7 +1098,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         public CameraGroup FindCameraGroupById(Guid id)
         {
             lock (this._lockCS)
-                return this._cameraGroups.Find((Predicate<CameraGroup>)(x => x.Id == id));
+                return this._cameraGroups.Find(x => x.Id == id);
         }
 
         /// <summary>
@@ -1280,7 +1280,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 foreach (Camera camera1 in this._cameras)
                 {
                     Camera camera = camera1;
-                    Camera camera2 = newCameras.Find((Predicate<Camera>)(x => x.Id == camera.Id));
+                    Camera camera2 = newCameras.Find(x => x.Id == camera.Id);
                     if (camera2 != null)
                         camera.CopyInfoFrom(camera2);
                     else
@@ -1290,7 +1290,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     this._cameras.Remove(cam);
                 foreach (Camera newCam in newCameras)
                 {
-                    if (this._cameras.Find((Predicate<Camera>)(x => x.Id == newCam.Id)) == null)
+                    if (this._cameras.Find(x => x.Id == newCam.Id) == null)
                         this._cameras.Add(newCam);
                 }
                 this.ResetVASettings();
@@ -1412,8 +1412,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             lock (this._lockCS)
             {
                 if (this._cameras == null)
-                    return (List<Camera>)null;
-                List<Camera> cameraList = (List<Camera>)null;
+                    return null;
+                List<Camera> cameraList = null;
                 foreach (Camera cameras in this._cameras)
                 {
                     if (RecordCameraViewModel.Instance.InRecordTime2(cameras))
@@ -1552,12 +1552,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 foreach (Camera cams in this.Cameras)
                     cameraList.Add(this.CreateApiCamera(cams));
                 apiResponse.success = true;
-                apiResponse.message = (object)new KeyValuePair<List<Camera>, List<CameraGroup>>(cameraList, this.CameraGroups);
+                apiResponse.message = new KeyValuePair<List<Camera>, List<CameraGroup>>(cameraList, this.CameraGroups);
             }
             catch (Exception ex)
             {
                 Global.WriteLog(ex);
-                apiResponse.message = (object)"Get cameras fail";
+                apiResponse.message = "Get cameras fail";
             }
             return apiResponse;
         }
@@ -1569,7 +1569,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         /// </summary>
         private Camera CreateApiCamera(Camera cam)
         {
-            Camera camera = JsonConvert2.DeserializeObject<Camera>(JsonConvert2.SerializeObject((object)cam));
+            Camera camera = JsonConvert2.DeserializeObject<Camera>(JsonConvert2.SerializeObject(cam));
             camera.UserName = string.Empty;
             camera.PassWord = string.Empty;
             camera.MainStreamUrl = string.Empty;
@@ -1588,9 +1588,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 camera.ApiSetting.CheckInAPIs = string.Empty;
                 camera.ApiSetting.CheckOutAPIs = string.Empty;
                 camera.ApiSetting.GetCustInfoAPIs = string.Empty;
-                camera.ApiSetting.ProxyAddress = (string)null;
-                camera.ApiSetting.ProxyUsername = (string)null;
-                camera.ApiSetting.ProxyPassword = (string)null;
+                camera.ApiSetting.ProxyAddress = null;
+                camera.ApiSetting.ProxyUsername = null;
+                camera.ApiSetting.ProxyPassword = null;
             }
             return camera;
         }
@@ -1637,7 +1637,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 result2 = 0;
             if (!int.TryParse(strArray[2], out result3))
                 result3 = 0;
-            return new TimeSpan((int)(short)result1, (int)(short)result2, result3);
+            return new TimeSpan((short)result1, (short)result2, result3);
         }
 
         /// <summary>
@@ -1654,7 +1654,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             if (this._imageProcessingSettingUserControl == null)
                 this._imageProcessingSettingUserControl = new ImageProcessingSettingUserControl();
             this._imageProcessingSettingUserControl.SetInfo(cameraId, vaShape);
-            DialogForm dialogForm = new DialogForm((IDialogContentUserControl)this._imageProcessingSettingUserControl, "SAVE", true, false);
+            DialogForm dialogForm = new DialogForm(this._imageProcessingSettingUserControl, "SAVE", true, false);
             dialogForm.SetVisibleOtherButton(true, StringResources.Find("DELETE"));
             this.UpdateExtImageProcessingSettingUserControl(dialogForm, vaShape, vaShapes);
             dialogForm.ShowDialog();
@@ -1670,15 +1670,15 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             List<ComboboxItem<long>> comboboxItemList = new List<ComboboxItem<long>>();
             foreach (VAShape vaShape1 in vaShapes)
                 comboboxItemList.Add(new ComboboxItem<long>(vaShape1.Id, vaShape1.Name));
-            int num = comboboxItemList.FindIndex((Predicate<ComboboxItem<long>>)(x => x.Value == vaShape.Id));
+            int num = comboboxItemList.FindIndex(x => x.Value == vaShape.Id);
             CustomCombobox customCombobox = new CustomCombobox();
             customCombobox.Width = 150;
             customCombobox.Location = new Point(8, 6);
             customCombobox.Height = 23;
-            customCombobox.DataSource = (object)comboboxItemList;
+            customCombobox.DataSource = comboboxItemList;
             customCombobox.SelectedIndex = num;
-            customCombobox.Tag = (object)vaShapes;
-            dialog.AddControlToLeftFooter((Control)customCombobox);
+            customCombobox.Tag = vaShapes;
+            dialog.AddControlToLeftFooter(customCombobox);
             // Subscribed after the initial selection is set, so setting it does not fire the
             // handler. The index is -1 when the current shape is not in the list.
             customCombobox.SelectedIndexChanged += new EventHandler(this.HandleVAShapeCombobox_SelectedIndexChanged);
@@ -1696,7 +1696,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             if (tag == null)
                 return;
             long vaShapeId = dataSource[customCombobox.SelectedIndex].Value;
-            VAShape vaShape = tag.Find((Predicate<VAShape>)(x => x.Id == vaShapeId));
+            VAShape vaShape = tag.Find(x => x.Id == vaShapeId);
             this._imageProcessingSettingUserControl.SetInfo(vaShape);
         }
 
