@@ -138,12 +138,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         /// </summary>
         public List<Camera> FindCameraByKey(string searchKey)
         {
-            string str = searchKey.ToSearchText(true);
+            string searchText = searchKey.ToSearchText(true);
             List<Camera> cameraList = new List<Camera>();
-            foreach (Camera cameras in this.Cameras)
+            foreach (Camera camera in this.Cameras)
             {
-                if (cameras.CameraName.ToSearchText(true).Contains(str) || cameras.IpDomain.ToSearchText(true).Contains(str))
-                    cameraList.Add(cameras);
+                if (camera.CameraName.ToSearchText(true).Contains(searchText) || camera.IpDomain.ToSearchText(true).Contains(searchText))
+                    cameraList.Add(camera);
             }
             return cameraList;
         }
@@ -408,11 +408,11 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     if (this._cameras == null)
                         this._cameras = new List<Camera>();
                 }
-                foreach (Camera cameras in this._cameras)
+                foreach (Camera camera in this._cameras)
                 {
-                    this.SetCameraVAIndex(cameras);
-                    GlobalProvider.cameraProvider.SetVASetting(cameras.Id, cameras.VASetting);
-                    GlobalProvider.cameraProvider.SetRecordSetting(cameras.Id, cameras.RecordSetting);
+                    this.SetCameraVAIndex(camera);
+                    GlobalProvider.cameraProvider.SetVASetting(camera.Id, camera.VASetting);
+                    GlobalProvider.cameraProvider.SetRecordSetting(camera.Id, camera.RecordSetting);
                 }
             }
             // Runs after the load so that duplicated slots from the file are resolved against the
@@ -529,7 +529,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         /// </summary>
         private void GetMainStreamProfileInfo(Camera camera, List<Profile> profiles)
         {
-            bool flag = false;
+            bool found = false;
             if (camera.CameraResolution == CAMERA_RESOLUTION_ENUM.AUTO)
             {
                 // AUTO, first pass: the first profile 1280 to 1980 wide with a ratio of 1.65 to
@@ -540,10 +540,10 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     int width;
                     int height;
                     this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                    float num = (float)width / height;
-                    if (width <= 1980 && width >= 1280 && (num >= 1.65 && num <= 1.85) && this.VideoEncodingSupport(profile))
+                    float aspectRatio = (float)width / height;
+                    if (width <= 1980 && width >= 1280 && (aspectRatio >= 1.65 && aspectRatio <= 1.85) && this.VideoEncodingSupport(profile))
                     {
-                        flag = true;
+                        found = true;
                         camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                         camera.MainProfileInfo = new CameraProfileInfo();
                         camera.MainProfileInfo.Width = width;
@@ -553,7 +553,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                         break;
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     // AUTO, second pass: any profile wider than 1700 with a ratio of 1.7 to 1.8.
                     // For example, 2560x1440 gives 1.778 and is taken here.
@@ -562,10 +562,10 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                         int width;
                         int height;
                         this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                        float num = (float)width / height;
-                        if (width > 1700 && num >= 1.7 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
+                        float aspectRatio = (float)width / height;
+                        if (width > 1700 && aspectRatio >= 1.7 && (aspectRatio <= 1.8 && this.VideoEncodingSupport(profile)))
                         {
-                            flag = true;
+                            found = true;
                             camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                             camera.MainProfileInfo = new CameraProfileInfo();
                             camera.MainProfileInfo.Width = width;
@@ -576,30 +576,30 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                         }
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
                     // Last resort: the first profile with a supported codec, or else the first
                     // profile whatever its codec. So AUTO never fails.
-                    Profile profile1 = null;
-                    foreach (Profile profile2 in profiles)
+                    Profile fallbackProfile = null;
+                    foreach (Profile profile in profiles)
                     {
-                        if (this.VideoEncodingSupport(profile2))
+                        if (this.VideoEncodingSupport(profile))
                         {
-                            profile1 = profile2;
+                            fallbackProfile = profile;
                             break;
                         }
                     }
-                    if (profile1 == null)
-                        profile1 = profiles[0];
+                    if (fallbackProfile == null)
+                        fallbackProfile = profiles[0];
                     int width;
                     int height;
-                    this.ParseCameraResolution(profile1.VideoEncoderConfig.Resolution, out width, out height);
-                    camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile1.Url) : profile1.Url;
+                    this.ParseCameraResolution(fallbackProfile.VideoEncoderConfig.Resolution, out width, out height);
+                    camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(fallbackProfile.Url) : fallbackProfile.Url;
                     camera.MainProfileInfo = new ObdeNix.ALPR.UserControls.Models.CameraProfileInfo();
                     camera.MainProfileInfo.Width = width;
                     camera.MainProfileInfo.Height = height;
-                    camera.MainProfileInfo.Encoding = profile1.VideoEncoderConfig.Encoding;
-                    camera.IsSupportPTZ = profile1.PtzConfig != null && !string.IsNullOrEmpty(profile1.PtzConfig.Name) && !string.IsNullOrEmpty(profile1.PtzConfig.Token);
+                    camera.MainProfileInfo.Encoding = fallbackProfile.VideoEncoderConfig.Encoding;
+                    camera.IsSupportPTZ = fallbackProfile.PtzConfig != null && !string.IsNullOrEmpty(fallbackProfile.PtzConfig.Name) && !string.IsNullOrEmpty(fallbackProfile.PtzConfig.Token);
                 }
             }
             else
@@ -612,13 +612,13 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     int width;
                     int height;
                     this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                    float num = (float)width / height;
+                    float aspectRatio = (float)width / height;
                     switch (camera.CameraResolution)
                     {
                         case CAMERA_RESOLUTION_ENUM.R_240:
-                            if (height == 240 && num >= 1.65 && (num <= 1.85 && this.VideoEncodingSupport(profile)))
+                            if (height == 240 && aspectRatio >= 1.65 && (aspectRatio <= 1.85 && this.VideoEncodingSupport(profile)))
                             {
-                                flag = true;
+                                found = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                 camera.MainProfileInfo = new CameraProfileInfo();
                                 camera.MainProfileInfo.Width = width;
@@ -629,9 +629,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.R_360:
-                            if (height == 360 && num >= 1.65 && (num <= 1.85 && this.VideoEncodingSupport(profile)))
+                            if (height == 360 && aspectRatio >= 1.65 && (aspectRatio <= 1.85 && this.VideoEncodingSupport(profile)))
                             {
-                                flag = true;
+                                found = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                 camera.MainProfileInfo = new CameraProfileInfo();
                                 camera.MainProfileInfo.Width = width;
@@ -642,9 +642,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.R_480:
-                            if (height == 480 && num >= 1.65 && (num <= 1.85 && this.VideoEncodingSupport(profile)))
+                            if (height == 480 && aspectRatio >= 1.65 && (aspectRatio <= 1.85 && this.VideoEncodingSupport(profile)))
                             {
-                                flag = true;
+                                found = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                 camera.MainProfileInfo = new CameraProfileInfo();
                                 camera.MainProfileInfo.Width = width;
@@ -655,9 +655,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.HD:
-                            if (height == 720 && num >= 1.7 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
+                            if (height == 720 && aspectRatio >= 1.7 && (aspectRatio <= 1.8 && this.VideoEncodingSupport(profile)))
                             {
-                                flag = true;
+                                found = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                 camera.MainProfileInfo = new CameraProfileInfo();
                                 camera.MainProfileInfo.Width = width;
@@ -668,9 +668,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.FULL_HD:
-                            if (height == 1080 && num >= 1.7 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
+                            if (height == 1080 && aspectRatio >= 1.7 && (aspectRatio <= 1.8 && this.VideoEncodingSupport(profile)))
                             {
-                                flag = true;
+                                found = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                 camera.MainProfileInfo = new CameraProfileInfo();
                                 camera.MainProfileInfo.Width = width;
@@ -681,9 +681,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.R_2K:
-                            if (height == 1440 && num >= 1.7 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
+                            if (height == 1440 && aspectRatio >= 1.7 && (aspectRatio <= 1.8 && this.VideoEncodingSupport(profile)))
                             {
-                                flag = true;
+                                found = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                 camera.MainProfileInfo = new CameraProfileInfo();
                                 camera.MainProfileInfo.Width = width;
@@ -694,9 +694,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.R_4K:
-                            if (height == 2160 && num >= 1.8 && (num <= 1.9 && this.VideoEncodingSupport(profile)))
+                            if (height == 2160 && aspectRatio >= 1.8 && (aspectRatio <= 1.9 && this.VideoEncodingSupport(profile)))
                             {
-                                flag = true;
+                                found = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                 camera.MainProfileInfo = new CameraProfileInfo();
                                 camera.MainProfileInfo.Width = width;
@@ -707,9 +707,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                         case CAMERA_RESOLUTION_ENUM.R_8K:
-                            if (height == 4320 && num >= 1.7 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
+                            if (height == 4320 && aspectRatio >= 1.7 && (aspectRatio <= 1.8 && this.VideoEncodingSupport(profile)))
                             {
-                                flag = true;
+                                found = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                 camera.MainProfileInfo = new CameraProfileInfo();
                                 camera.MainProfileInfo.Width = width;
@@ -724,10 +724,10 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             // GetCameraResolutions. For example, value 11 means OnvifProfiles[2],
                             // matched by name. OnvifProfiles was replaced with the device's
                             // current list just before this call.
-                            int num2 = (int)camera.CameraResolution - 9;
-                            if (num2 >= 0 && num2 <= 14 && num2 < camera.OnvifProfiles.Count && profile.Name == camera.OnvifProfiles[num2].Name)
+                            int profileIndex = (int)camera.CameraResolution - 9;
+                            if (profileIndex >= 0 && profileIndex <= 14 && profileIndex < camera.OnvifProfiles.Count && profile.Name == camera.OnvifProfiles[profileIndex].Name)
                             {
-                                flag = true;
+                                found = true;
                                 camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                 camera.MainProfileInfo = new CameraProfileInfo();
                                 camera.MainProfileInfo.Width = width;
@@ -738,7 +738,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                             }
                             break;
                     }
-                    if (!flag)
+                    if (!found)
                     {
                         // Loose pass: same height, with the ratio widened to 1.5 to 2.0 (the upper
                         // limit is lower for 4K and 8K). Device-profile choices have no loose
@@ -746,9 +746,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                         switch (camera.CameraResolution)
                         {
                             case CAMERA_RESOLUTION_ENUM.R_240:
-                                if (height == 240 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 240 && aspectRatio >= 1.5 && (aspectRatio <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
-                                    flag = true;
+                                    found = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                     camera.MainProfileInfo = new CameraProfileInfo();
                                     camera.MainProfileInfo.Width = width;
@@ -759,9 +759,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.R_360:
-                                if (height == 360 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 360 && aspectRatio >= 1.5 && (aspectRatio <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
-                                    flag = true;
+                                    found = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                     camera.MainProfileInfo = new CameraProfileInfo();
                                     camera.MainProfileInfo.Width = width;
@@ -772,9 +772,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.R_480:
-                                if (height == 480 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 480 && aspectRatio >= 1.5 && (aspectRatio <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
-                                    flag = true;
+                                    found = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                     camera.MainProfileInfo = new CameraProfileInfo();
                                     camera.MainProfileInfo.Width = width;
@@ -785,9 +785,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.HD:
-                                if (height == 720 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 720 && aspectRatio >= 1.5 && (aspectRatio <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
-                                    flag = true;
+                                    found = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                     camera.MainProfileInfo = new CameraProfileInfo();
                                     camera.MainProfileInfo.Width = width;
@@ -798,9 +798,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.FULL_HD:
-                                if (height == 1080 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 1080 && aspectRatio >= 1.5 && (aspectRatio <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
-                                    flag = true;
+                                    found = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                     camera.MainProfileInfo = new CameraProfileInfo();
                                     camera.MainProfileInfo.Width = width;
@@ -811,9 +811,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.R_2K:
-                                if (height == 1440 && num >= 1.5 && (num <= 2.0 && this.VideoEncodingSupport(profile)))
+                                if (height == 1440 && aspectRatio >= 1.5 && (aspectRatio <= 2.0 && this.VideoEncodingSupport(profile)))
                                 {
-                                    flag = true;
+                                    found = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                     camera.MainProfileInfo = new CameraProfileInfo();
                                     camera.MainProfileInfo.Width = width;
@@ -824,9 +824,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.R_4K:
-                                if (height == 2160 && num >= 1.5 && (num <= 1.9 && this.VideoEncodingSupport(profile)))
+                                if (height == 2160 && aspectRatio >= 1.5 && (aspectRatio <= 1.9 && this.VideoEncodingSupport(profile)))
                                 {
-                                    flag = true;
+                                    found = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                     camera.MainProfileInfo = new CameraProfileInfo();
                                     camera.MainProfileInfo.Width = width;
@@ -837,9 +837,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 }
                                 break;
                             case CAMERA_RESOLUTION_ENUM.R_8K:
-                                if (height == 4320 && num >= 1.5 && (num <= 1.8 && this.VideoEncodingSupport(profile)))
+                                if (height == 4320 && aspectRatio >= 1.5 && (aspectRatio <= 1.8 && this.VideoEncodingSupport(profile)))
                                 {
-                                    flag = true;
+                                    found = true;
                                     camera.MainStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                                     camera.MainProfileInfo = new CameraProfileInfo();
                                     camera.MainProfileInfo.Width = width;
@@ -851,12 +851,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                 break;
                         }
                     }
-                    if (flag)
+                    if (found)
                         break;
                 }
                 // No profile matched the chosen resolution, so the caller's insert or update fails
                 // with the display name of that choice.
-                if (!flag)
+                if (!found)
                     throw new Exception(StringResources.Find("ERR_NOT_FOUND_CAMERA_RESOLUTION", this.GetCameraResolutionName(camera.CameraResolution, camera.OnvifProfiles)));
             }
         }
@@ -869,53 +869,53 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         /// </summary>
         private void GetSubStreamProfileInfo(Camera camera, List<Profile> profiles)
         {
-            bool flag = false;
+            bool found = false;
             foreach (Profile profile in profiles)
             {
                 int width;
                 int height;
                 this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                float num = (float)width / height;
-                if (width <= 720 && num >= 1.65 && (num <= 1.85 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
+                float aspectRatio = (float)width / height;
+                if (width <= 720 && aspectRatio >= 1.65 && (aspectRatio <= 1.85 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
                 {
-                    flag = true;
+                    found = true;
                     camera.SubStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                     break;
                 }
             }
-            if (!flag)
+            if (!found)
             {
                 foreach (Profile profile in profiles)
                 {
                     int width;
                     int height;
                     this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                    float num = (float)width / height;
-                    if (width <= 1280 && num >= 1.65 && (num <= 1.85 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
+                    float aspectRatio = (float)width / height;
+                    if (width <= 1280 && aspectRatio >= 1.65 && (aspectRatio <= 1.85 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
                     {
-                        flag = true;
+                        found = true;
                         camera.SubStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                         break;
                     }
                 }
             }
-            if (!flag)
+            if (!found)
             {
                 foreach (Profile profile in profiles)
                 {
                     int width;
                     int height;
                     this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
-                    float num = (float)width / height;
-                    if (width <= 1480 && num >= 1.7 && (num <= 1.8 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
+                    float aspectRatio = (float)width / height;
+                    if (width <= 1480 && aspectRatio >= 1.7 && (aspectRatio <= 1.8 && profile.VideoEncoderConfig.Encoding != null) && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
                     {
-                        flag = true;
+                        found = true;
                         camera.SubStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                         break;
                     }
                 }
             }
-            if (flag)
+            if (found)
                 return;
             foreach (Profile profile in profiles)
             {
@@ -924,7 +924,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 this.ParseCameraResolution(profile.VideoEncoderConfig.Resolution, out width, out height);
                 if (width <= 1280 && profile.VideoEncoderConfig.Encoding != null && profile.VideoEncoderConfig.Encoding.ToLower() == "h264")
                 {
-                    flag = true;
+                    found = true;
                     camera.SubStreamUrl = camera.CameraType == CAMERA_TYPE_ENUM.AXIS_PTZ ? this.GetDefaultAxisPTZStreamUrl(profile.Url) : profile.Url;
                     break;
                 }
@@ -977,12 +977,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             height = 1;
             if (resolutionStr == null)
                 return;
-            string[] strArray = resolutionStr.Split('x');
-            if (strArray.Length != 2)
+            string[] parts = resolutionStr.Split('x');
+            if (parts.Length != 2)
                 return;
-            if (!int.TryParse(strArray[0], out width))
+            if (!int.TryParse(parts[0], out width))
                 width = 1;
-            if (int.TryParse(strArray[1], out height))
+            if (int.TryParse(parts[1], out height))
                 return;
             height = 1;
         }
@@ -1047,8 +1047,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     if (this._cameraGroups == null)
                         this._cameraGroups = new List<CameraGroup>();
                 }
-                foreach (CameraGroup cameraGroups in this._cameraGroups)
-                    cameraGroups.LoadCameras();
+                foreach (CameraGroup cameraGroup in this._cameraGroups)
+                    cameraGroup.LoadCameras();
             }
         }
 
@@ -1118,10 +1118,10 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
 
         public void UpdateCameraGroup(CameraGroup cameraGroup)
         {
-            CameraGroup cameraGroup1 = this.FindCameraGroupById(cameraGroup.Id);
-            if (cameraGroup1 == null)
+            CameraGroup existingGroup = this.FindCameraGroupById(cameraGroup.Id);
+            if (existingGroup == null)
                 return;
-            cameraGroup1.CopyFrom(cameraGroup);
+            existingGroup.CopyFrom(cameraGroup);
             this.SaveCameraGroupsConfig();
         }
 
@@ -1141,8 +1141,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         public List<ComboboxItem<int>> GetMotionRecordTimes()
         {
             List<ComboboxItem<int>> list = new List<ComboboxItem<int>>();
-            for (int index = 5; index <= 20; index += 5)
-                list.Add(new ComboboxItem<int>(index, index.ToString() + "s"));
+            for (int seconds = 5; seconds <= 20; seconds += 5)
+                list.Add(new ComboboxItem<int>(seconds, seconds.ToString() + "s"));
             return list;
         }
 
@@ -1152,8 +1152,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         public List<ComboboxItem<int>> GetRecordTimes()
         {
             List<ComboboxItem<int>> list = new List<ComboboxItem<int>>();
-            for (int index = 0; index <= 24; ++index)
-                list.Add(new ComboboxItem<int>(index, index.ToString().PadLeft(2, '0') + ":00"));
+            for (int hour = 0; hour <= 24; ++hour)
+                list.Add(new ComboboxItem<int>(hour, hour.ToString().PadLeft(2, '0') + ":00"));
             return list;
         }
 
@@ -1163,12 +1163,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         public int FindMotionRecordTimeIndex(int motionRecordTime)
         {
             int num1 = 0;
-            int num2 = 0;
-            foreach (ComboboxItem<int> motionRecordTime1 in this.GetMotionRecordTimes())
+            int index = 0;
+            foreach (ComboboxItem<int> item in this.GetMotionRecordTimes())
             {
-                if (motionRecordTime1.Value == motionRecordTime)
-                    return num2;
-                ++num2;
+                if (item.Value == motionRecordTime)
+                    return index;
+                ++index;
             }
             return num1;
         }
@@ -1205,11 +1205,11 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             list.Add(new ComboboxItem<CAMERA_RESOLUTION_ENUM>(CAMERA_RESOLUTION_ENUM.R_8K, "8K (4320p)"));
             if (onvifProfiles != null && onvifProfiles.Count > 0)
             {
-                int index1 = 0;
-                for (int index2 = 9; index2 <= 23 && index1 < onvifProfiles.Count; ++index2)
+                int profileIndex = 0;
+                for (int resolutionValue = 9; resolutionValue <= 23 && profileIndex < onvifProfiles.Count; ++resolutionValue)
                 {
-                    list.Add(new ComboboxItem<CAMERA_RESOLUTION_ENUM>((CAMERA_RESOLUTION_ENUM)index2, onvifProfiles[index1].Name));
-                    ++index1;
+                    list.Add(new ComboboxItem<CAMERA_RESOLUTION_ENUM>((CAMERA_RESOLUTION_ENUM)resolutionValue, onvifProfiles[profileIndex].Name));
+                    ++profileIndex;
                 }
             }
             return list;
@@ -1240,12 +1240,12 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         public int FindRecordCameraTime(int time)
         {
             int num1 = 0;
-            int num2 = 0;
+            int index = 0;
             foreach (ComboboxItem<int> recordTime in this.GetRecordTimes())
             {
                 if (recordTime.Value == time)
-                    return num2;
-                ++num2;
+                    return index;
+                ++index;
             }
             return num1;
         }
@@ -1253,16 +1253,16 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         public List<ComboboxItem<string>> GetCameraComboboxItems()
         {
             List<ComboboxItem<string>> list = new List<ComboboxItem<string>>();
-            foreach (Camera cameras in this.Cameras)
-                list.Add(new ComboboxItem<string>(cameras.CameraName, cameras.CameraName));
+            foreach (Camera camera in this.Cameras)
+                list.Add(new ComboboxItem<string>(camera.CameraName, camera.CameraName));
             return list;
         }
 
         public List<ComboboxItem<int>> GetCameraIdComboboxItems()
         {
             List<ComboboxItem<int>> list = new List<ComboboxItem<int>>();
-            foreach (Camera cameras in this.Cameras)
-                list.Add(new ComboboxItem<int>(cameras.Id, cameras.CameraName));
+            foreach (Camera camera in this.Cameras)
+                list.Add(new ComboboxItem<int>(camera.Id, camera.CameraName));
             return list;
         }
 
@@ -1280,9 +1280,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 foreach (Camera camera1 in this._cameras)
                 {
                     Camera camera = camera1;
-                    Camera camera2 = newCameras.Find(x => x.Id == camera.Id);
-                    if (camera2 != null)
-                        camera.CopyInfoFrom(camera2);
+                    Camera newCamera = newCameras.Find(x => x.Id == camera.Id);
+                    if (newCamera != null)
+                        camera.CopyInfoFrom(newCamera);
                     else
                         cameraList.Add(camera);
                 }
@@ -1414,13 +1414,13 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 if (this._cameras == null)
                     return null;
                 List<Camera> cameraList = null;
-                foreach (Camera cameras in this._cameras)
+                foreach (Camera camera in this._cameras)
                 {
-                    if (RecordCameraViewModel.Instance.InRecordTime2(cameras))
+                    if (RecordCameraViewModel.Instance.InRecordTime2(camera))
                     {
                         if (cameraList == null)
                             cameraList = new List<Camera>();
-                        cameraList.Add(cameras);
+                        cameraList.Add(camera);
                     }
                 }
                 return cameraList;
@@ -1456,10 +1456,10 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                 if (this._cameras == null)
                     return new List<Camera>();
                 List<Camera> cameraList = new List<Camera>();
-                foreach (Camera cameras in this._cameras)
+                foreach (Camera camera in this._cameras)
                 {
-                    if (this.HasCameraEnablePlateDetect(cameras))
-                        cameraList.Add(cameras);
+                    if (this.HasCameraEnablePlateDetect(camera))
+                        cameraList.Add(camera);
                 }
                 return cameraList;
             }
@@ -1473,9 +1473,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             {
                 if (this._cameras == null)
                     return false;
-                foreach (Camera cameras in this._cameras)
+                foreach (Camera camera in this._cameras)
                 {
-                    if (cameras.VASetting != null && cameras.VASetting.EnablePlateDetect)
+                    if (camera.VASetting != null && camera.VASetting.EnablePlateDetect)
                         return true;
                 }
                 return false;
@@ -1530,9 +1530,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             {
                 if (this._cameras == null)
                     return false;
-                foreach (Camera cameras in this._cameras)
+                foreach (Camera camera in this._cameras)
                 {
-                    if (cameras.VASetting != null && cameras.VASetting.IsEnableFaceDetection())
+                    if (camera.VASetting != null && camera.VASetting.IsEnableFaceDetection())
                         return true;
                 }
                 return false;
@@ -1549,8 +1549,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             try
             {
                 List<Camera> cameraList = new List<Camera>();
-                foreach (Camera cams in this.Cameras)
-                    cameraList.Add(this.CreateApiCamera(cams));
+                foreach (Camera camera in this.Cameras)
+                    cameraList.Add(this.CreateApiCamera(camera));
                 apiResponse.success = true;
                 apiResponse.message = new KeyValuePair<List<Camera>, List<CameraGroup>>(cameraList, this.CameraGroups);
             }
@@ -1605,16 +1605,16 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         {
             if (string.IsNullOrWhiteSpace(value))
                 return new OtherServerVAService.MyTime(fromTime ? (short)19 : (short)6);
-            string[] strArray = value.Split(':');
-            if (strArray.Length != 3)
+            string[] parts = value.Split(':');
+            if (parts.Length != 3)
                 return new OtherServerVAService.MyTime(fromTime ? (short)19 : (short)6);
-            int result1 = fromTime ? 19 : 6;
-            int result2 = 0;
-            if (!int.TryParse(strArray[0], out result1))
-                result1 = fromTime ? 19 : 6;
-            if (!int.TryParse(strArray[1], out result2))
-                result2 = 0;
-            return new OtherServerVAService.MyTime((short)result1, (short)result2);
+            int hour = fromTime ? 19 : 6;
+            int minute = 0;
+            if (!int.TryParse(parts[0], out hour))
+                hour = fromTime ? 19 : 6;
+            if (!int.TryParse(parts[1], out minute))
+                minute = 0;
+            return new OtherServerVAService.MyTime((short)hour, (short)minute);
         }
 
         /// <summary>
@@ -1625,19 +1625,19 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         {
             if (string.IsNullOrWhiteSpace(value))
                 return new TimeSpan(fromTime ? 19 : 6, 0, 0);
-            string[] strArray = value.Split(':');
-            if (strArray.Length != 3)
+            string[] parts = value.Split(':');
+            if (parts.Length != 3)
                 return new TimeSpan(fromTime ? 19 : 6, 0, 0);
-            int result1 = fromTime ? 19 : 6;
-            int result2 = 0;
-            int result3 = 0;
-            if (!int.TryParse(strArray[0], out result1))
-                result1 = fromTime ? 19 : 6;
-            if (!int.TryParse(strArray[1], out result2))
-                result2 = 0;
-            if (!int.TryParse(strArray[2], out result3))
-                result3 = 0;
-            return new TimeSpan((short)result1, (short)result2, result3);
+            int hour = fromTime ? 19 : 6;
+            int minute = 0;
+            int second = 0;
+            if (!int.TryParse(parts[0], out hour))
+                hour = fromTime ? 19 : 6;
+            if (!int.TryParse(parts[1], out minute))
+                minute = 0;
+            if (!int.TryParse(parts[2], out second))
+                second = 0;
+            return new TimeSpan((short)hour, (short)minute, second);
         }
 
         /// <summary>
@@ -1668,15 +1668,15 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
           List<VAShape> vaShapes)
         {
             List<ComboboxItem<long>> comboboxItemList = new List<ComboboxItem<long>>();
-            foreach (VAShape vaShape1 in vaShapes)
-                comboboxItemList.Add(new ComboboxItem<long>(vaShape1.Id, vaShape1.Name));
-            int num = comboboxItemList.FindIndex(x => x.Value == vaShape.Id);
+            foreach (VAShape shape in vaShapes)
+                comboboxItemList.Add(new ComboboxItem<long>(shape.Id, shape.Name));
+            int selectedIndex = comboboxItemList.FindIndex(x => x.Value == vaShape.Id);
             CustomCombobox customCombobox = new CustomCombobox();
             customCombobox.Width = 150;
             customCombobox.Location = new Point(8, 6);
             customCombobox.Height = 23;
             customCombobox.DataSource = comboboxItemList;
-            customCombobox.SelectedIndex = num;
+            customCombobox.SelectedIndex = selectedIndex;
             customCombobox.Tag = vaShapes;
             dialog.AddControlToLeftFooter(customCombobox);
             // Subscribed after the initial selection is set, so setting it does not fire the
@@ -1692,11 +1692,11 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             List<ComboboxItem<long>> dataSource = customCombobox.DataSource as List<ComboboxItem<long>>;
             if (dataSource == null || customCombobox.SelectedIndex < 0)
                 return;
-            List<VAShape> tag = customCombobox.Tag as List<VAShape>;
-            if (tag == null)
+            List<VAShape> vaShapes = customCombobox.Tag as List<VAShape>;
+            if (vaShapes == null)
                 return;
             long vaShapeId = dataSource[customCombobox.SelectedIndex].Value;
-            VAShape vaShape = tag.Find(x => x.Id == vaShapeId);
+            VAShape vaShape = vaShapes.Find(x => x.Id == vaShapeId);
             this._imageProcessingSettingUserControl.SetInfo(vaShape);
         }
 
