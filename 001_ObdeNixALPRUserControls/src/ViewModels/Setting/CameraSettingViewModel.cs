@@ -331,8 +331,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             {
                 if (this._cameras.Find(x => x.VASetting.VAIndex == index) == null)
                     return index;
-                int num = index;
-                index = num + 1;
+                index++;
             }
             return -1;
         }
@@ -1162,7 +1161,6 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         /// </summary>
         public int FindMotionRecordTimeIndex(int motionRecordTime)
         {
-            int num1 = 0;
             int index = 0;
             foreach (ComboboxItem<int> item in this.GetMotionRecordTimes())
             {
@@ -1170,7 +1168,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     return index;
                 ++index;
             }
-            return num1;
+            return 0;
         }
 
         public List<ComboboxItem<CAMERA_TYPE_ENUM>> GetCameraTypes()
@@ -1239,7 +1237,6 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
         /// </summary>
         public int FindRecordCameraTime(int time)
         {
-            int num1 = 0;
             int index = 0;
             foreach (ComboboxItem<int> recordTime in this.GetRecordTimes())
             {
@@ -1247,7 +1244,7 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                     return index;
                 ++index;
             }
-            return num1;
+            return 0;
         }
 
         public List<ComboboxItem<string>> GetCameraComboboxItems()
@@ -1277,9 +1274,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
             lock (this._lockCS)
             {
                 List<Camera> cameraList = new List<Camera>();
-                foreach (Camera camera1 in this._cameras)
+                foreach (Camera camera in this._cameras)
                 {
-                    Camera camera = camera1;
                     Camera newCamera = newCameras.Find(x => x.Id == camera.Id);
                     if (newCamera != null)
                         camera.CopyInfoFrom(newCamera);
