@@ -27,8 +27,8 @@ internal partial class Module1
 
     internal static unsafe void EnterCriticalSectionWithTimeout(MyCriticalSection* lockObject)
     {
-        // Waits with a 4000 millisecond limit, passed to cex.
-        cex(lockObject, 4000u);
+        // Waits with a 4000 millisecond limit, passed to TryEnterWithTimeout.
+        TryEnterWithTimeout(lockObject, 4000u);
     }
 
     internal static unsafe void DeleteLockCriticalSection(MyCriticalSection* lockObject)

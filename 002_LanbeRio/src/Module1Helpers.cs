@@ -12,7 +12,7 @@ internal partial class Module1
     /// <summary>
     /// Enters the section, trying until ms milliseconds have passed; returns false when it could not.
     /// </summary>
-    internal static unsafe bool cex(MyCriticalSection* lockObject, uint ms)
+    internal static unsafe bool TryEnterWithTimeout(MyCriticalSection* lockObject, uint ms)
     {
         Stopwatch watch = Stopwatch.StartNew();
         while (!TryEnterCriticalSection((_RTL_CRITICAL_SECTION*)lockObject))

@@ -10,7 +10,7 @@ internal struct MyCriticalSection
     private long nativeData;
 
     [SpecialName]
-    public static unsafe void Initialize(MyCriticalSection* criticalSection)
+    public static unsafe void Delete(MyCriticalSection* criticalSection)
     {
         Module1.DeleteLockCriticalSection(criticalSection);
     }

@@ -9,7 +9,7 @@ using LanbeRio;
 [NativeCppClass]
 internal struct CallDetectJPPlateApiData
 {
-    long iwm;
+    long nativeData;
 }
 
 /// <summary>
@@ -20,19 +20,19 @@ internal struct CallDetectJPPlateApiData
 [NativeCppClass]
 internal struct JPPlateRecognitionResultStruct
 {
-    int iwl;
+    int nativeData;
 }
 
 [StructLayout(LayoutKind.Sequential, Size=24)]
 [NativeCppClass]
 internal struct CombineJPResult
 {
-    int iwn;
+    int nativeData;
 }
 
 [StructLayout(LayoutKind.Sequential, Size=24)]
 [NativeCppClass]
 internal struct JPLicensePlateLine
 {
-    long jhl;
+    long nativeData;
 }
