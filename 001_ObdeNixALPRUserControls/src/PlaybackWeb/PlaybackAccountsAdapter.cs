@@ -4,7 +4,7 @@ using System.Text;
 using ObdeNix.ALPR.UserControls.Models;
 using ObdeNix.ALPR.UserControls.ViewModels.Common;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
-using Ctx = ObdeNix.ALPR.UserControls.Base.Global;
+using Global = ObdeNix.ALPR.UserControls.Base.Global;
 using ObdeNix.ALPR.WebServer.Playback.Contracts;
 
 namespace ObdeNix.ALPR.UserControls.PlaybackWeb
@@ -32,7 +32,7 @@ namespace ObdeNix.ALPR.UserControls.PlaybackWeb
             }
             catch (Exception ex)
             {
-                Ctx.WriteLog("web playback: credentials refused (" + ex.Message + ")");
+                Global.WriteLog("web playback: credentials refused (" + ex.Message + ")");
                 return null;
             }
 

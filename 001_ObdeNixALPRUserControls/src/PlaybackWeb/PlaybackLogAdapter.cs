@@ -1,6 +1,6 @@
 using System;
 using ObdeNix.ALPR.WebServer.Playback.Contracts;
-using Ctx=ObdeNix.ALPR.UserControls.Base.Global;
+using Global=ObdeNix.ALPR.UserControls.Base.Global;
 
 namespace ObdeNix.ALPR.UserControls.PlaybackWeb
 {
@@ -12,12 +12,12 @@ namespace ObdeNix.ALPR.UserControls.PlaybackWeb
         /// </summary>
         public void Error(Exception ex)
         {
-            Ctx.WriteLog(ex);
+            Global.WriteLog(ex);
         }
 
         public void Info(string message)
         {
-            Ctx.WriteLog(message);
+            Global.WriteLog(message);
         }
     }
 }

@@ -34,10 +34,10 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.DataGridViews
                     // highlighted raises nothing.
                     if (cell.IsMouseEnter)
                     {
-                        var isMouseEnterControlType = cell.GetMouseEnterControl();
-                        if (isMouseEnterControlType != DataGridViewMultiLinkCell.DG_ACTION_TYPE_ENUM.NONE)
+                        var mouseEnterControlType = cell.GetMouseEnterControl();
+                        if (mouseEnterControlType != DataGridViewMultiLinkCell.DG_ACTION_TYPE_ENUM.NONE)
                         {
-                            CustomCellClick?.Invoke(cell.Value, isMouseEnterControlType);
+                            CustomCellClick?.Invoke(cell.Value, mouseEnterControlType);
                         }
                     }
                 }

@@ -100,7 +100,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
             var dates = new List<DateTime>();
             bool isSearching;
             int i;
-            bool flag;
+            bool isFirstDay;
             foreach (PlaybackBookmarkModel bookmark in bookmarks)
             {
                 if (!dates.Contains(bookmark.FromTime.Date))
@@ -139,7 +139,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
             // paginations
             isSearching = !string.IsNullOrEmpty(_playbackBookmarkUserControl.SearchKey);
             i = 0;
-            flag = true;
+            isFirstDay = true;
             foreach (KeyValuePair<string, List<PlaybackBookmarkModel>> keyValuePair in allDateTimes)
             {
                 // Each dictionary entry is one day group, so the pager counts and slices days, not
@@ -153,9 +153,9 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
                 item.IconText = keyValuePair.Value.Count.ToString();
                 item.Text = keyValuePair.Key;
                 item.Type = 0;
-                // Only the first day shown on the page starts expanded. flag turns false after the
+                // Only the first day shown on the page starts expanded. isFirstDay turns false after the
                 // first group that is added.
-                item.IsCollapse = !flag;
+                item.IsCollapse = !isFirstDay;
                 // A day item's Tag is its date string and a bookmark item's Tag is its Guid. The
                 // context menu and selection handlers tell the two kinds apart by the Tag type.
                 item.Tag = keyValuePair.Key;
@@ -176,7 +176,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
                     item.AddSubItem(subItem);
                 }
                 _bookmarkListHierarchyControl.AddItem(item);
-                flag = false;
+                isFirstDay = false;
                 i++;
             }
             // TotalItem is the number of day groups left after filtering, not the number of
