@@ -11,7 +11,7 @@ namespace ObdeNix.ALPR.WebServer.Controlllers
     {
         public static void Json(HttpListenerContext context, int status, APIResponse response)
         {
-            Text(context, status, "application/json; charset=utf-8", JsonConvert2.SerializeObject((object)response));
+            Text(context, status, "application/json; charset=utf-8", JsonConvert2.SerializeObject(response));
         }
 
         public static void Text(HttpListenerContext context, int status, string contentType, string text)

@@ -121,8 +121,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                     _dialog.SetEnableButton(DIALOG_BUTTON_ENUM.SAVE,false);
                     try
                     {
-                        var isSuccess = _loginApi(username, password);
-                        return isSuccess;
+                        return _loginApi(username, password);
                     }
                     finally
                     {

@@ -201,7 +201,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
             // CHANNEL_UNACTIVED.
             foreach (var c in this._mainContentPanel.Controls.Cast<Control>().ToList())
             {
-                ((Control)c).Dispose();
+                c.Dispose();
             }
             this._mainContentPanel.Controls.Clear();
             this.Channels.Clear();
