@@ -1014,7 +1014,7 @@ namespace ObdeNix.ALPR.UserControls.Base
             if (!UserAndSecuritySettingViewModel.Instance.Setting.SecuritySetting.IsForceEnterPassWhenExit()) return true;
 
             // User id 2 is never asked for the exit password.
-            if (LoginViewModel.Instance.CurrentUserLogin.Id == 2) return true;
+            if (LoginViewModel.Instance.CurrentUserLogin.Id == UserAndSecuritySettingViewModel.defaultGuestId) return true;
             return EnterPasswordViewModel.Instance.CheckExitPass();
         }
 

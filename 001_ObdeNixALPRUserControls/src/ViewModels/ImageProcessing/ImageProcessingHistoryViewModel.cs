@@ -199,13 +199,13 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.ImageProcessing
             // BEHAVIOR_ENUM values cast in Save.
             return new List<ComboboxItem<int>>
             {
-                new ComboboxItem<int>(0,StringResources.Find("ENTER_AREA")),
-                new ComboboxItem<int>(1,StringResources.Find("LEAVE_AREA")),
-                new ComboboxItem<int>(2,StringResources.Find("PASSING_AREA")),
-                new ComboboxItem<int>(3,StringResources.Find("STAND_IN_AREA")),
-                new ComboboxItem<int>(4,StringResources.Find("CROWD")),
-                new ComboboxItem<int>(5,StringResources.Find("FACE_DETECTOR")),
-                new ComboboxItem<int>(6,StringResources.Find("PARKING_LOT")),
+                new ComboboxItem<int>((int)BEHAVIOR_ENUM.ENTER_AREA,StringResources.Find("ENTER_AREA")),
+                new ComboboxItem<int>((int)BEHAVIOR_ENUM.LEAVE_AREA,StringResources.Find("LEAVE_AREA")),
+                new ComboboxItem<int>((int)BEHAVIOR_ENUM.PASSING_AREA,StringResources.Find("PASSING_AREA")),
+                new ComboboxItem<int>((int)BEHAVIOR_ENUM.STAND_IN_AREA,StringResources.Find("STAND_IN_AREA")),
+                new ComboboxItem<int>((int)BEHAVIOR_ENUM.CROWD,StringResources.Find("CROWD")),
+                new ComboboxItem<int>((int)BEHAVIOR_ENUM.FACE_DETECTOR,StringResources.Find("FACE_DETECTOR")),
+                new ComboboxItem<int>((int)BEHAVIOR_ENUM.PARKING_LOT,StringResources.Find("PARKING_LOT")),
             };
         }
 

@@ -164,21 +164,21 @@ namespace ObdeNix.ALPR.UserControls.Views.Parking
             {
                 // The name is locked while the channel shows the info grid (code 5 in
                 // GetDisplayContents).
-                nameControl.Enabled = _parkingChannelInfo.Type != 5;
+                nameControl.Enabled = _parkingChannelInfo.Type != (byte)PARKING_TYPE_ENUM.INFO;
             }
             switch (_parkingChannelInfo.Type)
             {
-                case 0:
+                case (byte)PARKING_TYPE_ENUM.NONE:
                     //no setting
                     _dialog.UpdateSize(DialogWidth, 155);
                     break;
-                case 3:
+                case (byte)PARKING_TYPE_ENUM.CAMERA:
                     RenderDisplayContentCameraSetting();
                     break;
-                case 4:
+                case (byte)PARKING_TYPE_ENUM.IMAGE:
                     RenderDisplayContentImageSetting();
                     break;
-                case 5:
+                case (byte)PARKING_TYPE_ENUM.INFO:
                     RenderDisplayContentInfoSetting();
                     break;
             }
@@ -554,9 +554,9 @@ namespace ObdeNix.ALPR.UserControls.Views.Parking
             {
                 // Channels with type codes 1, 2 and 5 are not offered as snapshot targets. Code 5
                 // is the info-grid type.
-                if (ch.Type != 2 
-                    && ch.Type != 1
-                    && ch.Type != 5)
+                if (ch.Type != (byte)PARKING_TYPE_ENUM.HEADER 
+                    && ch.Type != (byte)PARKING_TYPE_ENUM.EMPTY
+                    && ch.Type != (byte)PARKING_TYPE_ENUM.INFO)
                 {
                     var laneHeader = ParkingSettingViewModel.Instance.FindLaneHeader(ch.LaneId);
                     // Each entry is labelled with the channel name and, when a lane header is
@@ -710,7 +710,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Parking
             }
             // This runs after the loop, so DSP_IMG_TIME already holds the int from the numeric
             // text box. Non-numeric input has become 0 and passes this check.
-            if(_parkingChannelInfo.Type == 4 
+            if(_parkingChannelInfo.Type == (byte)PARKING_TYPE_ENUM.IMAGE 
                 && Int32.Parse(_parkingChannelInfo.Value["DSP_IMG_TIME"].ToString()) < 0)
             {
                 CustomMessageBox.Error(StringResources.Find("INVALID_ACTIVITY_TIME"));

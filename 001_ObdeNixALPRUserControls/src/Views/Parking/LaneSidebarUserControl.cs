@@ -243,7 +243,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Parking
                 // A lane without a header falls back to showing its id.
                 hierarchyItem.Text = header != null ? header.GetValue<string>("NAME").ToString() : layout.Id;
                 hierarchyItem.Tag = layout.Id;
-                hierarchyItem.Type = 0;
+                hierarchyItem.Type = RenderType.NODE;
                 hierarchyItem.IconText = i.ToString();
                 hierarchyItem.IsCollapse = false;
                 _lanesHierarchyControl.AddItem(hierarchyItem);

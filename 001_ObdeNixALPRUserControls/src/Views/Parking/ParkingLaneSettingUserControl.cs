@@ -1,3 +1,4 @@
+using ObdeNix.ALPR.UserControls.Base;
 using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
 using ObdeNix.ALPR.UserControls.Interfaces;
 using ObdeNix.ALPR.UserControls.Models;
@@ -256,10 +257,10 @@ namespace ObdeNix.ALPR.UserControls.Views.Parking
         {
             return new List<ComboboxItem<int>>()
             {
-                new ComboboxItem<int>(0, StringResources.Find("NO_CHARGE_MONEY")),
-                new ComboboxItem<int>(1, StringResources.Find("AT_IN")),
-                new ComboboxItem<int>(2, StringResources.Find("AT_OUT")),
-                new ComboboxItem<int>(3, StringResources.Find("IN") + " + " + StringResources.Find("OUT")),
+                new ComboboxItem<int>((int)CHARGE_MONEY_AT_ENUM.NO_CHARGE_MONEY, StringResources.Find("NO_CHARGE_MONEY")),
+                new ComboboxItem<int>((int)CHARGE_MONEY_AT_ENUM.IN, StringResources.Find("AT_IN")),
+                new ComboboxItem<int>((int)CHARGE_MONEY_AT_ENUM.OUT, StringResources.Find("AT_OUT")),
+                new ComboboxItem<int>((int)CHARGE_MONEY_AT_ENUM.IN_OUT, StringResources.Find("IN") + " + " + StringResources.Find("OUT")),
             };
         }
 

@@ -152,7 +152,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
                 var item = new HierarchyItem();
                 item.IconText = keyValuePair.Value.Count.ToString();
                 item.Text = keyValuePair.Key;
-                item.Type = 0;
+                item.Type = RenderType.NODE;
                 // Only the first day shown on the page starts expanded. isFirstDay turns false after the
                 // first group that is added.
                 item.IsCollapse = !isFirstDay;

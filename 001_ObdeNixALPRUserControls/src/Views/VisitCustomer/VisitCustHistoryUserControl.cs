@@ -495,7 +495,7 @@ namespace ObdeNix.ALPR.UserControls.Views.VisitCustomer
             var imHistory = imItems.Find(x => x.ImageProcessingModel.Id.ToString() == rowId);
             if (imHistory == null) return;
             // Only records whose BehaviorType equals 5 open the register dialog.
-            if (imHistory.ImageProcessingModel.BehaviorType != 5)
+            if (imHistory.ImageProcessingModel.BehaviorType != (int)BEHAVIOR_ENUM.FACE_DETECTOR)
             {
                 return;
             }
@@ -526,7 +526,7 @@ namespace ObdeNix.ALPR.UserControls.Views.VisitCustomer
 
             // Same BehaviorType 5 rule as for registering. Here the dialog is prefilled with the
             // current code and name.
-            if (imHistory.ImageProcessingModel.BehaviorType != 5)
+            if (imHistory.ImageProcessingModel.BehaviorType != (int)BEHAVIOR_ENUM.FACE_DETECTOR)
             {
                 return;
             }
