@@ -2,7 +2,7 @@
 # Starts the program under Mono (README "Start"); builds it first when it is not built.
 set -euo pipefail
 cd "$(dirname "$0")"
-EXE=001_ObdeNixALPRUserControls/bin/Debug/net48/ObdeNixALPRUserControls.exe
+EXE=ObdeNix.ALPR.UserControls/bin/Debug/net48/ObdeNixALPRUserControls.exe
 [ -f "$EXE" ] || dotnet build ALPR.slnx
 export MONO_IOMAP=all
 # Stand-ins for the Windows programs that the code starts (README "Stand-ins").
