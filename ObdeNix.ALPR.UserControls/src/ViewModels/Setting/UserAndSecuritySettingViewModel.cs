@@ -84,9 +84,9 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                  Password = "admin"
                              };
 
-                // InsertDefaultUser checks the logged-in user's create permission, so this throws if that
+                // InsertUser checks the logged-in user's create permission, so this throws if that
                 // user lacks it.
-                InsertDefaultUser(admin);
+                InsertUser(admin, true);
             }
 
             if (Setting.Users.Find(x => x.Id == defaultGuestId) == null)
@@ -100,22 +100,8 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
                                  Password = "guest"
                              };
 
-                InsertDefaultUser(guest);
+                InsertUser(guest, true);
             }
-        }
-
-        private void InsertDefaultUser(User user)
-        {
-            if (!LoginViewModel.Instance.CurrentUserLogin.HasPermission(USER_PERMISSION_ENUM.ALLOW_CREATE_USER_IN_SETTING_PAGE))
-                throw new Exception(StringResources.Find("NOT_CREATE_PERMISSION"));
-
-            UserAndSecuritySetting newSetting = new UserAndSecuritySetting();
-
-            newSetting.CopyFrom(Setting);
-
-            newSetting.Users.Add(user);
-
-            SaveSetting(newSetting);
         }
 
         public User GetAdmin()
@@ -146,15 +132,18 @@ namespace ObdeNix.ALPR.UserControls.ViewModels.Setting
 
         /// <summary>
         /// Needs the create permission and overwrites any id on the user with max existing id plus
-        /// one.
+        /// one, unless keepId (the default users keep their preset ids).
         /// </summary>
-        public void InsertUser(User user)
+        public void InsertUser(User user, bool keepId = false)
         {
             if (!LoginViewModel.Instance.CurrentUserLogin.HasPermission(USER_PERMISSION_ENUM.ALLOW_CREATE_USER_IN_SETTING_PAGE))
                 throw new Exception(StringResources.Find("NOT_CREATE_PERMISSION"));
 
-            int newId = CreateNewUserId();
-            user.Id = newId;
+            if (!keepId)
+            {
+                int newId = CreateNewUserId();
+                user.Id = newId;
+            }
 
             UserAndSecuritySetting newSetting = new UserAndSecuritySetting();
 
