@@ -20,17 +20,14 @@ namespace ObdeNix.ALPR.UserControls.Models.Parking
             foreach (AccessControlModel accessControlModel in p.AccessControls)
             {
                 // Items are cloned, so edits to an item affect only this list.
-                AccessControlModel accessControlCopy = new AccessControlModel();
-                accessControlCopy.CopyFrom(accessControlModel);
+                AccessControlModel accessControlCopy = (AccessControlModel)accessControlModel.Clone();
                 accessControlCopy.CopyInfoFromDevice(accessControlModel);
                 AccessControls.Add(accessControlCopy);
             }
             IOControls = new List<SmartControlModel>();
             foreach (SmartControlModel smartControlModel in p.IOControls)
             {
-                SmartControlModel smartControlCopy = new SmartControlModel();
-                smartControlCopy.CopyFrom(smartControlModel);
-                IOControls.Add(smartControlCopy);
+                IOControls.Add((SmartControlModel)smartControlModel.Clone());
             }
         }
 
