@@ -194,6 +194,21 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
             AddCamerasAsync(cameras);
         }
 
+        /// <summary>
+        /// A custom layout's row i: in parking layouts the first row is a fixed 40-pixel header, and
+        /// rows listed in RowHeights get fixed heights. All other rows get 100 / TotalRow percent
+        /// each; for example, 4 rows give 25% each. The table lays out absolute rows first and then
+        /// shares the remaining height among the percent rows.
+        /// </summary>
+        private RowStyle GetCustomLayoutRowStyle(int i)
+        {
+            if (FavoriteView.IsParking && i == 0)
+                return new RowStyle(SizeType.Absolute, 40);
+            if (FavoriteView.IsParking && FavoriteView.RowHeights != null && FavoriteView.RowHeights.ContainsKey(i))
+                return new RowStyle(SizeType.Absolute, FavoriteView.RowHeights[i]);
+            return new RowStyle(SizeType.Percent, (100f / FavoriteView.Layout.TotalRow));
+        }
+
         private void InitializeDivisionLayout()
         {
             // Old channel controls are disposed before the panel is cleared, and Channels is
@@ -224,17 +239,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                         _mainContentPanel.ColumnCount = FavoriteView.Layout.TotalColumn;
                         for (int i = 0; i < FavoriteView.Layout.TotalRow; i++)
                         {
-                            // In parking layouts the first row is a fixed 40-pixel header, and
-                            // rows listed in RowHeights get fixed heights. All other rows get 100
-                            // / TotalRow percent each; for example, 4 rows give 25% each. The
-                            // table lays out absolute rows first and then shares the remaining
-                            // height among the percent rows.
-                            if (FavoriteView.IsParking && i == 0)
-                                _mainContentPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 40));
-                            else if (FavoriteView.IsParking && FavoriteView.RowHeights != null && FavoriteView.RowHeights.ContainsKey(i))
-                                _mainContentPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, FavoriteView.RowHeights[i]));
-                            else
-                                _mainContentPanel.RowStyles.Add(new RowStyle(SizeType.Percent, (100f / FavoriteView.Layout.TotalRow)));
+                            _mainContentPanel.RowStyles.Add(GetCustomLayoutRowStyle(i));
                         }
                         for (int i = 0; i < FavoriteView.Layout.TotalColumn; i++)
                         {
@@ -1025,12 +1030,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Common
                     {
                         for (int i = 0; i < FavoriteView.Layout.TotalRow; i++)
                         {
-                            if (FavoriteView.IsParking && i == 0)
-                                _mainContentPanel.RowStyles[i].Height = 40;
-                            else if (FavoriteView.IsParking && FavoriteView.RowHeights != null && FavoriteView.RowHeights.ContainsKey(i))
-                                _mainContentPanel.RowStyles[i].Height = FavoriteView.RowHeights[i];
-                            else
-                                _mainContentPanel.RowStyles[i].Height = (100f / FavoriteView.Layout.TotalRow);
+                            _mainContentPanel.RowStyles[i].Height = GetCustomLayoutRowStyle(i).Height;
                         }
                         for (int i = 0; i < FavoriteView.Layout.TotalColumn; i++)
                         {
