@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Windows.Forms;
 using LanbeRio;
 using ObdeNix.ALPR.UserControls.CustomControls.FormControls;
 using ObdeNix.ALPR.UserControls.Models.Playback;
@@ -88,6 +89,25 @@ namespace Tests.Jobs.Playback
 
                 timeline.SetCurrentPlaybackSec(RecordedCamera.StartSecond - 600);
                 Assert.True(ProgramFixture.Pump(() => !CameraWrapper.IsPlaybackRunning(camera.Id)));
+
+                // A time picked while its line is off screen: dragging the sheet brings the line
+                // back where that second is.
+                var content = (Panel)typeof(PlaybackTimeLineUserControl).GetField("contentContainerPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timeline);
+                var line = (Label)typeof(PlaybackTimeLineUserControl).GetField("verticalLineSelectedTimeLabel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timeline);
+                timeline.SetCurrentPlaybackSec(0);
+                timeline.MoveTimeLineToCenter();
+                int hiddenSecond = (int)((content.Width + 50) / timeline.WidthSecond);
+                Assert.True(content.Width + 150 < 24 * 3600 * timeline.WidthSecond, "panel " + content.Width);
+                timeline.SetCurrentPlaybackSec(hiddenSecond);
+                Assert.False(line.Visible);
+                foreach (var (handler, x) in new[] { ("OnMouseDown", content.Width / 2), ("OnMouseMove", content.Width / 2 - 100), ("OnMouseUp", content.Width / 2 - 100) })
+                {
+                    typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(content, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 40, 0) });
+                }
+                Assert.True(line.Visible);
+                int draggedX = line.Left;
+                timeline.SetCurrentPlaybackSec(hiddenSecond);
+                Assert.InRange(line.Left, draggedX - 2, draggedX + 2);
             }
             finally
             {

@@ -675,9 +675,9 @@ namespace ObdeNix.ALPR.UserControls.CustomControls.FormControls
 
 			foreach(HierarchyItem i in items)
 			{
-				// Duplicate tags keep only the first item's state in pre-order; a null tag throws
-				// from ContainsKey.
-				if (expandStatusDict.ContainsKey(i.Tag) == false)
+				// Duplicate tags keep only the first item's state in pre-order; an item without a
+				// tag is skipped, as a dictionary takes no null key.
+				if (i.Tag != null && expandStatusDict.ContainsKey(i.Tag) == false)
 					expandStatusDict.Add(i.Tag, !i.IsCollapse);
 
 				GetExpandStatusProc(i.GetSubItems(), ref expandStatusDict);

@@ -454,8 +454,9 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
 
         private void UpdateVerticalLineSelectedTimePos(int posX)
         {
-            // Hides the line when its position falls outside the content area; the stored position
-            // is kept so that the next drag shifts from the last visible spot.
+            // Hides the line when its position falls outside the content area; the position is
+            // stored either way, so the next drag shifts from where the selected second really is.
+            _verticalLineSelectedTimeLabelPosX = posX;
             if (posX < titleWidth || posX > contentContainerPanel.Width + titleWidth - 2)
             {
                 if (verticalLineSelectedTimeLabel.Visible)
@@ -465,7 +466,6 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
                 return;
             }
 
-            _verticalLineSelectedTimeLabelPosX = posX;
 
             if (!verticalLineSelectedTimeLabel.Visible)
             {
