@@ -102,7 +102,7 @@ namespace Tests.Jobs.Playback
                 Assert.False(line.Visible);
                 foreach (var (handler, x) in new[] { ("OnMouseDown", content.Width / 2), ("OnMouseMove", content.Width / 2 - 100), ("OnMouseUp", content.Width / 2 - 100) })
                 {
-                    typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(content, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 40, 0) });
+                    Invoke(content, handler, new MouseEventArgs(MouseButtons.Left, 1, x, 40, 0));
                 }
                 Assert.True(line.Visible);
                 int draggedX = line.Left;

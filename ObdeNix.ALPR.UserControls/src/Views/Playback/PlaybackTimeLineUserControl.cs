@@ -448,8 +448,7 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
         private void UpdateVerticalLineSelectedTimeOnMove(int x)
         {
             PaintTimeLines();
-            _verticalLineSelectedTimeLabelPosX = _verticalLineSelectedTimeLabelPosX - x;
-            UpdateVerticalLineSelectedTimePos(_verticalLineSelectedTimeLabelPosX);
+            UpdateVerticalLineSelectedTimePos(_verticalLineSelectedTimeLabelPosX - x);
         }
 
         private void UpdateVerticalLineSelectedTimePos(int posX)
@@ -465,7 +464,6 @@ namespace ObdeNix.ALPR.UserControls.Views.Playback
                 }
                 return;
             }
-
 
             if (!verticalLineSelectedTimeLabel.Visible)
             {
