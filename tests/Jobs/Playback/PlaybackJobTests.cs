@@ -13,6 +13,7 @@ using ObdeNix.ALPR.UserControls.ViewModels.Playback;
 using ObdeNix.ALPR.UserControls.ViewModels.Setting;
 using ObdeNix.ALPR.UserControls.Views.Playback;
 using ObdeNix.ALPR.WebServer;
+using Tests.Jobs.Live;
 using Tests.Program;
 using Xunit;
 
@@ -92,8 +93,8 @@ namespace Tests.Jobs.Playback
 
                 // A time picked while its line is off screen: dragging the sheet brings the line
                 // back where that second is.
-                var content = (Panel)typeof(PlaybackTimeLineUserControl).GetField("contentContainerPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timeline);
-                var line = (Label)typeof(PlaybackTimeLineUserControl).GetField("verticalLineSelectedTimeLabel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timeline);
+                var content = LiveCameras.Field<Panel>(timeline, "contentContainerPanel");
+                var line = LiveCameras.Field<Label>(timeline, "verticalLineSelectedTimeLabel");
                 timeline.SetCurrentPlaybackSec(0);
                 timeline.MoveTimeLineToCenter();
                 int hiddenSecond = (int)((content.Width + 50) / timeline.WidthSecond);
